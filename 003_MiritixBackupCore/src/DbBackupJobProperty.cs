@@ -1,0 +1,16 @@
+using Miritix.CrossDb;
+using GalraVex;
+using System.Data.SQLite;
+using CoreLab.MySql;
+using CoreLab.Oracle;
+using ICSharpCode.SharpZipLib.Zip;
+
+namespace Miritix.Backup.Core
+{
+    /// <summary>
+    /// Declares no members or state of its own.
+    /// </summary>
+    class DbBackupJobProperty
+    {
+    }
+}

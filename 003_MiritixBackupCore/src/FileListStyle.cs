@@ -1,0 +1,7 @@
+// The File List must be returned with LIST Command
+public enum FileListStyle
+{
+	UnixStyle,
+	WindowsStyle,
+	Unknown
+};

@@ -1,0 +1,11 @@
+using GalraVex;
+
+namespace Miritix.Backup.Core
+{
+    /// <summary>
+    /// A FileItem with nothing added.
+    /// </summary>
+    public class FlickrPhotoItem : FileItem
+    {
+    }
+}

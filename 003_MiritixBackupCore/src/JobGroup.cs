@@ -1,0 +1,26 @@
+using System;
+
+namespace Miritix.Backup.Core
+{
+    public class JobGroup:Job
+    {
+        /// <summary>
+        /// This counter is shared by the whole process and is not thread safe. Default names run
+        /// "New Folder1", "New Folder2", and so on.
+        /// </summary>
+        private static int UntitiledJobGroupCounter = 0;
+
+        public JobGroup() : base()
+        {
+            EnableCustomizedName = true;
+            CustomizedName = "New Folder" + (++UntitiledJobGroupCounter);
+        }
+
+        public override Boolean IsJobGroup
+        {
+            get { return true; }
+        }
+
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace Miritix.Backup.Core
+{
+	/// <summary>
+	/// ConnectFailed is the only code so far.
+	/// </summary>
+	public enum LocationExceptionCode
+	{
+		ConnectFailed
+	}
+}

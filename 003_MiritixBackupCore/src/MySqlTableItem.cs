@@ -1,0 +1,12 @@
+namespace Miritix.Backup.Core
+{
+    public class MySqlTableItem : DbTableItem
+    {
+        /// <summary>
+        /// Adds nothing to DbTableItem.
+        /// </summary>
+        public MySqlTableItem()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Miritix.Backup.Core
+{
+    /// <summary>
+    /// Adds nothing to DbViewItem.
+    /// </summary>
+    public class OracleViewItem : DbViewItem
+    {
+        public OracleViewItem() : base() { }
+
+    }
+}

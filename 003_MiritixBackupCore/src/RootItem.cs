@@ -1,0 +1,9 @@
+namespace Miritix.Backup.Core
+{
+    /// <summary>
+    /// Item.DoFilter and FsItem.DoFilter always return None for root items.
+    /// </summary>
+    public class RootItem : FolderItem
+    {
+    }
+}

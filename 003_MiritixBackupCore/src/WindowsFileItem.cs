@@ -1,0 +1,10 @@
+using GalraVex;
+namespace Miritix.Backup.Core
+{
+    /// <summary>
+    /// Adds nothing to FileItem.
+    /// </summary>
+    public class WindowsFileItem : FileItem
+    {
+    }
+}

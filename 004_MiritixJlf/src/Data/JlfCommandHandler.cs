@@ -1,0 +1,99 @@
+using System;
+using System.Text;
+using System.Data.Common;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Data;
+using Miritix.Jlf.Db;
+
+namespace Miritix.Jlf.Data
+{
+    /// <summary>
+    /// Runs parsed commands against one JlfDb. A new handler is made for every command call.
+    /// </summary>
+    class JlfCommandHandler
+    {
+        JlfDb jlfDb;
+        private JlfCommandHandler()
+        { }
+
+        public JlfCommandHandler(JlfDb db)
+        {
+            jlfDb = db;
+        }
+        /// <summary>
+        /// Checks for the definition file, not the data file. The reader owns the stream and treats
+        /// every line, including the first, as data.
+        /// </summary>
+        public JlfDataReader ExecuteSelectCommand(string tableName, CommandBehavior behavior)
+        {
+            if (!jlfDb.IsTableExist(tableName))
+            {
+                throw new Exception(string.Format("table {0} not exists", tableName));
+            }
+            JlfDataReader jdr = new JlfDataReader( new StreamReader(jlfDb.ReadTableData(tableName)),false);
+            return jdr;
+        }
+
+        public JlfDataReader ExecuteShowAllTablesCommand(CommandBehavior behavior)
+        {
+            return ShowTables(null);
+        }
+
+        public JlfDataReader ExecuteShowTablesLikeCommand(string tableNamePattern)
+        {
+            return ShowTables(tableNamePattern);
+        }
+        /// <summary>
+        /// A null pattern lists everything. '%' becomes \w*, and the regex is not anchored. For
+        /// example, "Asse%" becomes "Asse\w*", which matches any file name that contains "Asse"
+        /// anywhere.
+        /// </summary>
+        JlfDataReader ShowTables(string tableNamePattern)
+        {
+            // show tables like 'Asse%'
+            Regex r = null;
+            if (tableNamePattern != null)
+            {
+                string sRegPattern = tableNamePattern.Replace("%", @"\w*");
+                r = new Regex(sRegPattern);
+            }
+            // The names come from the file listing, so both ".sql" and ".sql.csv" entries are
+            // tested and returned.
+            string[] tableNames = jlfDb.ListTables();
+            StringBuilder sbTableNames = new StringBuilder(4096);
+
+            foreach (string stableName in tableNames)
+            {
+                if (r != null)
+                {
+                    Match m = r.Match(stableName);
+                    if (m.Success)
+                        sbTableNames.AppendLine(stableName);
+                }
+                else
+                {
+                    sbTableNames.AppendLine(stableName);
+                }
+            }
+
+            // Puts one name per line, so the reader yields one single-column row per name. The
+            // bytes use Encoding.Default, and StreamReader decodes them without knowing that
+            // encoding.
+            byte[] buffer = System.Text.Encoding.Default.GetBytes(sbTableNames.ToString());
+            MemoryStream ms = new MemoryStream(buffer);
+            JlfDataReader jdr = new JlfDataReader(new StreamReader(ms),false);
+            return jdr;
+        }
+        public string LoadTableMetadata(string tableName)
+        {
+            string metadata = jlfDb.ReadTableDef(tableName);
+            return metadata;
+        }
+
+        public void CreateTable(string ddl)
+        {
+            jlfDb.CreateTable(ddl);
+        }
+    }
+}

@@ -1,0 +1,209 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using System.Threading;
+
+
+namespace GalraVex
+{
+    /// <summary>
+    /// Treats a folder as a queue where each file is one message named by its file name. Creation
+    /// and deletion of files raise OnMessageArrived and OnMessageDeleted through
+    /// EventReceiverControl. Nothing is reported until EnableRaisingEvents is set true.
+    /// </summary>
+    public class BaseFolderMessageQueueUtil
+    {
+        protected Control EventReceiverControl;
+
+        public event FolderQueueMessageHandler OnMessageArrived;
+
+        public event FolderQueueMessageHandler OnMessageDeleted;
+
+        private FileSystemWatcher Watcher;
+
+        protected string FolderPathname;
+
+        protected BaseFolderMessageQueueUtil()
+        {
+
+        }
+
+        public BaseFolderMessageQueueUtil(string folderPathaname, Control eventReceiverControl)
+        {
+            EventReceiverControl = eventReceiverControl;
+
+            FolderPathname = folderPathaname;
+
+            if (Directory.Exists(FolderPathname) == false)
+            {
+                throw new Exception("BaseFolderMessageQueueUtil: " + FolderPathname + " not exists!");
+            }
+
+            Watcher = new FileSystemWatcher();
+            Watcher.Path = folderPathaname;
+            // With only FileName watched, files appearing, disappearing or being renamed are
+            // reported, but content writes to an existing file are not.
+            Watcher.NotifyFilter = NotifyFilters.FileName;
+            Watcher.Created += new System.IO.FileSystemEventHandler(Watcher_Created);
+            Watcher.Changed += new System.IO.FileSystemEventHandler(Watcher_Changed);
+            Watcher.Deleted += new System.IO.FileSystemEventHandler(Watcher_Deleted);
+            Watcher.EnableRaisingEvents = false;
+        }
+
+        /// <summary>
+        /// A named mutex per message name serializes the watcher handlers for that name, so a
+        /// deleted notice waits until the created notice for the same name has finished. The retry
+        /// loop below has no time limit.
+        /// </summary>
+        private void Watcher_Deleted(object sender, FileSystemEventArgs args)
+        {
+            Mutex mutex = null;
+            bool b = false;
+
+            //
+            //  in case FolderLock is used, and Lock() is called just 1ms before Unlock(),
+            //  wait for the name to exist until timeout
+            while (!b)
+            {
+                try
+                {
+                    mutex = Mutex.OpenExisting(args.Name);
+                    mutex.WaitOne();
+
+                    b = true;
+                }
+                catch (WaitHandleCannotBeOpenedException)
+                {
+                    string msg = "Mutex not created yet, waiting 100ms...";
+                    Thread.Sleep(100);
+                    Log.Warning(msg);
+                }
+            }
+
+            try
+            {
+                // If a file was recreated under the same name before this runs, the deleted notice
+                // is rejected with an exception.
+                if (File.Exists(args.FullPath) == true)
+                {
+                    String msg = "FolderMessageQueueUtil: Received Watcher Deleted Event, but file still exists. Command Aborted. Filename: " + args.FullPath;
+
+                    Log.Error(msg);
+
+                    throw new Exception(msg);
+                }
+
+                EventUtil.FireEventSync(EventReceiverControl, OnMessageDeleted, args.Name);
+
+            }
+            finally
+            {
+                mutex.ReleaseMutex();
+                mutex.Close();
+            }
+        }
+
+        /// <summary>
+        /// Mutex(true, ...) gives ownership only when this call created the name. When b is false,
+        /// WaitOne blocks until the current holder releases it. Release happens in finally so a
+        /// throw cannot leave other handlers for the name waiting.
+        /// </summary>
+        private void Watcher_Created(object sender, FileSystemEventArgs args)
+        {
+            bool b = false;
+            Mutex mutex = new Mutex(true, args.Name, out b);
+
+            if (!b)
+            {
+                string msg = "waiting mutex in Watcher_Created";
+                Log.Debug(msg);
+
+                mutex.WaitOne();
+            }
+
+            try
+            {
+                // The file may already be gone, e.g. popped right after being pushed; then
+                // OnMessageArrived is not raised.
+                if ( File.Exists(args.FullPath) == false )
+                {
+                    String msg = "FolderMessageQueueUtil: Received Watcher Created Event, but file not exists. Filename: " + args.FullPath;
+
+                    Log.Error(msg);
+
+                    throw new Exception(msg);
+                }
+
+                // this will cause eventreceiverControl call OnMessageAreived
+                EventUtil.FireEventSync(EventReceiverControl, OnMessageArrived, args.Name);
+            }
+            finally
+            {
+                mutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// Handled like a creation: a changed notice also raises OnMessageArrived.
+        /// </summary>
+        private void Watcher_Changed(object sender, FileSystemEventArgs args)
+        {
+            bool b = false;
+            Mutex mutex = new Mutex(true, args.Name, out b);
+
+            if (!b)
+            {
+                string msg = "waiting mutex in Watcher_Changed";
+                Log.Debug(msg);
+
+                mutex.WaitOne();
+            }
+
+            try
+            {
+                if (File.Exists(args.FullPath) == false)
+                {
+                    String msg = "FolderMessageQueueUtil: Received Watcher Changed Event, but file not exists. Filename: " + args.FullPath;
+
+                    Log.Error(msg);
+
+                    throw new Exception(msg);
+                }
+
+                // this will cause eventreceiverControl call OnMessageAreived
+                EventUtil.FireEventSync(EventReceiverControl, OnMessageArrived, args.Name);
+            }
+            finally
+            {
+                mutex.ReleaseMutex();
+            }
+        }
+
+        public bool EnableRaisingEvents
+        {
+            get
+            {
+                return Watcher.EnableRaisingEvents;
+            }
+            set
+            {
+                Watcher.EnableRaisingEvents = value;
+            }
+        }
+
+        protected void DeleteMessageFile(String name)
+        {
+            string fullFilename = makeFilename(name);
+            File.Delete(fullFilename);
+        }
+
+        /// <summary>
+        /// Joins with a backslash, so name must be a bare file name, e.g. folder C:\Queue and name
+        /// "job1" give C:\Queue\job1.
+        /// </summary>
+        protected string makeFilename(String name)
+        {
+            return $@"{FolderPathname}\{name}";
+        }
+    }
+}

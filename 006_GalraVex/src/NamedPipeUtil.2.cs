@@ -1,0 +1,23 @@
+using System.Security.AccessControl;
+using System.Security.Principal;
+
+namespace GalraVex
+{
+	internal delegate void NamedPipeUtilClienttHandler();
+	public delegate string NamedPipeUtilRequestHandler(string rawRequest);
+	public delegate void NamedPipeUtilAfterRequestHandledHandler(string rawRequest);
+	/// <summary>
+	/// NamedPipeUtilRole: Client/Server
+	/// </summary>
+	public enum NamedPipeUtilRole
+	{
+		/// <summary>
+		/// Client
+		/// </summary>
+		Client = 0, 
+		/// <summary>
+		/// Server
+		/// </summary>
+		Server = 1
+	};
+}
