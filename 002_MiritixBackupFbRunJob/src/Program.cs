@@ -24,8 +24,8 @@ namespace Miritix.Backup.FbRunJob
             Db.Initialize();
             AppOptions.Initialize();
 
-            // Log settings must be set before StartLogging so the start entry goes to the database
-            // under this job's id.
+            // Log settings must be set before StartLogging so the start entry goes to this job's
+            // log file, under this job's id.
             Log.LogKeyInternal = 0;
             Log.DefaultLogKey = jobId;
             Log.Media = LogMedia.Database;

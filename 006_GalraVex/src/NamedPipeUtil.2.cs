@@ -18,6 +18,10 @@ namespace GalraVex
 		/// <summary>
 		/// Server
 		/// </summary>
-		Server = 1
+		Server = 1,
+		/// <summary>
+		/// Other name of Server
+		/// </summary>
+		SERVER = Server
 	};
 }

@@ -17,4 +17,10 @@ namespace GalraVex
 	/// Delegate StorageDataDelegate with template
 	/// </summary>
 	public delegate void StorageDataDelegate<T>(T item);
+	/// <summary>
+	/// The item type the StorageData delegates are given; nothing reads a member of it.
+	/// </summary>
+	public class StorageData
+	{
+	}
 }
