@@ -487,7 +487,7 @@ namespace Miritix.Backup.Core
         /// Reads straight from the database and bypasses the cached DataSet; the rows belong to a
         /// detached temporary table.
         /// </summary>
-        public static DataRow[] SlowSelect(string query)
+        public static DataRow[] SlowSelect(string query, params object[] args)
         {
             ensureIntialized();
             List<DataRow> list = new List<DataRow>();
@@ -496,6 +496,11 @@ namespace Miritix.Backup.Core
             {
 
                 SQLiteDataAdapter adapter = new SQLiteDataAdapter(query, Connection);
+                // The values are bound to @p0, @p1, ... in the query.
+                for (int i = 0; i < args.Length; i++)
+                {
+                    adapter.SelectCommand.Parameters.AddWithValue("@p" + i, args[i]);
+                }
                 SQLiteCommandBuilder builder = new SQLiteCommandBuilder(adapter);
                 DataTable table = new DataTable();
                 adapter.Fill(table);
@@ -515,9 +520,9 @@ namespace Miritix.Backup.Core
             return list.ToArray();
         }
 
-        public static DataRow SlowSelectOne(string query)
+        public static DataRow SlowSelectOne(string query, params object[] args)
         {
-            DataRow[] rows = SlowSelect(query);
+            DataRow[] rows = SlowSelect(query, args);
             if (rows == null || rows.Length == 0)
             {
                 return null;

@@ -1,8 +1,6 @@
 using Miritix.CrossDb;
 using GalraVex;
 using System.Data.SQLite;
-using CoreLab.MySql;
-using CoreLab.Oracle;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace Miritix.Backup.Core

@@ -1,5 +1,4 @@
 using GalraVex;
-using Miritix.Gui;
 using System.Drawing.Design;
 using System.Windows.Forms;
 

@@ -12,6 +12,9 @@ namespace Miritix.Backup.Core
 		/// <summary>
 		/// Startup in thread
 		/// </summary>
-		Thread
+		Thread,
+		// Names the callers use for the separate FbRunJob process.
+		Utility = Process,
+		TaskScheduler = Process
 	}
 }

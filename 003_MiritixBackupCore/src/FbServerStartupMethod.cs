@@ -16,6 +16,9 @@ namespace Miritix.Backup.Core
 		/// <summary>
 		/// Start in the current process
 		/// </summary>
-		Thread
+		Thread,
+		AsWindowService = Service,
+		AsProcess = Process,
+		AsThread = Thread
 	}
 }

@@ -6,6 +6,7 @@ namespace Miritix.Backup.Core
 	public enum FilterCompareMethod
 	{
 		GreatEqualThan,
-		LessThan
+		LessThan,
+		GreaterThanEqual = GreatEqualThan
 	}
 }

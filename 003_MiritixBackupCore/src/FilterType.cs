@@ -6,6 +6,9 @@ namespace Miritix.Backup.Core
 	public enum FilterType
 	{
 		FileFilter,
-		DbFilter
+		DbFilter,
+		// The filter forms of the location explorer and of the file backup job edit file filters.
+		Explorer = FileFilter,
+		None = FileFilter
 	}
 }

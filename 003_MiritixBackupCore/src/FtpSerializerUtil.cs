@@ -4,7 +4,6 @@ using System.IO;
 using System.Data.Common;
 using GalraVex;
 using Miritix.CrossDb;
-using Miritix.Gui;
 
 namespace Miritix.Backup.Core {
 	/// <summary>

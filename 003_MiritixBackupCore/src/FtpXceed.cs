@@ -205,7 +205,7 @@ namespace Miritix.Backup.Core
                         }
                         else
                         {
-                            Utils.Log.Warning(LogKey, "non-file or non-folder object is not supported yet.");
+                            GalraVex.Log.Warning(LogKey, "non-file or non-folder object is not supported yet.");
                             continue;
                         }
                         ls.Add(item);
@@ -217,8 +217,8 @@ namespace Miritix.Backup.Core
                     // code is logged and skipped, and every other reply error is thrown again.
                     if (ex.Reply.ReplyCode == 550)
                     {
-                        Utils.Log.Warning(LogKey, ex.Message);
-                        Utils.Log.Debug(LogKey, ex);
+                        GalraVex.Log.Warning(LogKey, ex.Message);
+                        GalraVex.Log.Debug(LogKey, ex);
                     }
                     else
                     {
@@ -292,8 +292,8 @@ namespace Miritix.Backup.Core
         /// </summary>
         private string GetLinkPermission(string linkTo)
         {
-            string remotePathname = Utils.StringUtil.ExtractParentPath(linkTo);
-            string name = Utils.StringUtil.ExtractName(linkTo);
+            string remotePathname = GalraVex.StringUtil.ExtractParentPath(linkTo);
+            string name = GalraVex.StringUtil.ExtractName(linkTo);
             ftp.ChangeCurrentFolder(remotePathname);
             StringList lst = ftp.GetRawFolderContents();
             foreach (string line in lst)
@@ -332,7 +332,7 @@ namespace Miritix.Backup.Core
         {
             using (Stream s = GetUploadStream(remotePathname))
             {
-                Utils.StreamUtil.CopyStream(sourceStream, s);
+                GalraVex.StreamUtil.CopyStream(sourceStream, s);
             }
         }
 
@@ -346,7 +346,7 @@ namespace Miritix.Backup.Core
             {
                 using (Stream s2 = File.OpenWrite(localPathname))
                 {
-                    Utils.StreamUtil.CopyStream(s, s2);
+                    GalraVex.StreamUtil.CopyStream(s, s2);
                 }
             }
         }
@@ -355,7 +355,7 @@ namespace Miritix.Backup.Core
         {
             using (Stream s = ftp.GetDownloadStream(remotePathname))
             {
-                Utils.StreamUtil.CopyStream(s, localStream);
+                GalraVex.StreamUtil.CopyStream(s, localStream);
             }
         }
 
@@ -401,7 +401,7 @@ namespace Miritix.Backup.Core
         {
             if(!IsFolderExists((remotePathname)))
             {
-                string parent = Utils.StringUtil.ExtractParentPath(remotePathname);
+                string parent = GalraVex.StringUtil.ExtractParentPath(remotePathname);
                 if(!IsFolderExists(parent))
                 {
                     CreateFolderRecursively(parent); 

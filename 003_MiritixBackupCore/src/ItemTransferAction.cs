@@ -18,6 +18,11 @@ namespace Miritix.Backup.Core
 		SkipUnchecked,
 		[Description("Skip(fast backup detected source not changed)")]
 		SkipBecauseUnchanged,
+		[Description("Delete")]
+		Delete,
+		NoAction = None,
+		[Description("Skip(by excluded filter)")]
+		Exclude = SkipFilter,
 
 	};
 }

@@ -14,6 +14,10 @@ namespace Miritix.Backup.Core
 		[Description("Stopping")]
 		Stopping,
 		[Description("")]
-		Stopped
+		Stopped,
+		[Description("Stopping")]
+		Aborting = Stopping,
+		[Description("")]
+		Finished = Stopped
 	}
 }

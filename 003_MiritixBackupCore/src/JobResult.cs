@@ -14,6 +14,13 @@ namespace Miritix.Backup.Core
 		[Description("Aborted")]
 		Aborted,
 		[Description("Warning")]
-		Warning
+		Warning,
+		/// <summary>
+		/// No result yet: the value before a run ends.
+		/// </summary>
+		[Description("Unknown")]
+		Unknown,
+		[Description("Success")]
+		Succeed = Success
 	}
 }

@@ -15,6 +15,10 @@ namespace Miritix.Backup.Core
 		FileRestoreJob,
 
 		[Description("Job Group")]
-		JobGroup
+		JobGroup,
+		[Description("File Backup")]
+		FileBackup = FileBackupJob,
+		[Description("Job Group")]
+		Group = JobGroup
 	};
 }

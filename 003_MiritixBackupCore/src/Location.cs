@@ -104,11 +104,11 @@ namespace Miritix.Backup.Core
             get { return EnumerationUtil.EnumToDisplayText(typeof(LocationType), this.LocationType); }
         }
         [ItemAttribute("LOCATION_CATEGORIES")]
-        public int LocationCategories
+        public LocationCategory LocationCategories
         {
             // Returns 0 when no value is stored.
-            get { return Util.ReadInt("LOCATION_CATEGORIES", 0); }
-            set { Util.WriteInt("LOCATION_CATEGORIES", value); }
+            get { return (LocationCategory)Util.ReadInt("LOCATION_CATEGORIES", 0); }
+            set { Util.WriteInt("LOCATION_CATEGORIES", (int)value); }
         }
         [ItemAttribute(1)]
         public bool ReadOnly

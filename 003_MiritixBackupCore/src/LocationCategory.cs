@@ -18,6 +18,14 @@ namespace Miritix.Backup.Core
 		[Description("EMAIL")]
 		Email = (1 << 4),
 		[Description("Location Folder")]
-		Group = (1 << 5)
+		Group = (1 << 5),
+		[Description("Database")]
+		DbSqlEndpoint = Database,
+		[Description("File")]
+		FileSytemEndpoint = File,
+		[Description("FTP Connection")]
+		FtpEndpoint = FtpConnection,
+		[Description("Location Folder")]
+		FolderEndpoint = Group
 	}
 }

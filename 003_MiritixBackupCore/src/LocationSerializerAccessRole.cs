@@ -6,6 +6,10 @@ namespace Miritix.Backup.Core
 	public enum LocationSerializerAccessRole
 	{
 		Source,
-		Target
+		Target,
+		// The browsing roles connect as a source: the root must exist and is never created, and
+		// a read-only location can still be browsed.
+		All = Source,
+		Writeable = Source
 	}
 }

@@ -25,5 +25,35 @@ namespace Miritix.Backup.Core
 		WebDavLocation = 10,
 		[Description("Location Folder")]
 		LocationGroup = 11,
+
+		// Other spellings the GUI uses for the same values.
+		[Description("FTP Folder")]
+		FTP = FtpConnectionLocation,
+		[Description("FTP Folder")]
+		FTPLocation = FtpConnectionLocation,
+		// The explorer offers item deletion only for this type, and only FTP deletes an item.
+		[Description("FTP Folder")]
+		Directory = FtpConnectionLocation,
+		[Description("ZIP File")]
+		ZIP = ZipLocation,
+		[Description("ZIP File")]
+		ZIP_FILE = ZipLocation,
+		JLF = JlfLocation,
+		JLF_FOLDER = JlfLocation,
+		[Description("Amazon S3")]
+		S3 = S3Location,
+		[Description("Amazon S3")]
+		AMAZON_S3 = S3Location,
+		MYSQL = MySqlLocation,
+		MY_SQL = MySqlLocation,
+		ORACLE = OracleLocation,
+		[Description("Windows Folder")]
+		WINDOWS = WindowsFolderLocation,
+		[Description("Windows Folder")]
+		WINDOWS_FOLDER = WindowsFolderLocation,
+		[Description("Web Folder")]
+		WEBDAV = WebDavLocation,
+		[Description("Web Folder")]
+		WEB_DAV = WebDavLocation,
 	}
 }

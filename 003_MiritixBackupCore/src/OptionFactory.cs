@@ -29,8 +29,8 @@ namespace Miritix.Backup.Core
         #region static Load methods
         /// <summary>
         /// A missing database guid is generated on first load and written back, so later loads
-        /// return the same value. The returned object was read before the write, so this first call
-        /// still reports DbGuid as null.
+        /// return the same value. The row is read again after the write, so the first call returns
+        /// it too and a later UpdateOption keeps it.
         /// </summary>
         public static GeneralOptions LoadGeneralOptions()
         {
@@ -43,6 +43,7 @@ namespace Miritix.Backup.Core
                 // 32 uppercase hex digits with no dashes, because of the "N" format.
                 row["ITEM4"] = Guid.NewGuid().ToString("N").ToUpper();
                 Db.UpdateOption();
+                options.ReadDataRow(row);
             }
             return options;
         }

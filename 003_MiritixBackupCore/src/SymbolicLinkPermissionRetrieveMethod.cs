@@ -14,5 +14,13 @@ namespace Miritix.Backup.Core
 		RetriveLinkPermission,
 		[Description("Do not retrieve permissions at all")]
 		DoNotRetrievePermission,
+		[Description("Retrieve permissions that links refer to")]
+		RetrieveFileItemPermission = RetrieveReferPermission,
+		[Description("Retrieve permissions that links refer to")]
+		ReferToPermission = RetrieveReferPermission,
+		[Description("Retrieve permissions of links")]
+		LinkPermission = RetriveLinkPermission,
+		[Description("Do not retrieve permissions at all")]
+		NotRetrieve = DoNotRetrievePermission,
 	}
 }

@@ -1,9 +1,9 @@
 namespace Miritix.Backup.Core
 {
     /// <summary>
-    /// A FolderItem with no added behaviour.
+    /// A RootItem with no added behaviour, so filtering it always returns None.
     /// </summary>
-    public class ZipRootItem : FolderItem
+    public class ZipRootItem : RootItem
     {
         public ZipRootItem()
             : base()

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using GalraVex;
-using Miritix.Backup.Core.WindowsServices;
 using System.Windows.Forms;
 
 namespace Miritix.Backup.Core.Servers

@@ -1,0 +1,9 @@
+namespace Miritix.Backup.Core
+{
+    /// <summary>
+    /// Adds nothing to FileItem.
+    /// </summary>
+    public class WebDavFileItem : FileItem
+    {
+    }
+}
