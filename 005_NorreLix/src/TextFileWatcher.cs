@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 
-using Miritix;
 using GalraVex;
 
 namespace NorreLix

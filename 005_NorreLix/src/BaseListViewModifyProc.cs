@@ -1,0 +1,7 @@
+namespace NorreLix
+{
+    /// <summary>
+    /// Modifies the given item; returns whether it was changed.
+    /// </summary>
+    public delegate bool BaseListViewModifyProc(object o);
+}

@@ -1,0 +1,8 @@
+namespace NorreLix
+{
+    public enum DivideLineDirection
+    {
+        Horizontal,
+        Vertical
+    }
+}
