@@ -26,13 +26,13 @@ namespace Miritix.Jlf.Data
         }
 
         /// <summary>
-        /// Keys are looked up in uppercase, and the values are uppercased as well. So the folder
-        /// path is uppercased here and lowercased again inside JlfDb.
+        /// Keys are looked up in uppercase. The media type is uppercased; the folder path is kept as
+        /// given.
         /// </summary>
         void ParseConnectionString(string connStr)
         {
             ParamValuePairUtil x = new ParamValuePairUtil(connStr, ';', '=');
-            MediaFilename = x["MediaFilename".ToUpper()].ToUpper();
+            MediaFilename = x["MediaFilename".ToUpper()];
             MediaType = x["MediaType".ToUpper()].ToUpper();
         }
         /// <summary>
@@ -83,7 +83,7 @@ namespace Miritix.Jlf.Data
         }
 
         /// <summary>
-        /// Returns the uppercased media file name, not a database name.
+        /// Returns the media file name, not a database name.
         /// </summary>
         public override string Database
         {

@@ -51,8 +51,8 @@ namespace Miritix.Jlf.Db
         {
             dictParseProcs = new Dictionary<ParseCommandProc, JlfCommandType>();
             dictParseProcs.Add(ParseSelectCommnad, JlfCommandType.Select);
-            dictParseProcs.Add(ParseShowAllTablesCommand, JlfCommandType.ShowAllTables);
             dictParseProcs.Add(ParseShowTablesLikeCommand, JlfCommandType.ShowTablesLike);
+            dictParseProcs.Add(ParseShowAllTablesCommand, JlfCommandType.ShowAllTables);
             dictParseProcs.Add(ParseLoadTableMedata, JlfCommandType.LoadTableMetadata);
             dictParseProcs.Add(ParseCreateTableDdl, JlfCommandType.CreateTable);
         }
@@ -76,9 +76,8 @@ namespace Miritix.Jlf.Db
         }
         Match ParseShowTablesLikeCommand(string commandText)
         {
-            // The pattern inside the quotes must be \w+ characters only. A '%' wildcard here stops
-            // this pattern from matching.
-            string regPattern = @"[.\n]*show\s+tables\s+like\s+'(?<tableNamePattern>\w+)'[.\n]*";
+            // The pattern inside the quotes holds \w characters and '%' wildcards only.
+            string regPattern = @"[.\n]*show\s+tables\s+like\s+'(?<tableNamePattern>[\w%]+)'[.\n]*";
             Regex r = new Regex(regPattern);
             return r.Match(commandText);
         }

@@ -25,7 +25,7 @@ namespace Miritix.Jlf.Db
     }
     /// <summary>
     /// File-backed store. Every table has two files in "&lt;root&gt;/tables": the DDL as name.sql
-    /// and the rows as name.sql.csv. All paths are lowercased.
+    /// and the rows as name.sql.csv. The paths inside the root are lowercased.
     /// </summary>
     public class JlfDb
     {
@@ -41,14 +41,13 @@ namespace Miritix.Jlf.Db
         protected JlfDb()
         { }
         /// <summary>
-        /// Lowercasing the path here keeps every later path built from it lowercased. The
-        /// constructor creates the folders straight away, so it fails for any media other than a
+        /// The constructor creates the folders straight away, so it fails for any media other than a
         /// folder.
         /// </summary>
         public JlfDb(JlfDbMediaType media, string mediaPathname)
         {
             Media = media;
-            MediaPathname = mediaPathname.ToLower();
+            MediaPathname = mediaPathname;
             EnsureDirectoryExists();
         }
         void EnsureDirectoryExists()
