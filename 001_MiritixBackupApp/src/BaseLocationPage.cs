@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Miritix.Backup.Core;
 using Miritix;
-using Miritix.Core;
 using NorreLix;
 
 namespace Miritix.Backup.App

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 using Miritix.Backup.Core;
 using Miritix;
-using Miritix.Core;
-using Miritix.Backup.Core.Rules;
-using Miritix.Backup.App.Transaction;
 
 namespace Miritix.Backup.App
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Infralution.Controls.VirtualTree;
 using Miritix;
-using Miritix.Core;
 using Miritix.Backup.Core;
 
 namespace Miritix.Backup.App

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using Miritix.Backup.App.Report;
 using Miritix.Backup.Core;
 using Miritix.Backup.Core.Servers;
 
@@ -14,13 +13,9 @@ using GalraVex;
 
 using TSWizards;
 
-using Miritix.Backup.GUI;
 using Miritix.Backup.App;
 using NorreLix;
-using GalraVex.Patterns;
-using GalraVex.Patterns.Event;
 
-using Miritix.Backup.Core.Report;
 using Miritix.Backup.App.Properties;
 namespace Miritix.Backup.App
 {
@@ -51,21 +46,21 @@ namespace Miritix.Backup.App
         public void DoInitialProc(SplashForm splashForm)
         {           
             splashForm.UpdateStatus("Initializing Db...");            
-            Utils.Log.Initialize();
+            Log.Initialize();
             AppFolders.Initialize();
             Core.Db.Initialize();
             AppOptions.Initialize();
 
             // Log settings are applied after AppOptions and AppFolders are initialized and before
             // StartLogging, so the first entries go to both media under the "App" key.
-            Utils.Log.Media = LogMedia.Both;
-            Utils.Log.DefaultLogKey = "App";
-            Utils.Log.StartLogging();
+            Log.Media = LogMedia.Both;
+            Log.DefaultLogKey = "App";
+            Log.StartLogging();
 
-            Utils.Log.Enter();
-            Utils.Log.Debug("Initialing application...");
+            Log.Enter();
+            Log.Debug("Initialing application...");
 
-            Utils.Log.Normal("Starting server...");
+            Log.Normal("Starting server...");
             splashForm.UpdateStatus("Starting Server...");
             StartFbServer();
             // This only names the mode for the log line; StartFbServer has already rejected
@@ -87,19 +82,19 @@ namespace Miritix.Backup.App
             {
                 throw new Exception("Invalid ServerStartupOptin:" + AppOptions.Startup.ServerStartupMethod.ToString());
             }
-            Utils.Log.Normal(string.Format("Server started successfully as {0}.",serverStartupMethod));
+            Log.Normal(string.Format("Server started successfully as {0}.",serverStartupMethod));
             // Called with null so the log panel starts with the "No Information." placeholder
             // before any job is selected.
             this.HandleJobLogWindowSwitch(null);
             splashForm.UpdateStatus("Loading Jobs...");
-            Utils.Log.Normal("Loading Jobs...");
+            Log.Normal("Loading Jobs...");
             // Relationships are built over the full list before roots are extracted, so only
             // top-level jobs and folders are added to the tree; children hang beneath them.
             Job[] jobs = JobFactory.LoadJobs();
             JobFactory.BuildJobRelationship(jobs);
 
             Job[] jobWithNoParents = JobFactory.ExtractJobsWithoutParent(jobs);
-            Utils.Log.Normal("Jobs loaded...");
+            Log.Normal("Jobs loaded...");
 
             jobView = new JobViewVer2();
             jobView.Dock = DockStyle.Fill;
@@ -108,20 +103,20 @@ namespace Miritix.Backup.App
             jobView.SelectedDataChanged += new EventHandler(jobView_SelectedDataChanged);
             this.splitContainer1.Panel1.Controls.Add(jobView);
 
-            Utils.Log.Debug("Applying appearance options...");
+            Log.Debug("Applying appearance options...");
             // Must run after jobView exists, because ApplyAppearanceOptions restores the row
             // expand state on it.
             this.ApplyAppearanceOptions();
-            Utils.Log.Debug("Appearance options applied.");
-            Utils.Log.Normal("Enabling system tray icon...");
+            Log.Debug("Appearance options applied.");
+            Log.Normal("Enabling system tray icon...");
             this.EnableNotifyIcon();
             if(AppOptions.Startup.ShowIconInSystray)
             {
-                Utils.Log.Normal("System tray icon enabled.");
+                Log.Normal("System tray icon enabled.");
             }
             else
             {
-                Utils.Log.Normal("System tray icon disabled.");
+                Log.Normal("System tray icon disabled.");
             }
 
             this.toolStripStatusLabelEnableAutoCheckForNewVersion.Visible=AppOptions.General.ShowEnableAutoCheckNewVersionLink;
@@ -137,7 +132,7 @@ namespace Miritix.Backup.App
             {
                 CollectUserStatisticDataUtil.DoAsyncSilentCheck();
             }
-            Utils.Log.Normal("Application initialized.");
+            Log.Normal("Application initialized.");
    
 
         }
@@ -148,7 +143,7 @@ namespace Miritix.Backup.App
         /// </summary>
         private void CheckForNewVersion()
         {
-            Utils.Log.Normal("Checking if new version available...");
+            Log.Normal("Checking if new version available...");
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += new DoWorkEventHandler(checkForNewVersionWorker_DoWork);
             worker.RunWorkerAsync();
@@ -267,7 +262,7 @@ namespace Miritix.Backup.App
             // A null jobId is passed at startup and for folders; the log path is looked up before
             // the cache check so a cached watcher is reused only while it still points at the
             // newest log file.
-            string logFilePathname = Utils.Log.GetLatestLogFilePathname(jobId);
+            string logFilePathname = Log.GetLatestLogFilePathname(jobId);
 
             // find view page
             if (logFilePathname != null && dictJobTabPages.ContainsKey(jobId))
@@ -402,7 +397,7 @@ namespace Miritix.Backup.App
             rtb.Title3Header = "JobId:";
             rtb.Title3Text = job.JobId;
 
-            rtb.Filename = Utils.Log.GetLatestLogFilePathname(jobId);
+            rtb.Filename = Log.GetLatestLogFilePathname(jobId);
             return rtb;
         }
 
@@ -412,7 +407,7 @@ namespace Miritix.Backup.App
         /// </summary>
         void OnStartJob(Object sender, EventArgs e)
         {
-            Utils.Log.Enter();
+            Log.Enter();
 
             // select which job
             if (jobView.SelectedData == null)
@@ -529,7 +524,7 @@ namespace Miritix.Backup.App
         /// </summary>
         void ShutDown()
         {
-            Utils.Log.Normal("Application shutting down...");
+            Log.Normal("Application shutting down...");
 
             this.DisableNotifyIcon();
 
@@ -539,17 +534,17 @@ namespace Miritix.Backup.App
 
             if (AppOptions.Appearance.AutoSaveAppearance)
             {
-                Utils.Log.Normal("Saving appearance setting...");
+                Log.Normal("Saving appearance setting...");
                 jobView.SaveColumnSetting();
                 jobView.SaveRowExandStatus();
-                Utils.Log.Normal("Appearance setting saved.");
+                Log.Normal("Appearance setting saved.");
             }
 
-            Utils.Log.Normal("Closing database...");
+            Log.Normal("Closing database...");
             Core.Db.DeInitialize();
-            Utils.Log.Normal("Database closed.");
+            Log.Normal("Database closed.");
 
-            Utils.Log.Normal("Application shutdown finished.");
+            Log.Normal("Application shutdown finished.");
         }
 
         /// <summary>
@@ -586,18 +581,18 @@ namespace Miritix.Backup.App
         private void viewLogToolStripMenuItem_DropDownClosed(object sender, EventArgs e)
         {
             
-            Utils.Log.Enter();
+            Log.Enter();
         }
 
         private void viewLogToolStripMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            Utils.Log.Enter();
+            Log.Enter();
 
         }
 
         private void viewLogToolStripMenuItem_DropDownOpened(object sender, EventArgs e)
         {
-            Utils.Log.Enter();
+            Log.Enter();
         }
 
 
@@ -614,7 +609,7 @@ namespace Miritix.Backup.App
         private void AddLogMenuItems(ToolStripMenuItem menu,string logKey)
         {
             menu.DropDownItems.Clear();
-            string[] logFilePathnames = Utils.Log.GetLogFilePathnames(logKey);
+            string[] logFilePathnames = Log.GetLogFilePathnames(logKey);
 
             if (logFilePathnames.Length > 0)
             {
@@ -653,7 +648,7 @@ namespace Miritix.Backup.App
         /// </summary>
         private void PopulateLogViewMenus()
         {
-            AddLogMenuItems(viewAppLogToolStripMenuItem, Utils.Log.DefaultLogKey);
+            AddLogMenuItems(viewAppLogToolStripMenuItem, Log.DefaultLogKey);
 
             if (jobView.SelectedData != null)
             {
@@ -712,11 +707,11 @@ namespace Miritix.Backup.App
 
             if (AppOptions.Startup.ServerStartupMethod== FbServerStartupMethod.AsThread)
             {
-                Utils.Log.Debug("Starting server thread...");
+                Log.Debug("Starting server thread...");
                 FbServer fbServer = new FbServer(this);
                 
                 fbServer.Start();
-                Utils.Log.Debug("Server thread started");
+                Log.Debug("Server thread started");
             }
             else if(AppOptions.Startup.ServerStartupMethod== FbServerStartupMethod.AsProcess)
             {
@@ -727,7 +722,7 @@ namespace Miritix.Backup.App
                 this.EnsureAllFbServerProcessStopped();
                 
                 
-                Utils.Log.Debug("Starting server process...");
+                Log.Debug("Starting server process...");
                
                 bool show = AppOptions.Startup.StartServerWithConsoleWindow;
                 
@@ -736,7 +731,7 @@ namespace Miritix.Backup.App
                 // rather than thrown.
                 Process process = Process.Start(new ProcessStartInfo()
                 {
-                    FileName = "FbServer",
+                    FileName = "FbServer.exe",
                     CreateNoWindow = !show,
                     UseShellExecute=show
                 }
@@ -745,15 +740,15 @@ namespace Miritix.Backup.App
                 if (process == null)
                 {
                     string errorMessage = "Unable to start server process.";
-                    Utils.Log.Error(errorMessage);
+                    Log.Error(errorMessage);
                     if (!CommandFactory.SendNotifyErrorRequest(errorMessage))
                     {
-                        Utils.Log.Error("Unable to Send Notify Error Request");
+                        Log.Error("Unable to Send Notify Error Request");
                     }
                 }
                 else
                 {
-                    Utils.Log.Debug("Server process started.");
+                    Log.Debug("Server process started.");
                 }
 
             }
@@ -788,11 +783,11 @@ namespace Miritix.Backup.App
                 NamedPipeResponse response = CommandFactory.SendStopServerRequestAndGetResponse();
                 if (response == null)
                 {
-                    Utils.Log.Warning("Error Stopping Server - Unable to get response from server");
+                    Log.Warning("Error Stopping Server - Unable to get response from server");
                 }
                 else if (!(response.Result).Equals("SUCCESS"))
                 {
-                    Utils.Log.Warning("Error Stopping Server - " + response.Data);
+                    Log.Warning("Error Stopping Server - " + response.Data);
                 }
             }
             else if (AppOptions.Startup.ServerStartupMethod == FbServerStartupMethod.AsWindowService)
@@ -817,14 +812,14 @@ namespace Miritix.Backup.App
             {
                 foreach(Process p in processes)
                 {
-                    Utils.Log.Warning("Killing FbServer Process...");                    
+                    Log.Warning("Killing FbServer Process...");                    
                     try
                     {
                         p.Kill();
                     }
                     catch(Exception ex)
                     {
-                        Utils.Log.Error(ex);
+                        Log.Error(ex);
                     }
                 }
             }
@@ -1154,7 +1149,7 @@ namespace Miritix.Backup.App
         private void checkForNewVersionWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             EnableNewVersionButtionHanlder delegateHandler = delegate {
-                Utils.Log.Normal("New version available!");
+                Log.Normal("New version available!");
                 this.toolStripStatusLabelNewVersionAvailable.Visible = true;
             };
 

@@ -39,5 +39,6 @@ namespace Miritix.Backup.Core
         public abstract bool Chmod(string remotePathname, string newPermission);
         public abstract void Mkdir(string remotePathname);
         public abstract bool IsFolderExists(string folderName);
+        public abstract void Delete(string remotePathname, bool isFolder);
     }
 }

@@ -353,8 +353,16 @@ namespace Miritix.Backup.Core {
 
 
 
+		/// <summary>
+		/// A folder goes with all of its children, which are deleted first.
+		/// </summary>
 		public override void Delete(Item item) {
-			throw new Exception("The method or operation is not implemented.");
+			if (item.IsFolderItem) {
+				foreach (Item childItem in GetChildItems(item)) {
+					Delete(childItem);
+				}
+			}
+			Modal.Delete(item.Fullname, item.IsFolderItem);
 		}
 
 

@@ -375,6 +375,14 @@ namespace Miritix.Backup.Core
             return true;
         }
 
+        /// <summary>
+        /// Deletes a file, or a folder that is already empty.
+        /// </summary>
+        public override void Delete(string remotePathname, bool isFolder)
+        {
+            ftp.SendCustomCommand((isFolder ? "RMD " : "DELE ") + RemoveLineBreaks(remotePathname));
+        }
+
         private static string RemoveLineBreaks(string value)
         {
             if (value == null)

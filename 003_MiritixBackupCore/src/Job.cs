@@ -445,7 +445,7 @@ namespace Miritix.Backup.Core {
 
 		/// <summary>
 		/// Runs the job once. jobResult starts as Success and is only replaced by StartInternal's
-		/// return or by an exception; the finally block always fires OnStop, closes the log session
+		/// return unless an Abort came first, or by an exception; the finally block always fires OnStop, closes the log session
 		/// and clears LogKey and ShouldAbort, so neither is usable outside a run.
 		/// </summary>
 		public virtual JobResult Start() {
@@ -468,10 +468,9 @@ namespace Miritix.Backup.Core {
 				Log.Event(LogKey, "Job.OnStart");
 				EventUtil.FireEvent(_OnStart, this, this);
 
-				// This assignment overwrites jobResult, so an Abort that arrives while
-				// StartInternal runs only shows in the final result if StartInternal returns
-				// Aborted or throws ThreadInterruptedException.
-				jobResult = StartInternal();
+				// An Abort that arrives while StartInternal runs stays the final result.
+				JobResult result = StartInternal();
+				if (!ShouldAbort()) jobResult = result;
 			} catch (System.Threading.ThreadInterruptedException e) {
 				Log.Debug(LogKey, "Received ThreadInterruptedException.");
 
@@ -481,8 +480,8 @@ namespace Miritix.Backup.Core {
 			} catch (Exception e) {
 				jobResult = JobResult.Error;
 
-				Log.Error(e.Message);
-				Log.Debug(e);
+				Log.Error(LogKey, e.Message);
+				Log.Debug(LogKey, e);
 			} finally {
 				// OnAborted fires before OnStop so handlers see the abort before the final result.
 				if (jobResult == JobResult.Aborted) {

@@ -239,6 +239,13 @@ namespace Miritix.Backup.Core
                 ListBucketResponse response = conn.listBucket(locationData.FullBucket, prefix, null, 0, null);
                 foreach (ListEntry entry in response.Entries)
                 {
+                    // The listing holds every key under the prefix: the folder's own key and
+                    // deeper keys are not its children.
+                    string name = s3Util.ToItemName(entry.Key);
+                    if (name.Length == 0 || name.Contains("/"))
+                    {
+                        continue;
+                    }
                     // if it is directory
                     if (entry.Key.EndsWith("/"))
                     {
@@ -460,6 +467,11 @@ namespace Miritix.Backup.Core
             S3Location locationData = (S3Location)LocationData;
             S3Util s3Util = new S3Util(item);
             string key = s3Util.ToKey(rootItem);
+            // The bucket's top ("/") has no key and needs no placeholder.
+            if (key.Length == 0)
+            {
+                return;
+            }
             conn.put(locationData.FullBucket, key, new com.amazon.s3.S3Object("", null), null).getResponseMessage();
         }
         public override string ReadTableDdl(string tableName)

@@ -360,7 +360,7 @@ namespace Miritix.Backup.Core.Servers
         public static NamedPipeResponse  SendStopServerRequestAndGetResponse()
         {
             return CommandFactory.ExecuteCommandAndGetResponse(CommandFactory.FB_SERVER_PIPE_NAME,
-                new NamedPipeRequest(CommandFactory.COMMAND_STOP_SERVER));
+                new NamedPipeRequest(CommandFactory.COMMAND_STOP_SERVER, null));
         }
         public static NamedPipeResponse SendIsJobRunningRequestAndGetResponse(string jobId)
         {
@@ -370,7 +370,7 @@ namespace Miritix.Backup.Core.Servers
         public static NamedPipeResponse SendTotalRunningJobsRequestAndGetResponse()
         {
             return CommandFactory.ExecuteCommandAndGetResponse(CommandFactory.FB_SERVER_PIPE_NAME,
-                new NamedPipeRequest(CommandFactory.COMMAND_TOTAL_RUNNING_JOBS));
+                new NamedPipeRequest(CommandFactory.COMMAND_TOTAL_RUNNING_JOBS, null));
         }
         #endregion
         

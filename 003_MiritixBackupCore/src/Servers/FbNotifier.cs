@@ -67,6 +67,8 @@ namespace Miritix.Backup.Core.Servers
             OnErrorMessage += FbNotifier_OnNormalWarningErrorMessage;
             OnWarningMessage += FbNotifier_OnNormalWarningErrorMessage;
             OnNormalMessage += FbNotifier_OnNormalWarningErrorMessage;
+            OnJobStarted += FbNotifier_OnJobStarted;
+            OnJobStopped += FbNotifier_OnJobStopped;
             NotifierPipeUtil.Start();
         }
 

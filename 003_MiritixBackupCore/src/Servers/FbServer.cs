@@ -329,7 +329,7 @@ namespace Miritix.Backup.Core.Servers
                         {
                             bool startWithWindow = AppOptions.Startup.StartJobWithConsoleWindow;
                             ProcessStartInfo startInfo = new ProcessStartInfo();
-                            startInfo.FileName = "FbRunJob";
+                            startInfo.FileName = "FbRunJob.exe";
                             // Embedded double quotes are backslash-escaped and the whole id is
                             // quoted, so an id with spaces or quotes reaches FbRunJob as a single
                             // argument.

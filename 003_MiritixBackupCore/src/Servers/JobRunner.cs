@@ -30,7 +30,7 @@ namespace Miritix.Backup.Core.Servers
         private void StartInternal()
         {
             Log.Enter();
-            job = JobFactory.LoadJob(JobId);
+            job = JobFactory.LoadJobDirect(JobId);
             if (job != null)
             {
                 DateTime start = DateTime.Now;
@@ -68,11 +68,12 @@ namespace Miritix.Backup.Core.Servers
                 JobFactory.AddJobStat(stat);
 
                 // A job scheduled to run once has its schedule turned off after it runs, and that
-                // change is saved.
+                // change is saved and handed to the server's scheduler.
                 if (job.EnableSchedule && job.ScheduleRunOnce)
                 {
                     job.EnableSchedule = false;
                     JobFactory.UpdateJob(job);
+                    CommandFactory.SendJobModifiedRequest(job.JobId);
                 }
 
             }

@@ -159,12 +159,9 @@ namespace Miritix.Backup.Core.Servers
         {
             lock (cronUtil)
             {
-                // The job is loaded only to log its id; it is removed from the schedule by the
-                // passed jobId.
-                Job job = JobFactory.LoadJobDirect(jobId);
                 Log.Debug(string.Format(
                     "Scheduler is removing schedule from schedueler because job is deleted. JodID: {0}.",
-                    job.JobId));
+                    jobId));
                 cronUtil.Remove(jobId);
                 Log.Debug("Schedule removed.");
             }

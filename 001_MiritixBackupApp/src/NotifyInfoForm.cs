@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+
+namespace Miritix.Backup.App
+{
+    /// <summary>
+    /// Small pop-up beside the tray icon.
+    /// </summary>
+    public class NotifyInfoForm : Form
+    {
+        public NotifyInfoForm()
+        {
+            Label label = new Label();
+            label.Dock = DockStyle.Fill;
+            label.Text = "Miritix Backup";
+            label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.Controls.Add(label);
+            this.ClientSize = new System.Drawing.Size(160, 40);
+            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            this.Name = "NotifyInfoForm";
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.Manual;
+            this.TopMost = true;
+        }
+    }
+}
