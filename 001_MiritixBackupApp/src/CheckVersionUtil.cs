@@ -99,7 +99,7 @@ namespace Miritix.Backup.App
 					if (MessageBox.Show("New version of Miritix Backup is available. Would you like to use Browser to open the download page?",
 						Title, MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
-						System.Diagnostics.Process.Start("http://www.vendor.example/download.html");
+						MainForm.OpenUrl("http://www.vendor.example/download.html");
 					}
 				}
 				else

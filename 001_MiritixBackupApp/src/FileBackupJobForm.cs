@@ -29,11 +29,11 @@ namespace Miritix.Backup.App
             this.fileBackupJobPageMain.LoadData();
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        private void FileBackupJobForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!this.fileBackupJobPageMain.SaveData())
+            if (this.DialogResult == DialogResult.OK && !this.fileBackupJobPageMain.SaveData())
             {
-                this.DialogResult = DialogResult.None;
+                e.Cancel = true;
             }
         }
 
@@ -52,10 +52,6 @@ namespace Miritix.Backup.App
             // 
             this.panelBottom.Padding = new Padding(8);
             // 
-            // btnOk
-            // 
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            // 
             // FileBackupJobForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -70,6 +66,7 @@ namespace Miritix.Backup.App
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Backup Job";
             this.Load += new EventHandler(this.FileBackupJobForm_Load);
+            this.FormClosing += new FormClosingEventHandler(this.FileBackupJobForm_FormClosing);
             this.ResumeLayout(false);
         }
     }

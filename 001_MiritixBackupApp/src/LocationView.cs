@@ -141,6 +141,8 @@ namespace Miritix.Backup.App
                         newLocation.ParentLocationId = p.LocationId;
                         newLocation.Parent.Add(newLocation);
                         newLocation.Parent.Sort();
+                        // NewProc has already stored the row, so the folder is stored here.
+                        LocationFactory.UpdateLocation(newLocation);
                     }
                     else
                     {

@@ -697,6 +697,8 @@ namespace Miritix.Backup.App
         }
         
 
+        Process fbServerProcess;
+
         /// <summary>
         /// Starts the server the way the startup options say; shared by startup and by reapplying
         /// changed startup options. Unknown modes throw.
@@ -729,7 +731,7 @@ namespace Miritix.Backup.App
                 // The console window is shown only when requested; ShellExecute is turned on
                 // together with it. Process.Start can return null, which is logged and reported
                 // rather than thrown.
-                Process process = Process.Start(new ProcessStartInfo()
+                Process process = fbServerProcess = Process.Start(new ProcessStartInfo()
                 {
                     FileName = "FbServer.exe",
                     CreateNoWindow = !show,
@@ -788,6 +790,12 @@ namespace Miritix.Backup.App
                 else if (!(response.Result).Equals("SUCCESS"))
                 {
                     Log.Warning("Error Stopping Server - " + response.Data);
+                }
+                // The process lets go of its pipe only as it ends, so a server started next waits
+                // for that.
+                if (fbServerProcess != null)
+                {
+                    fbServerProcess.WaitForExit(10000);
                 }
             }
             else if (AppOptions.Startup.ServerStartupMethod == FbServerStartupMethod.AsWindowService)
@@ -1443,14 +1451,30 @@ namespace Miritix.Backup.App
             }
         }
 
+        /// <summary>
+        /// Opens the address with the system's opener: the shell on Windows, xdg-open elsewhere,
+        /// since Mono's shell execute does not start an opener for an address.
+        /// </summary>
+        internal static void OpenUrl(string url)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                Process.Start(url);
+            }
+            else
+            {
+                Process.Start("xdg-open", url);
+            }
+        }
+
         private void toolStripMenuItemSupportForum_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.miritix.example/forums/viewforum.php?f=5");
+            OpenUrl("http://www.miritix.example/forums/viewforum.php?f=5");
         }
 
         private void toolStripMenuItemWebsite_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.miritix.example/");
+            OpenUrl("http://www.miritix.example/");
         }
 
         private void toolStripMenuItemSimulationJob_Click(object sender, EventArgs e)
@@ -1484,7 +1508,7 @@ namespace Miritix.Backup.App
         private void toolStripStatusLabelNewVersionAvailable_Click(object sender, EventArgs e)
         {
             this.toolStripStatusLabelNewVersionAvailable.Visible = false;
-            Process.Start("http://www.miritix.example/download.html");
+            OpenUrl("http://www.miritix.example/download.html");
         }
 
         private void ChangeCursorMouseEnter(object sender, EventArgs e)

@@ -153,7 +153,7 @@ namespace Infralution.Controls.VirtualTree
         public string Format { get; set; }
 
         /// <summary>
-        /// The name of a property of the item that gives the format string for the value.
+        /// The name of a property of the item that gives a composite format, like Format, for the value.
         /// </summary>
         public string FormatField { get; set; }
 
@@ -165,9 +165,9 @@ namespace Infralution.Controls.VirtualTree
                 return string.Format(Format, value);
             }
             string format = RowBinding.ReadProperty(item, FormatField) as string;
-            if (!string.IsNullOrEmpty(format) && value is IFormattable)
+            if (!string.IsNullOrEmpty(format) && value != null)
             {
-                return ((IFormattable)value).ToString(format, null);
+                return string.Format(format, value);
             }
             return value;
         }

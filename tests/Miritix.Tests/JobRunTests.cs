@@ -44,9 +44,25 @@ namespace Miritix.Tests
             Directory.Delete(dir, true);
         }
 
-        private Location Folder(string name)
+        /// <summary>
+        /// A target that asks the runner, over its pipe, to abort the job as the job opens it.
+        /// </summary>
+        private class AbortingFolder : WindowsFolderLocation
         {
-            WindowsFolderLocation location = (WindowsFolderLocation)LocationFactory.CreateNewLocation(LocationType.WINDOWS);
+            public string JobId;
+
+            public override LocationSerializer CreateSerializer(LocationSerializerAccessRole accessRole)
+            {
+                Assert.True(CommandFactory.SendAbortJobRequest(JobId));
+                return base.CreateSerializer(accessRole);
+            }
+        }
+
+        private Location Folder(string name, WindowsFolderLocation location = null)
+        {
+            location = location ?? (WindowsFolderLocation)LocationFactory.CreateNewLocation(LocationType.WINDOWS);
+            location.LocationType = LocationType.WINDOWS;
+            location.LocationId = location.LocationId ?? Db.GenerateLocationId();
             location.FolderName = Path.Combine(dir, name);
             location.AutoCreateTargetRootFolder = true;
             LocationFactory.AddLocation(location);
@@ -67,6 +83,7 @@ namespace Miritix.Tests
         /// </summary>
         private JobResult Run(Job job)
         {
+            JobFactory.UpdateJob(job);
             long rows = Convert.ToInt64(Db.SlowSelectOne("select count(*) from FB_JOB_STAT_T where JOB_ID = @p0", job.JobId)[0]);
             new JobRunner(job.JobId, null).Start();
             Assert.Equal(rows + 1, Convert.ToInt64(Db.SlowSelectOne("select count(*) from FB_JOB_STAT_T where JOB_ID = @p0", job.JobId)[0]));
@@ -165,8 +182,9 @@ namespace Miritix.Tests
         [Fact]
         public void AbortFailedItemsAndAMissingSourceEndTheRunAsTheySay()
         {
-            Job job = NewJob(Folder("src"), Folder("tgt"));
-            job.OnStart += (s, j) => Assert.True(CommandFactory.SendAbortJobRequest(j.JobId));
+            AbortingFolder target = new AbortingFolder();
+            Job job = NewJob(Folder("src"), Folder("tgt", target));
+            target.JobId = job.JobId;
             Assert.Equal(JobResult.Aborted, Run(job));
             Assert.False(File.Exists(Target("a.txt")));
 

@@ -173,20 +173,5 @@ namespace Miritix.Tests
                 Assert.Equal(2, fireAt(6));
             });
         }
-
-        [Fact]
-        public void AbortJobOnTheRunnersPipeEndsTheRunAsAborted()
-        {
-            WithServer(server =>
-            {
-                Job job = NewJob();
-                bool aborted = false;
-                job.OnStart += (sender, j) => aborted = CommandFactory.SendAbortJobRequest(j.JobId);
-                Assert.True(CommandFactory.SendStartJobRequest(job.JobId));
-                WaitStopped(job);
-                Assert.True(aborted);
-                Assert.Equal(JobResult.Aborted, job.LastStat.JobResult);
-            });
-        }
     }
 }
