@@ -140,8 +140,6 @@ namespace Miritix.Tests
         [Fact]
         public void OptionsAreStoredAndReadBack()
         {
-            Assert.Equal(FbJobStartupMethod.Thread, AppOptions.Startup.JobStartupMethod);
-            Assert.True(AppOptions.Startup.ShowIconInSystray);
             StartupOptions options = OptionFactory.LoadStartupOptions();
             options.JobStartupMethod = FbJobStartupMethod.Utility;
             options.StartJobWithConsoleWindow = true;

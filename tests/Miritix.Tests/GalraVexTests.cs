@@ -10,6 +10,7 @@ namespace Miritix.Tests
     public class GalraVexTests : IDisposable
     {
         readonly string root = Path.Combine(Path.GetTempPath(), "GalraVexTests" + Guid.NewGuid().ToString("N"));
+        readonly string logFolder = Log.DefaultLogFolder;
 
         public GalraVexTests()
         {
@@ -19,7 +20,7 @@ namespace Miritix.Tests
         public void Dispose()
         {
             Log.StopLogging();
-            Log.DefaultLogFolder = null;
+            Log.DefaultLogFolder = logFolder;
             Directory.Delete(root, true);
         }
 
