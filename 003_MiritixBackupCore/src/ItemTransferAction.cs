@@ -20,7 +20,7 @@ namespace Miritix.Backup.Core
 		SkipBecauseUnchanged,
 		[Description("Delete")]
 		Delete,
-		NoAction = None,
+		NoAction,
 		[Description("Skip(by excluded filter)")]
 		Exclude = SkipFilter,
 
