@@ -91,8 +91,12 @@ namespace Miritix.Backup.App
             FillList(DefaultColumns);
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        private void JobViewColumnManageForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (this.DialogResult != DialogResult.OK)
+            {
+                return;
+            }
             List<string> names = new List<string>();
             List<int> widths = new List<int>();
             foreach (ColumnItem item in this.checkedListBoxColumns.CheckedItems)
@@ -103,7 +107,7 @@ namespace Miritix.Backup.App
             if (names.Count == 0)
             {
                 MessageBox.Show("At least one column must be visible.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                this.DialogResult = DialogResult.None;
+                e.Cancel = true;
                 return;
             }
             newVisibleColumnNames = names.ToArray();
@@ -159,7 +163,6 @@ namespace Miritix.Backup.App
             this.buttonDefault.Text = "Default";
             this.buttonDefault.Click += new EventHandler(this.buttonDefault_Click);
             this.panelBottom.Padding = new Padding(8);
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
             this.ClientSize = new System.Drawing.Size(332, 324);
             this.Controls.Add(this.checkedListBoxColumns);
             this.Controls.Add(this.buttonUp);
@@ -174,6 +177,7 @@ namespace Miritix.Backup.App
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Display Columns";
             this.Load += new EventHandler(this.JobViewColumnManageForm_Load);
+            this.FormClosing += new FormClosingEventHandler(this.JobViewColumnManageForm_FormClosing);
             this.ResumeLayout(false);
         }
     }

@@ -628,7 +628,7 @@ namespace Miritix.Backup.App
                     ToolStripMenuItem item = new ToolStripMenuItem(title);
                     item.Click += new EventHandler(
                         (object senderX, EventArgs eX) => {
-                            Process.Start(pathname);
+                            OpenUrl(pathname);
                         }
                     );
                     menu.DropDownItems.Add(item);
@@ -697,6 +697,7 @@ namespace Miritix.Backup.App
         }
         
 
+        FbServer fbServer;
         Process fbServerProcess;
 
         /// <summary>
@@ -710,7 +711,7 @@ namespace Miritix.Backup.App
             if (AppOptions.Startup.ServerStartupMethod== FbServerStartupMethod.AsThread)
             {
                 Log.Debug("Starting server thread...");
-                FbServer fbServer = new FbServer(this);
+                fbServer = new FbServer(this);
                 
                 fbServer.Start();
                 Log.Debug("Server thread started");
@@ -778,7 +779,15 @@ namespace Miritix.Backup.App
         {
             if (AppOptions.Startup.ServerStartupMethod == FbServerStartupMethod.AsThread)
             {
-                CommandFactory.SendStopServerRequestAndGetResponse();
+                // The server stops after its reply, so a server started next waits for that.
+                if (CommandFactory.SendStopServerRequestAndGetResponse() != null)
+                {
+                    while (fbServer.Running)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                }
             }
             else if (AppOptions.Startup.ServerStartupMethod == FbServerStartupMethod.AsProcess)
             {
@@ -1424,6 +1433,7 @@ namespace Miritix.Backup.App
             Job job = (Job)jobView.SelectedData;
             job.JobDisabled = !job.JobDisabled;
             JobFactory.UpdateJob(job);
+            jobView_Modified(jobView, job);
         }
 
         /// <summary>
@@ -1452,7 +1462,7 @@ namespace Miritix.Backup.App
         }
 
         /// <summary>
-        /// Opens the address with the system's opener: the shell on Windows, xdg-open elsewhere,
+        /// Opens the address or file with the system's opener: the shell on Windows, xdg-open elsewhere,
         /// since Mono's shell execute does not start an opener for an address.
         /// </summary>
         internal static void OpenUrl(string url)
@@ -1463,7 +1473,7 @@ namespace Miritix.Backup.App
             }
             else
             {
-                Process.Start("xdg-open", url);
+                Process.Start("xdg-open", "\"" + url + "\"");
             }
         }
 
