@@ -16,5 +16,26 @@ namespace Miritix.Backup.Core
 			: base(locationData, accessRole)
 		{
 		}
+
+		/// <summary>
+		/// Streams a file into the target's write stream when it gives one, and otherwise into its WriteFile.
+		/// </summary>
+		protected static void CopyFileTo(FsItem item, System.IO.Stream source, LocationSerializer targetSerializer)
+		{
+			System.IO.Stream w = targetSerializer.StartOpenFileStreamForWrite(item);
+			if (w == null)
+			{
+				targetSerializer.WriteFile(item, source);
+				return;
+			}
+			try
+			{
+				GalraVex.StreamUtil.CopyStream(source, w);
+			}
+			finally
+			{
+				targetSerializer.EndOpenFileStreamForWrite(item, w);
+			}
+		}
 	}
 }

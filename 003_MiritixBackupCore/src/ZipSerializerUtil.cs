@@ -216,22 +216,7 @@ namespace Miritix.Backup.Core
             {
                 using (Stream r = zipFile.GetInputStream(GetEntry(item)))
                 {
-                    Stream w = targetSerializer.StartOpenFileStreamForWrite((FsItem)item);
-                    if (w != null)
-                    {
-                        try
-                        {
-                            StreamUtil.CopyStream(r, w);
-                        }
-                        finally
-                        {
-                            targetSerializer.EndOpenFileStreamForWrite((FsItem)item, w);
-                        }
-                    }
-                    else
-                    {
-                        targetSerializer.WriteFile((FsItem)item, r);
-                    }
+                    CopyFileTo((FsItem)item, r, targetSerializer);
                 }
             }
             else

@@ -150,9 +150,9 @@ namespace Miritix.Tests
 
             // Folders come first: empty/, sub/, then a.txt, b.log.
             Item tree = job.Simulation();
-            Assert.Equal(new[] { "SkipUnchecked", "SkipUnchecked", "Transfer", "Transfer", "SkipFilter" },
+            Assert.Equal(new[] { ItemTransferAction.SkipUnchecked, ItemTransferAction.SkipUnchecked, ItemTransferAction.Transfer, ItemTransferAction.Transfer, ItemTransferAction.SkipFilter },
                 Array.ConvertAll(new[] { tree.ChildItems[0], tree.ChildItems[1], tree.ChildItems[1].ChildItems[0], tree.ChildItems[2], tree.ChildItems[3] },
-                    i => i.TagTransferAction.ToString()));
+                    i => i.TagTransferAction));
             Assert.False(File.Exists(Target("a.txt")));
 
             Assert.Equal(JobResult.Success, job.Start());
