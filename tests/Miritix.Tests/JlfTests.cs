@@ -80,7 +80,7 @@ namespace Miritix.Tests
             Command("create table Items (id int)").ExecuteNonQuery();
             File.WriteAllText(Path.Combine(folder, "tables/orders.sql.csv"), "1\n");
             Assert.Equal(new[] { "items.sql", "orders.sql", "orders.sql.csv" }, Names("show tables"));
-            Assert.Equal(new[] { "orders.sql", "orders.sql.csv" }, Names("show tables like 'ord%'"));
+            Assert.Equal(new[] { "orders.sql", "orders.sql.csv" }, Names("show tables like 'Ord%'"));
             Assert.Empty(Names("show tables like 'nothing'"));
         }
 

@@ -47,7 +47,7 @@ namespace Miritix.Jlf.Data
         /// <summary>
         /// A null pattern lists everything. '%' becomes \w*, and the regex is not anchored. For
         /// example, "Asse%" becomes "Asse\w*", which matches any file name that contains "Asse"
-        /// anywhere.
+        /// anywhere, regardless of case.
         /// </summary>
         JlfDataReader ShowTables(string tableNamePattern)
         {
@@ -56,7 +56,7 @@ namespace Miritix.Jlf.Data
             if (tableNamePattern != null)
             {
                 string sRegPattern = tableNamePattern.Replace("%", @"\w*");
-                r = new Regex(sRegPattern);
+                r = new Regex(sRegPattern, RegexOptions.IgnoreCase);
             }
             // The names come from the file listing, so both ".sql" and ".sql.csv" entries are
             // tested and returned.
