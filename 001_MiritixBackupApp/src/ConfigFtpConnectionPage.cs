@@ -41,6 +41,7 @@ namespace Miritix.Backup.App
 
             textBoxHostname.Text = location.Hostname;
             textBoxPort.Text = Convert.ToString(location.Port);
+            this.checkBoxPassiveMode.Checked = location.PassiveMode;
             textBoxUsername.Text = location.Username;
             textBoxPassword.Text = location.Password;
             textBoxFolderName.Text = location.FolderName;
@@ -89,6 +90,7 @@ namespace Miritix.Backup.App
             // past Int32 range; an empty box gives a FormatException, and no range check limits
             // the port to 1-65535.
             location.Port = Convert.ToInt32(textBoxPort.Text);
+            location.PassiveMode = this.checkBoxPassiveMode.Checked;
             location.Username = textBoxUsername.Text;
             location.Password = textBoxPassword.Text;
             location.FolderName = textBoxFolderName.Text;

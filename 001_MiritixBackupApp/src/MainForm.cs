@@ -617,7 +617,7 @@ namespace Miritix.Backup.App
                 for (int idx = logFilePathnames.Length - 1; idx >= 0; idx--)
                 {
                     // Copied into a loop-local variable so each click lambda captures its own
-                    // path.
+                    // path; the system's opener gets it with this platform's separators.
                     string pathname = logFilePathnames[idx];
                     FileInfo fileInfo = new FileInfo(pathname);
                     string title = fileInfo.Name;
@@ -628,7 +628,7 @@ namespace Miritix.Backup.App
                     ToolStripMenuItem item = new ToolStripMenuItem(title);
                     item.Click += new EventHandler(
                         (object senderX, EventArgs eX) => {
-                            OpenUrl(pathname);
+                            OpenUrl(pathname.Replace('\\', Path.DirectorySeparatorChar));
                         }
                     );
                     menu.DropDownItems.Add(item);

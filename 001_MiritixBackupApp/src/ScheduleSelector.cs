@@ -10,7 +10,7 @@ namespace Miritix.Backup.App
     /// </summary>
     public class ScheduleSelector : UserControl
     {
-        private static readonly string[] FieldNames = { "Minute (0-59)", "Hour (0-23)", "Day of month (1-31)", "Month (1-12)", "Day of week (0-6, 0 = Sunday)" };
+        private static readonly string[] FieldNames = { "Minute (0-59)", "Hour (0-23)", "Day of month (1-31)", "Month (1-12)", "Day of week (1-7, 1 = Monday)" };
 
         private TextBox[] textBoxes = new TextBox[FieldNames.Length];
         private bool bSetting = false;

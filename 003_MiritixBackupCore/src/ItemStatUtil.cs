@@ -111,7 +111,7 @@ namespace Miritix.Backup.Core
 			{
 				string fileName  = CreateFilename(jobId, sourceLocationId, targetLocatioId);
 				int itemCount = FileUtil.CountLineFast(fileName);
-				// Reports the line count minus one, so a file of 5 lines is shown as 4 items.
+				// Each item is one line ending with a line break, so the count holds one piece more.
 				return string.Format("Stat file contains {0} item(s)", itemCount-1);
 			}
 			else

@@ -5,12 +5,12 @@ namespace GalraVex
     public class FileUtil
     {
         /// <summary>
-        /// Counts the lines by their '\n' bytes; a last line without one counts too.
+        /// Counts the pieces that the '\n' bytes split the file into: one more than the '\n' bytes,
+        /// so a file whose last line ends with one counts an empty piece after it.
         /// </summary>
         public static int CountLineFast(string fileName)
         {
             int count = 0;
-            int last = -1;
             byte[] buffer = new byte[65536];
             using (FileStream fs = File.OpenRead(fileName))
             {
@@ -21,10 +21,9 @@ namespace GalraVex
                     {
                         if (buffer[i] == '\n') count++;
                     }
-                    last = buffer[n - 1];
                 }
             }
-            return (last != -1 && last != '\n') ? count + 1 : count;
+            return count + 1;
         }
     }
 }

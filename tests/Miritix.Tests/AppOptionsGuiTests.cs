@@ -212,7 +212,7 @@ namespace Miritix.Tests
         }
 
         [Fact]
-        public void LinksOpenWithTheSystemOpenerAndAboutShowsNameAndVersion()
+        public void LinksAndLogFilesOpenWithTheSystemOpenerAndAboutShowsNameAndVersion()
         {
             CoreStore.Start();
             string folder = Path.Combine(CoreStore.ConfigFolder, "opener");
@@ -231,6 +231,14 @@ namespace Miritix.Tests
                 WaitFor(() => File.Exists(opened));
                 Item(form, "toolStripMenuItemSupportForum").PerformClick();
                 WaitFor(() => File.ReadAllLines(opened).Length == 2);
+                File.WriteAllText(Path.Combine(Log.DefaultLogFolder, Log.DefaultLogKey + "_20260101_000000.log"), "");
+                ToolStripMenuItem appLogs = new ToolStripMenuItem();
+                typeof(MainForm).GetMethod("AddLogMenuItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { appLogs, Log.DefaultLogKey });
+                appLogs.DropDownItems[0].PerformClick();
+                WaitFor(() => File.ReadAllLines(opened).Length == 3);
+                // The opener is not under MONO_IOMAP: the path must be this platform's own.
+                Assert.True(File.Exists(File.ReadAllLines(opened)[2]));
+                Assert.DoesNotContain("\\", File.ReadAllLines(opened)[2]);
                 Answer(() => Item(form, "toolStripMenuItemAbout").PerformClick(),
                     f => { if (!(f is AboutForm)) return false; about = Find<Label>(f, l => true).Text; Click(f, "Close"); return true; });
             }
@@ -239,7 +247,7 @@ namespace Miritix.Tests
                 Environment.SetEnvironmentVariable("PATH", path);
                 form.Dispose();
             }
-            Assert.Equal(new[] { "http://www.miritix.example/", "http://www.miritix.example/forums/viewforum.php?f=5" }, File.ReadAllLines(opened));
+            Assert.Equal(new[] { "http://www.miritix.example/", "http://www.miritix.example/forums/viewforum.php?f=5" }, File.ReadAllLines(opened).Take(2));
             Assert.Contains("Miritix Backup", about);
             Assert.Contains(typeof(MainForm).Assembly.GetName().Version.ToString(), about);
         }

@@ -1,4 +1,7 @@
+using System;
 using System.Data;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GalraVex;
 using Miritix.Backup.App;
@@ -51,6 +54,31 @@ namespace Miritix.Tests
             Db.Connection.Open();
             Log.Media = media;
             Log.DefaultLogKey = logKey;
+        }
+
+        /// <summary>
+        /// Each box's label gives a range that the cron check takes, and the weekday it names is
+        /// the one a schedule runs on.
+        /// </summary>
+        [Fact]
+        public void ScheduleLabelsGiveWhatTheCronScheduleTakes()
+        {
+            string[] labels = new ScheduleSelector().Controls.OfType<Label>().Select(l => l.Text).ToArray();
+            for (int i = 0; i < labels.Length; i++)
+            {
+                Match m = Regex.Match(labels[i], @"\((\d+)-(\d+)(, (\d+) = (\w+))?\)");
+                foreach (string bound in new[] { m.Groups[1].Value, m.Groups[2].Value })
+                {
+                    string[] fields = { "*", "*", "*", "*", "*" };
+                    fields[i] = bound;
+                    Assert.True(CronUtil.IsValidScheduleString(string.Join(" ", fields)), labels[i]);
+                }
+                if (m.Groups[4].Success)
+                {
+                    DateTime next = CronUtil.GetNextSchedules(1, DateTime.Now, DateTime.Now.AddDays(8), "0 0 * * " + m.Groups[4].Value)[0];
+                    Assert.Equal(m.Groups[5].Value, next.DayOfWeek.ToString());
+                }
+            }
         }
     }
 }

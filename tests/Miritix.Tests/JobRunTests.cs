@@ -177,6 +177,9 @@ namespace Miritix.Tests
             Assert.False(File.Exists(Target("a.txt")));
             Assert.Equal("log, changed", File.ReadAllText(Target("b.log")));
             Assert.Contains("Transfer(fast backup detected source changed)", JobLog(job));
+            int items = ItemStatUtil.LoadStatData(job.JobId, job.SourceLocationId, job.TargetLocationId).Count;
+            Assert.True(items > 1);
+            Assert.Equal("Stat file contains " + items + " item(s)", ItemStatUtil.ToDescriptionString(job.JobId, job.SourceLocationId, job.TargetLocationId));
         }
 
         [Fact]

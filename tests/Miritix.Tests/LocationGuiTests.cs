@@ -115,7 +115,7 @@ namespace Miritix.Tests
         }
 
         [Fact]
-        public void WizardStoresEachVisibleTypeInTheSelectedFolderWithFieldsInserted()
+        public void WizardStoresEachVisibleTypeInTheSelectedFolderWithFieldsInsertedAndPassiveModeOff()
         {
             string field = "{" + run + "}";
             FieldFactory.AddStaticField(new StaticFieldData { FieldId = Db.GenerateFieldId(), Name = field, Value = "branch" });
@@ -141,6 +141,7 @@ namespace Miritix.Tests
                     box.Text = "/x-{DateTime: yyyy}-";
                     box.SelectionStart = box.Text.Length;
                     if (page.Length > 2) Find<Button>(w, "buttonInsertField").PerformClick();
+                    if (page[0] == "radioButtonFtpConnection") Find<CheckBox>(w, "checkBoxPassiveMode").Checked = false;
                     Find<Button>(w, "&Finish").PerformClick();
                 };
                 Answer(() => Press(view, "toolStripButtonNew"), new object[] { wizard, pick }.Take(page.Length - 1).ToArray());
@@ -153,6 +154,7 @@ namespace Miritix.Tests
             Location[] made = stored.Select(r => LocationFactory.LoadLocation((string)r[0])).ToArray();
             string expected = "/x-" + DateTime.Now.Year + "-branch";
             Assert.Equal(expected, made.OfType<FtpLocation>().Single().FolderNameT);
+            Assert.False(made.OfType<FtpLocation>().Single().PassiveMode);
             Assert.Equal(expected, made.OfType<ZipLocation>().Single().FilenameT);
         }
 
