@@ -192,13 +192,19 @@ namespace Miritix.Backup.Core
             // case of root or folder item
             if ((parentItem is BucketFolderItem) || (parentItem is BucketRootItem))
             {
-                // Raw mode ignores folder structure. Every key in the bucket becomes a file
-                // directly under parentItem, whatever the parent is.
-                ListBucketResponse response = conn.listBucket(locationData.FullBucket, null, null, 0, null);
+                // Raw mode ignores folder structure. Every key under parentItem becomes a file
+                // directly under parentItem, named by its path below it; folder placeholder keys
+                // are no files.
+                S3Util s3Util = new S3Util(parentItem);
+                ListBucketResponse response = conn.listBucket(locationData.FullBucket, s3Util.ToListBucketPrefix(), null, 0, null);
                 foreach (ListEntry entry in response.Entries)
                 {
+                    if (entry.Key.EndsWith("/"))
+                    {
+                        continue;
+                    }
                     BucketFileItem item = new BucketFileItem();
-                    item.Name = entry.Key;
+                    item.Name = s3Util.ToItemName(entry.Key);
                     item.ParentItem = parentItem;
                     item.CreationDate = null;
                     item.LastModifiedDate = entry.LastModified;

@@ -259,6 +259,24 @@ namespace Miritix.Tests
         }
 
         [Fact]
+        public void ARunOnceScheduleIsTurnedOffInTheListsOwnJobWithoutError()
+        {
+            RunMainForm(() =>
+            {
+                FileBackupJob job = NewJob();
+                job.EnableSchedule = true;
+                job.ScheduleRunOnce = true;
+                job.ScheduleString = "5 10 * * *";
+                JobFactory.UpdateJob(job);
+                Do("OnStartJob", job);
+                for (int i = 0; i < 400 && (job.LastStat == null || FbServer.IsJobRunning(job.JobId)); i++, System.Threading.Thread.Sleep(25)) Application.DoEvents();
+                Assert.Equal("False", Stored(job, "ITEM7"));
+                Assert.Equal("", job.NextSchedule);
+                Assert.DoesNotContain("NullReferenceException", File.ReadAllText(Log.GetLatestLogFilePathname("App")));
+            });
+        }
+
+        [Fact]
         public void ColumnsAndBarsAreSavedAndTheNotificationIconOpensTheMessages()
         {
             RunMainForm(() =>

@@ -97,6 +97,16 @@ namespace Miritix.Tests
             }
         }
 
+        /// <summary>
+        /// Checks the server's schedules at 10:minute and counts the starts the scheduler has
+        /// announced for the job; each is announced to the notifier before the job's thread runs.
+        /// </summary>
+        private int FireAt(FbServer server, Job job, int minute)
+        {
+            ((CronUtil)Field(Field(server, "Scheduler"), "cronUtil")).DoCheckSchedules(new DateTime(2024, 1, 1, 10, minute, 0));
+            return notifier.Messages.FindAll(m => m.Message.Contains(job.JobId)).Count;
+        }
+
         [Fact]
         public void ServerProgramRunsJobsInFbRunJobProcessesAndAnswersUntilStopped()
         {
@@ -142,13 +152,7 @@ namespace Miritix.Tests
                 job.ScheduleString = "5 10 * * *";
                 JobFactory.UpdateJob(job);
                 Assert.True(CommandFactory.SendJobAddedRequest(job.JobId));
-                CronUtil cron = (CronUtil)Field(Field(server, "Scheduler"), "cronUtil");
-                // Each start by the scheduler is announced to the notifier before the job's thread runs.
-                Func<int, int> fireAt = minute =>
-                {
-                    cron.DoCheckSchedules(new DateTime(2024, 1, 1, 10, minute, 0));
-                    return notifier.Messages.FindAll(m => m.Message.Contains(job.JobId)).Count;
-                };
+                Func<int, int> fireAt = minute => FireAt(server, job, minute);
                 int started = 0;
                 notifier.OnJobStarted += id => started++;
 
@@ -171,6 +175,29 @@ namespace Miritix.Tests
                 JobFactory.DeleteJob(job.JobId);
                 Assert.True(CommandFactory.SendJobDeletedRequest(job.JobId));
                 Assert.Equal(2, fireAt(6));
+            });
+        }
+
+        [Fact]
+        public void ADisabledJobIsNotScheduledUntilEnabled()
+        {
+            Job job = NewJob();
+            job.EnableSchedule = true;
+            job.ScheduleString = "5 10 * * *";
+            job.JobDisabled = true;
+            JobFactory.UpdateJob(job);
+            WithServer(server =>
+            {
+                Assert.Equal(0, FireAt(server, job, 5));
+                job.JobDisabled = false;
+                JobFactory.UpdateJob(job);
+                Assert.True(CommandFactory.SendJobModifiedRequest(job.JobId));
+                Assert.Equal(1, FireAt(server, job, 5));
+                WaitStopped(job);
+                job.JobDisabled = true;
+                JobFactory.UpdateJob(job);
+                Assert.True(CommandFactory.SendJobModifiedRequest(job.JobId));
+                Assert.Equal(1, FireAt(server, job, 5));
             });
         }
     }

@@ -68,11 +68,13 @@ namespace Miritix.Backup.Core.Servers
                 JobFactory.AddJobStat(stat);
 
                 // A job scheduled to run once has its schedule turned off after it runs, and that
-                // change is saved and handed to the server's scheduler.
+                // change is saved and handed to the server's scheduler. The instance this process
+                // caches (the job list's) is the one changed, saved on the receiving control's thread.
                 if (job.EnableSchedule && job.ScheduleRunOnce)
                 {
-                    job.EnableSchedule = false;
-                    JobFactory.UpdateJob(job);
+                    Job saved = JobFactory.LoadJob(JobId) ?? job;
+                    saved.EnableSchedule = false;
+                    EventUtil.FireEventSync(EventReceiverControl, new JobFactoryHandler(JobFactory.UpdateJob), saved);
                     CommandFactory.SendJobModifiedRequest(job.JobId);
                 }
 

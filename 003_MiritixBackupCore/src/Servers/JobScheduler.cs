@@ -19,8 +19,8 @@ namespace Miritix.Backup.Core.Servers
 
         #region start/stop
         /// <summary>
-        /// Only jobs with scheduling enabled and a non-empty schedule string are registered; the
-        /// count logged covers just those.
+        /// Only enabled jobs with scheduling enabled and a non-empty schedule string are registered;
+        /// the count logged covers just those.
         /// </summary>
         public void Start()
         {
@@ -34,7 +34,7 @@ namespace Miritix.Backup.Core.Servers
             int i = 0;
             foreach (Job job in jobs)
             {
-                if (job.EnableSchedule && !string.IsNullOrEmpty(job.ScheduleString))
+                if (!job.JobDisabled && job.EnableSchedule && !string.IsNullOrEmpty(job.ScheduleString))
                 {
                     cronUtil.Add(job.JobId, job.ScheduleString);
                     i++;
@@ -107,7 +107,7 @@ namespace Miritix.Backup.Core.Servers
             lock (cronUtil)
             {
                 Job job = JobFactory.LoadJobDirect(jobId);
-                if (job.EnableSchedule && !string.IsNullOrEmpty(job.ScheduleString))
+                if (!job.JobDisabled && job.EnableSchedule && !string.IsNullOrEmpty(job.ScheduleString))
                 {
                     Log.Debug(string.Format("Scheduler is loading new schedule for Job: {0}, schedule: {1}.",
                         job.JobId, job.ScheduleString));
@@ -124,7 +124,7 @@ namespace Miritix.Backup.Core.Servers
             lock (cronUtil)
             {
                 Job job = JobFactory.LoadJobDirect(jobId);
-                if (job.EnableSchedule && !string.IsNullOrEmpty(job.ScheduleString))
+                if (!job.JobDisabled && job.EnableSchedule && !string.IsNullOrEmpty(job.ScheduleString))
                 {
                     Log.Debug(string.Format("Scheduler is modifying schedule for JobId: {0}, new schedule string: {1}.",
                         job.JobId, job.ScheduleString));
@@ -147,8 +147,8 @@ namespace Miritix.Backup.Core.Servers
                             "Scheduler is removing schedule from schedueler because it is disabled. JodID: {0}.",
                             job.JobId));
                     }
-                    // Reached when scheduling is disabled or the schedule string is empty; both
-                    // cases remove the entry.
+                    // Reached when the job or its scheduling is disabled or the schedule string is
+                    // empty; each case removes the entry.
                     cronUtil.Remove(jobId);
                     Log.Debug("Schedule removed.");
                 }
