@@ -47,6 +47,7 @@ namespace Miritix.Backup.App
             // 
             // btnOk
             // 
+            this.btnOk.Enabled = false;
             this.btnOk.Size = new System.Drawing.Size(75, 24);
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 

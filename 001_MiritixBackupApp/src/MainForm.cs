@@ -1183,6 +1183,12 @@ namespace Miritix.Backup.App
         /// When the form minimises to systray it gets hidden, this ensures that when restored it is put back into the correct window state, i.e. Maximised
         /// </summary>
         public FormWindowState PreviousWindowState;
+
+        /// <summary>
+        /// Set while the tray icon restores the form: under Mono, Show raises Resize while the form
+        /// still reads as minimised, and that Resize must neither hide it again nor be recorded.
+        /// </summary>
+        public bool RestoringFromTray;
         
         /// <summary>
         /// Minimizing hides the form to the tray; any other size change records the state so
@@ -1191,6 +1197,10 @@ namespace Miritix.Backup.App
         private void MainForm_Resize(object sender, EventArgs e)
         {
             MainForm f = (MainForm)sender;
+            if (RestoringFromTray)
+            {
+                return;
+            }
             if (f.WindowState == FormWindowState.Minimized)            
             {
                 f.Hide();

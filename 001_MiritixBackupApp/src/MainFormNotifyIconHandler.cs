@@ -104,8 +104,10 @@ namespace Miritix.Backup.App
             // case to bring it to the front.
             if (!mainForm.Visible)
             {
+                mainForm.RestoringFromTray = true;
                 mainForm.Show();
                 mainForm.WindowState = mainForm.PreviousWindowState;
+                mainForm.RestoringFromTray = false;
             }
             mainForm.Activate();
         }

@@ -32,12 +32,16 @@ namespace Miritix.Backup.App
             this.textBoxValue.Text = FieldData.Value;
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        private void NewModifyFieldForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (this.DialogResult != DialogResult.OK)
+            {
+                return;
+            }
             if (this.textBoxName.Text.Trim().Length == 0)
             {
                 MessageBox.Show("Field name cannot be empty.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                this.DialogResult = DialogResult.None;
+                e.Cancel = true;
                 return;
             }
             FieldData.Name = this.textBoxName.Text.Trim();
@@ -66,7 +70,6 @@ namespace Miritix.Backup.App
             this.textBoxValue.Size = new System.Drawing.Size(300, 20);
             this.textBoxValue.TabIndex = 1;
             this.panelBottom.Padding = new Padding(8);
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
             this.ClientSize = new System.Drawing.Size(372, 110);
             this.Controls.Add(this.labelName);
             this.Controls.Add(this.textBoxName);
@@ -80,6 +83,7 @@ namespace Miritix.Backup.App
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Load += new EventHandler(this.NewModifyFieldForm_Load);
+            this.FormClosing += new FormClosingEventHandler(this.NewModifyFieldForm_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

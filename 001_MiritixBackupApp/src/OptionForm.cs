@@ -65,8 +65,12 @@ namespace Miritix.Backup.App
             textBoxDatetimeFormat.Text = AppOptions.Culture.DatetimeFormat;
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
+        private void OptionForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (this.DialogResult != DialogResult.OK)
+            {
+                return;
+            }
             try
             {
                 DateTime.Now.ToString(textBoxDatetimeFormat.Text);
@@ -74,7 +78,7 @@ namespace Miritix.Backup.App
             catch (FormatException)
             {
                 MessageBox.Show("Invalid date time format.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                this.DialogResult = DialogResult.None;
+                e.Cancel = true;
                 return;
             }
 
@@ -95,7 +99,7 @@ namespace Miritix.Backup.App
             if (startupChanged && CanProceedStartupOtpionsChangesProc != null
                 && !CanProceedStartupOtpionsChangesProc(oldStartup, newStartup))
             {
-                this.DialogResult = DialogResult.None;
+                e.Cancel = true;
                 return;
             }
 
@@ -200,7 +204,6 @@ namespace Miritix.Backup.App
             culture.Controls.Add(labelDatetimeFormat);
             culture.Controls.Add(textBoxDatetimeFormat);
             this.panelBottom.Padding = new Padding(8);
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
             this.ClientSize = new System.Drawing.Size(460, 260);
             this.Controls.Add(this.tabControl);
             this.Controls.SetChildIndex(this.tabControl, 0);
@@ -212,6 +215,7 @@ namespace Miritix.Backup.App
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Options";
             this.Load += new EventHandler(this.OptionForm_Load);
+            this.FormClosing += new FormClosingEventHandler(this.OptionForm_FormClosing);
             this.ResumeLayout(false);
         }
     }

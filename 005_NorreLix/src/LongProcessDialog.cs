@@ -53,6 +53,13 @@ namespace NorreLix
             get { return this.errorMessage; }
         }
 
+        private void LongProcessDialog_Load(object sender, EventArgs e)
+        {
+            // Under Mono the title bar that a caller's title adds takes its height out of the client
+            // area; the client size is set again now that the title is known.
+            this.ClientSize = new System.Drawing.Size(380, 110);
+        }
+
         private void LongProcessDialog_Shown(object sender, EventArgs e)
         {
             this.bFinished = false;
@@ -163,6 +170,7 @@ namespace NorreLix
             this.Name = "LongProcessDialog";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Load += new System.EventHandler(this.LongProcessDialog_Load);
             this.Shown += new System.EventHandler(this.LongProcessDialog_Shown);
             this.ResumeLayout(false);
         }

@@ -355,11 +355,15 @@ namespace NorreLix
         #region component designer generated code
 
         /// <summary>
-        /// DoFreeResource runs on every Dispose call, before the container is disposed.
+        /// DoFreeResource runs only when disposing (not from the finalizer, when the viewer may be
+        /// gone), before the container is disposed.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            DoFreeResource();
+            if (disposing)
+            {
+                DoFreeResource();
+            }
 
             if (disposing && (components != null))
             {

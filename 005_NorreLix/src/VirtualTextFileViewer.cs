@@ -45,12 +45,8 @@ namespace NorreLix
                 this.lineOffsets.Add(0);
                 this.indexedLength = 0;
                 this.totalLines = 0;
-                // The watcher also clears the name when it is finalized, after this control is gone.
-                if (!this.IsDisposed)
-                {
-                    this.UpdateScrollBar();
-                    this.Invalidate();
-                }
+                this.UpdateScrollBar();
+                this.Invalidate();
             }
         }
 

@@ -145,15 +145,22 @@ namespace Miritix.Tests
                         CheckBox check = Find<CheckBox>(f, c => c.Text == "Send anonymous usage statistics");
                         usage = check.Checked = !check.Checked;
                         Find<ComboBox>(f, c => c.Items.Contains("processes (FbRunJob)")).SelectedIndex = 1;
-                        Click(f, "OK");
+                        TextBox format = Find<TextBox>(f, t => true);
+                        string kept = format.Text;
+                        format.Text = "%";
+                        // A bad format and No to the restart each leave the dialog open with the edits; each
+                        // next step runs after the dialog's own loop has had its turn.
+                        Action ok = Find<Button>(f, b => b.Text == "OK").PerformClick;
+                        f.BeginInvoke((Action)(() => { ok(); f.BeginInvoke((Action)(() => { format.Text = kept; ok(); f.BeginInvoke(ok); })); }));
                         return true;
                     },
-                    Box("Yes", texts));
+                    Box("OK", texts), Box("No", texts), Box("Yes", texts));
                 // The server was stopped and started again in this process, and answers.
                 runningJobs = FbServer.RunningJobs();
                 Application.Exit();
             });
-            Assert.Contains("server will need to be restarted", texts.Single());
+            Assert.Equal("Invalid date time format.", texts[0]);
+            Assert.Contains("server will need to be restarted", texts[2]);
             Assert.Equal(0, runningJobs);
             Assert.Equal(usage, AppOptions.General.EnableUserDataCollection);
             Assert.Equal(FbJobStartupMethod.Process, AppOptions.Startup.JobStartupMethod);

@@ -106,6 +106,9 @@ namespace Miritix.Tests
             form.Shown += delegate
             {
                 try { step(); } catch (Exception e) { error = e; }
+                // The list's last selection change is handled (it asks the server) before the exit stops the server.
+                Timer selectionChanged = (Timer)Get(view, "timerSelectionChanged");
+                while (selectionChanged.Enabled) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
                 Application.Exit();
             };
             Application.Run(form);
@@ -163,6 +166,7 @@ namespace Miritix.Tests
             RunMainForm(() =>
             {
                 Location src = Folder("src"), tgt = Folder("tgt");
+                bool okEnabled = true;
                 Answer(() => Do("OnNewJob"),
                     On<FileBackupJobForm>(f =>
                     {
@@ -175,9 +179,10 @@ namespace Miritix.Tests
                         name.Text = "GUI job";
                         Click(f, "OK");
                     }),
-                    On<LocationForm>(f => { f.SelectedLocation = src; Click(f, "OK"); }),
+                    On<LocationForm>(f => { okEnabled = Find<Button>(f, b => b.Text == "OK").Enabled; f.SelectedLocation = src; Click(f, "OK"); }),
                     On<LocationForm>(f => { f.SelectedLocation = tgt; Click(f, "OK"); }),
                     Box("OK"));
+                Assert.False(okEnabled);
                 Assert.Equal(new[] { "Job name cannot be empty; please specify a job name." }, texts);
                 Job job = (Job)view.SelectedData;
                 Assert.Equal("GUI job", Stored(job, "ITEM3"));

@@ -264,10 +264,12 @@ namespace Miritix.Tests
                 Press(view, "toolStripButtonDelete");
                 Assert.Null(value());
                 Press(view, "toolStripButtonNew");
+                Assert.Equal("three", value());
                 f.Close();
             }), new Action<NewModifyFieldForm>(f => { Find<TextBox>(f, "textBoxName").Text = run; Find<TextBox>(f, "textBoxValue").Text = "one"; Ok(f); }),
                 new Action<NewModifyFieldForm>(f => { Find<TextBox>(f, "textBoxValue").Text = "two"; Ok(f); }), "OK",
-                new Action<NewModifyFieldForm>(f => { Ok(f); Find<Button>(f, "Cancel").PerformClick(); }), "OK");
+                new Action<NewModifyFieldForm>(f => { Find<TextBox>(f, "textBoxValue").Text = "three"; Ok(f);
+                    f.BeginInvoke(new Action(() => { Find<TextBox>(f, "textBoxName").Text = run; Ok(f); })); }), "OK");
             Assert.Equal("Field name cannot be empty.", texts.Last());
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NorreLix;
@@ -32,8 +33,10 @@ namespace Miritix.Tests
             Thread uiThread = Thread.CurrentThread;
             bool ranOnWorker = false;
             LongProcessDialog done = new LongProcessDialog();
+            done.Text = "Populating...";
             done.DoProc = delegate() { ranOnWorker = (Thread.CurrentThread != uiThread); };
             Assert.Equal(DialogResult.OK, done.ShowDialog());
+            Assert.True(done.ClientSize.Height >= Find<Button>(done, "buttonCancel").Bottom);
             Assert.True(ranOnWorker);
             Assert.Equal(LongProcessDialogResult.Done, done.Result);
 
@@ -95,6 +98,16 @@ namespace Miritix.Tests
                 Assert.Equal(199, bar.Maximum);
                 Assert.Equal(bar.Maximum - bar.LargeChange + 1, bar.Value);
             }
+        }
+
+        [Fact]
+        public void TextFileWatcherFinalizedLeavesItsViewer()
+        {
+            TextFileWatcher watcher = new TextFileWatcher();
+            // At exit a watcher the log view switched away from is finalized after its viewer's font.
+            Find<VirtualTextFileViewer>(watcher, "virtualTextFileViewer1").Font.Dispose();
+            typeof(TextFileWatcher).GetMethod("Dispose", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(bool) }, null)
+                .Invoke(watcher, new object[] { false });
         }
 
         [Fact]
