@@ -138,23 +138,33 @@ namespace Miritix.Tests
             int runningJobs = -1;
             RunMainForm(form =>
             {
-                Answer(() => Item(form, "toolStripMenuItemOptions").PerformClick(),
-                    f =>
+                // The dialog is answered step by step, each once the one before is done: a bad format
+                // and No to the restart each leave it open with the edits; the last OK saves them.
+                int stage = 0;
+                string kept = null;
+                Answer(() => Item(form, "toolStripMenuItemOptions").PerformClick(), f =>
+                {
+                    if (f is OptionForm && stage % 2 == 0)
                     {
-                        if (!(f is OptionForm)) return false;
-                        CheckBox check = Find<CheckBox>(f, c => c.Text == "Send anonymous usage statistics");
-                        usage = check.Checked = !check.Checked;
-                        Find<ComboBox>(f, c => c.Items.Contains("processes (FbRunJob)")).SelectedIndex = 1;
                         TextBox format = Find<TextBox>(f, t => true);
-                        string kept = format.Text;
-                        format.Text = "%";
-                        // A bad format and No to the restart each leave the dialog open with the edits; each
-                        // next step runs after the dialog's own loop has had its turn.
-                        Action ok = Find<Button>(f, b => b.Text == "OK").PerformClick;
-                        f.BeginInvoke((Action)(() => { ok(); f.BeginInvoke((Action)(() => { format.Text = kept; ok(); f.BeginInvoke(ok); })); }));
-                        return true;
-                    },
-                    Box("OK", texts), Box("No", texts), Box("Yes", texts));
+                        if (stage == 0)
+                        {
+                            CheckBox check = Find<CheckBox>(f, c => c.Text == "Send anonymous usage statistics");
+                            usage = check.Checked = !check.Checked;
+                            Find<ComboBox>(f, c => c.Items.Contains("processes (FbRunJob)")).SelectedIndex = 1;
+                            kept = format.Text;
+                        }
+                        format.Text = stage == 0 ? "%" : kept;
+                        Click(f, "OK");
+                        stage++;
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm" && stage % 2 == 1)
+                    {
+                        Box(new[] { "OK", "No", "Yes" }[stage / 2], texts)(f);
+                        stage++;
+                    }
+                    return stage == 6;
+                });
                 // The server was stopped and started again in this process, and answers.
                 runningJobs = FbServer.RunningJobs();
                 Application.Exit();
