@@ -36,6 +36,7 @@ namespace Miritix.Tests
         {
             notifier.Stop();
             AppOptions.Startup.JobStartupMethod = FbJobStartupMethod.Thread;
+            OptionFactory.UpdateOption(AppOptions.Startup);
             Directory.Delete(dir, true);
         }
 
