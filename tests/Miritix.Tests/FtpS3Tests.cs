@@ -66,7 +66,7 @@ namespace Miritix.Tests
             return location;
         }
 
-        private static FtpLocation Ftp(string folderName)
+        internal static FtpLocation Ftp(string folderName)
         {
             string[] server = Environment.GetEnvironmentVariable("MIRITIX_TEST_FTP").Split(':');
             FtpLocation location = (FtpLocation)LocationFactory.CreateNewLocation(LocationType.FTP);

@@ -198,13 +198,7 @@ namespace Miritix.Tests
             Directory.CreateDirectory(Path.Combine(dir, "sub"));
             File.WriteAllText(Path.Combine(dir, "a.txt"), "alpha");
             File.WriteAllText(Path.Combine(dir, "sub", "c.txt"), "charlie");
-            string[] server = Environment.GetEnvironmentVariable("MIRITIX_TEST_FTP").Split(':');
-            FtpLocation ftp = (FtpLocation)LocationFactory.CreateNewLocation(LocationType.FTP);
-            ftp.Hostname = server[0];
-            ftp.Port = int.Parse(server[1]);
-            ftp.Username = "miritix";
-            ftp.Password = "ftp-pass";
-            ftp.FolderName = "/" + run;
+            FtpLocation ftp = FtpS3Tests.Ftp("/" + run);
             FileFilter filter = (FileFilter)FilterFactory.CreateFilter(FilterType.FileFilter, FilterMethod.Exclude);
             filter.EnableNameCriteria = true;
             filter.NameMatchAlgorithm = FilterStringMatchAlgorithm.Wildcards;
