@@ -52,9 +52,8 @@ namespace NorreLix {
             set {
                 if (groupBoxColor != value) {
                     groupBoxColor = value;
-                    Graphics doubleBuffer = this.CreateGraphics();
-                    DrawGroupBox(doubleBuffer);
-                    doubleBuffer.Dispose();
+                    // The frame is drawn in OnPaint, so a repaint shows the new colour.
+                    Invalidate();
                 }
             }
         }
@@ -112,7 +111,7 @@ namespace NorreLix {
             int topMargin = (checkBoxTitle.Height / 2) - 1;
             Rectangle checkBoxTitleRect = checkBoxTitle.Bounds;
             checkBoxTitleRect.X -= 3;
-            checkBoxTitleRect.Width -= 3;
+            checkBoxTitleRect.Width += 6;
             Rectangle virtualGroupBoxRect = new Rectangle(3, topMargin, Width - 3, Height - topMargin);
 
             // Cannot draw over the Legend or the Title, so we exclude anything that is in the Title.
@@ -122,8 +121,9 @@ namespace NorreLix {
             groupBoxClip.Exclude(checkBoxTitleRect);
             g.Clip = groupBoxClip;
 
-            // Finally draw the GroupBox
-            System.Windows.Forms.GroupBoxRenderer.DrawGroupBox(g, virtualGroupBoxRect, state);
+            // Finally draw the GroupBox frame in GroupBoxColor, greyed when the panel is disabled
+            Color frameColor = (state == System.Windows.Forms.VisualStyles.GroupBoxState.Normal) ? groupBoxColor : SystemColors.GrayText;
+            ControlPaint.DrawBorder(g, virtualGroupBoxRect, frameColor, ButtonBorderStyle.Solid);
         }
 
         protected override void OnPaint(PaintEventArgs e) {

@@ -255,9 +255,9 @@ namespace NorreLix
                     if (this.timerRefreshFile.Interval >= 60000)
                     {
                         //
-                        // after 1 minute, increases 1 minute. 
+                        // after 1 minute, stays at 1 minute (the limit). 
                         //
-                        this.timerRefreshFile.Interval += 60000;
+                        this.timerRefreshFile.Interval = 60000;
                     }
                     else if (this.timerRefreshFile.Interval >= 10000)
                     {
@@ -311,14 +311,18 @@ namespace NorreLix
         }
 
         /// <summary>
-        /// With bInstall true a new label is created each time without removing an earlier one;
-        /// with false, the current label is removed and disposed and the viewer is shown again.
+        /// With bInstall true the label is created when there is none, or an installed one is
+        /// reused with the new message; with false, the current label is removed and disposed and
+        /// the viewer is shown again.
         /// </summary>
         private void InstallEmptyFilenameLabel(bool bInstall, string message)
         {
             if (bInstall)
             {
-                this.labelEmptyFilename = new Label();
+                if (this.labelEmptyFilename == null)
+                {
+                    this.labelEmptyFilename = new Label();
+                }
 
                 this.labelEmptyFilename.Dock = DockStyle.Fill;
                 this.labelEmptyFilename.Text = message;

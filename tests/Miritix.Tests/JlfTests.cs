@@ -82,6 +82,9 @@ namespace Miritix.Tests
             Assert.Equal(new[] { "items.sql", "orders.sql", "orders.sql.csv" }, Names("show tables"));
             Assert.Equal(new[] { "orders.sql", "orders.sql.csv" }, Names("show tables like 'Ord%'"));
             Assert.Empty(Names("show tables like 'nothing'"));
+            Assert.Equal(new[] { "orders.sql" }, Names("show tables like 'orders.sql'"));
+            Assert.Equal(new[] { "items.sql" }, Names("show tables like 'item_.sql'"));
+            Assert.Empty(Names("show tables like 'rders%'"));
         }
 
         [Fact]

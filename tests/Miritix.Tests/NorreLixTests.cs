@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -97,6 +98,24 @@ namespace Miritix.Tests
                 }
                 Assert.Equal(199, bar.Maximum);
                 Assert.Equal(bar.Maximum - bar.LargeChange + 1, bar.Value);
+
+                // Switching files goes through null; only the viewer and the title bar stay.
+                watcher.Filename = null;
+                watcher.Filename = file;
+                Assert.Equal(2, watcher.Controls.Count);
+            }
+        }
+
+        [Fact]
+        public void CheckedGroupBoxDrawsItsFrameInGroupBoxColor()
+        {
+            using (CheckedGroupBox box = new CheckedGroupBox())
+            using (Bitmap bitmap = new Bitmap(100, 60))
+            {
+                box.Size = bitmap.Size;
+                box.GroupBoxColor = Color.Red;
+                box.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(50, 59).ToArgb());
             }
         }
 

@@ -45,9 +45,10 @@ namespace Miritix.Jlf.Data
             return ShowTables(tableNamePattern);
         }
         /// <summary>
-        /// A null pattern lists everything. '%' becomes \w*, and the regex is not anchored. For
-        /// example, "Asse%" becomes "Asse\w*", which matches any file name that contains "Asse"
-        /// anywhere, regardless of case.
+        /// A null pattern lists everything. The pattern is a LIKE pattern: '%' becomes .*, '_'
+        /// becomes ., the rest is matched literally, and the regex is anchored. For example,
+        /// "Asse%" becomes "^Asse.*$", which matches any file name that starts with "Asse",
+        /// regardless of case.
         /// </summary>
         JlfDataReader ShowTables(string tableNamePattern)
         {
@@ -55,7 +56,7 @@ namespace Miritix.Jlf.Data
             Regex r = null;
             if (tableNamePattern != null)
             {
-                string sRegPattern = tableNamePattern.Replace("%", @"\w*");
+                string sRegPattern = "^" + Regex.Escape(tableNamePattern).Replace("%", ".*").Replace("_", ".") + "$";
                 r = new Regex(sRegPattern, RegexOptions.IgnoreCase);
             }
             // The names come from the file listing, so both ".sql" and ".sql.csv" entries are
@@ -78,9 +79,8 @@ namespace Miritix.Jlf.Data
             }
 
             // Puts one name per line, so the reader yields one single-column row per name. The
-            // bytes use Encoding.Default, and StreamReader decodes them without knowing that
-            // encoding.
-            byte[] buffer = System.Text.Encoding.Default.GetBytes(sbTableNames.ToString());
+            // bytes use UTF-8, the encoding StreamReader decodes by default.
+            byte[] buffer = System.Text.Encoding.UTF8.GetBytes(sbTableNames.ToString());
             MemoryStream ms = new MemoryStream(buffer);
             JlfDataReader jdr = new JlfDataReader(new StreamReader(ms),false);
             return jdr;

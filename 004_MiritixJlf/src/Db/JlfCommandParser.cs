@@ -76,8 +76,8 @@ namespace Miritix.Jlf.Db
         }
         Match ParseShowTablesLikeCommand(string commandText)
         {
-            // The pattern inside the quotes holds \w characters and '%' wildcards only.
-            string regPattern = @"[.\n]*show\s+tables\s+like\s+'(?<tableNamePattern>[\w%]+)'[.\n]*";
+            // The pattern is everything inside the quotes; the handler treats it as a LIKE pattern.
+            string regPattern = @"[.\n]*show\s+tables\s+like\s+'(?<tableNamePattern>[^']*)'[.\n]*";
             Regex r = new Regex(regPattern);
             return r.Match(commandText);
         }
@@ -106,14 +106,15 @@ namespace Miritix.Jlf.Db
         /// <summary>
         /// Returns a named group from the latest match, or null when the group did not take part in
         /// it. Use it only after Parse has returned something other than Unknown; otherwise
-        /// currentMatch is null.
+        /// currentMatch is null. A name the pattern does not have throws.
         /// </summary>
         public string this[string param]
         {
             get
             {
+                // Groups gives an unnamed empty group, never null, for a name the pattern lacks.
                 Group g = currentMatch.Groups[param];
-                if (g != null)
+                if (g.Name == param)
                 {
                     if (g.Success)
                     {
