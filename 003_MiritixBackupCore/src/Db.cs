@@ -133,8 +133,8 @@ namespace Miritix.Backup.Core
 
 
         /// <summary>
-        /// Runs only once. The flag is set before the work, so a failed first call is not retried
-        /// and later calls behave as if setup succeeded.
+        /// Runs only once. The flag is set after the work, so a failed first call is retried by the
+        /// next one and the other methods refuse to run until setup succeeded.
         /// </summary>
         public static void Initialize()
         {
@@ -142,8 +142,6 @@ namespace Miritix.Backup.Core
             
             if (!bInitialized)
             {
-                bInitialized = true;
-
                 string s3dbPath = string.Format("{0}\\MiritixBackup.s3db", AppFolders.DB_FOLDER);
                 
                 // On first run, the default database is copied from an embedded resource;
@@ -176,7 +174,7 @@ namespace Miritix.Backup.Core
 
                 InitTables();
                 
-
+                bInitialized = true;
             }
             
         }
@@ -241,14 +239,15 @@ namespace Miritix.Backup.Core
         /// <param name="tableName"></param>
         public static void RefreshTable(string tableName)
         {
-            // Fill on a table with a primary key merges in the rows from the database, while rows
-            // added only locally stay in place.
+            // The table is emptied first, since Fill on a table with a primary key only merges in
+            // the rows from the database and would keep rows added locally or deleted there.
             ensureIntialized();
             Lock();
             try
             {
                 SQLiteDataAdapter adapter = Adapters[tableName];
                 DataTable table = DS.Tables[tableName];
+                table.Clear();
                 adapter.Fill(table);
                 
             }
@@ -268,7 +267,9 @@ namespace Miritix.Backup.Core
             Lock();
             try
             {
-                // Each adapter fills only its own mapped table in the DataSet.
+                // Each adapter fills only its own mapped table in the DataSet, emptied first as in
+                // RefreshTable.
+                DS.Clear();
                 foreach (SQLiteDataAdapter adapter in Adapters.Values)
                 {
                     adapter.Fill(DS);

@@ -10,7 +10,7 @@ namespace Miritix.Backup.Core
         {
             // The first line of a template is the email subject, and every later line is the body.
             string line1 = "email notify: Job:{Job: JobId}";
-            string line2 = "body Job:{Job: JobId} Start Time: {Job: End Time} End Time: {Job: Start Time}";
+            string line2 = "body Job:{Job: JobId} Start Time: {Job: Start Time} End Time: {Job: End Time}";
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(line1);
             sb.AppendLine(line2);

@@ -287,7 +287,7 @@ namespace Miritix.Backup.Core
             if (o1.IsFolderItem && !o2.IsFolderItem) { return -1; }
             if (o2.IsFolderItem && !o1.IsFolderItem) { return 1; }
             if (o1.Name != null) { return o1.Name.CompareTo(o2.Name); }
-            if (o2.Name != null) { return o2.Name.CompareTo(o1.Name); }
+            if (o2.Name != null) { return -o2.Name.CompareTo(o1.Name); }
 
             return 0;
         }

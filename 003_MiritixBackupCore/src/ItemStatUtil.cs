@@ -135,10 +135,15 @@ namespace Miritix.Backup.Core
 				serializer.Connect();
 
 				Item rootItem = sourceLocation.CreateRootItem();
-				serializer.Crawl(rootItem, true);
-				
-				// Disconnect is not reached if Connect or Crawl throws.
-				serializer.Disconnect();
+				try
+				{
+					serializer.Crawl(rootItem, true);
+				}
+				finally
+				{
+					// Disconnect is not reached if Connect throws.
+					serializer.Disconnect();
+				}
 
 				// create stat
 				Dictionary<string, ItemStat> dictStat = new Dictionary<string, ItemStat>(8192);

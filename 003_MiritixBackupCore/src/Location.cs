@@ -221,11 +221,15 @@ namespace Miritix.Backup.Core
                 throw new Exception("Only LocationGroup can add child locations");
             }
             // Duplicates are ignored. The list is re-sorted after every insert so groups stay
-            // ahead of plain locations.
+            // ahead of plain locations. A location taken from another group leaves that group.
             if (!_childs.Contains(location))
             {
                 if (!Object.ReferenceEquals(location.Parent, this))
                 {
+                    if (location._parent != null)
+                    {
+                        location._parent.Remove(location);
+                    }
                     location._parent = this;
                 }
                 _childs.Add(location);

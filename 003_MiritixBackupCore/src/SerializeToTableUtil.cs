@@ -84,23 +84,19 @@ namespace Miritix.Backup.Core
                 return;
             }
 
-            // Of the value-type arrays listed here, only Int32[] writes anything; the other five
-            // are passed over without output.
-            if (_values is Int32[] || _values is DateTime[] || _values is Double[] || _values is Single[] || _values is Int64[] || _values is Boolean[])
+            // Arrays of value types (Int32, DateTime, Double, Byte, ...) write each element; they
+            // cannot be cast to Object[].
+            if (_values.GetType().GetElementType().IsValueType)
             {
                 //phase 1 for known value arrays.
-                if (_values is Int32[])
+                Array p = (Array)_values;
+
+                foreach (Object e in p)
                 {
-                    Int32[] p = (Int32[])_values;
-
-                    foreach (Int32 e in p)
-                    {
-                        WriteValue(tableName, keyName, e);
-                    }
-
-                    return;
+                    WriteValue(tableName, keyName, e);
                 }
 
+                return;
             }
             else
             {
@@ -110,7 +106,7 @@ namespace Miritix.Backup.Core
 
                 foreach (Object e in ps)
                 {
-                    if (e is String || e is Int32 || e is DateTime || e is Double || e is Single||e is Int64||e is Boolean)
+                    if (e == null || e is String || e is Int32 || e is DateTime || e is Double || e is Single||e is Int64||e is Boolean)
                     {
                         //Write values here...
                         WriteValue(tableName, keyName, e);
@@ -170,6 +166,7 @@ namespace Miritix.Backup.Core
             }
 
 
+            string classTableName = tableName;
             MemberInfo[] members = type.GetMembers(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 
             
@@ -189,8 +186,9 @@ namespace Miritix.Backup.Core
                         keyName = m.DeclaringType.Name + "." + m.Name;
                     }
 
-                    // A table name set on a member stays in effect for every member processed
-                    // after it, not just this one.
+                    // A table name set on a member holds for this member alone; the others keep
+                    // the class table.
+                    tableName = classTableName;
                     if (attr.TableNmae != null)
                     {
                         tableName = attr.TableNmae;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Threading;
 using GalraVex;
@@ -108,6 +109,67 @@ namespace Miritix.Tests
             Assert.Null(JobFactory.LoadJob(job.JobId));
             Db.RefreshJob();
             Assert.Null(Db.SlowSelectOne("select * from FB_JOB_T where JOB_ID = @p0", job.JobId));
+        }
+
+        [Fact]
+        public void RefreshDropsUnsavedRowsAndRowsDeletedInTheDatabase()
+        {
+            foreach (Action refresh in new Action[] { Db.RefreshField, Db.Refresh })
+            {
+                StaticFieldData field = FieldFactory.CreateStaticField();
+                field.Name = "{User: Gone}";
+                FieldFactory.AddStaticField(field);
+                DataRow unsaved = Db.Field.NewRow();
+                unsaved["FIELD_ID"] = "FD-unsaved";
+                Db.Field.Rows.Add(unsaved);
+                // Another program (the GUI, for a server of its own) deletes the field.
+                using (SQLiteConnection other = new SQLiteConnection(Db.Connection.ConnectionString))
+                {
+                    other.Open();
+                    SQLiteCommand cmd = other.CreateCommand();
+                    cmd.CommandText = "delete from FB_FIELD_T where FIELD_ID = @p0";
+                    cmd.Parameters.AddWithValue("@p0", field.FieldId);
+                    cmd.ExecuteNonQuery();
+                }
+                refresh();
+                Assert.Null(Db.Field.Rows.Find(field.FieldId));
+                Assert.Null(Db.Field.Rows.Find("FD-unsaved"));
+            }
+        }
+
+        [Fact]
+        public void DefaultEmailTemplateNamesEachTimeByItsField()
+        {
+            Assert.Equal(new[] { "body Job:{Job: JobId} Start Time: {Job: Start Time} End Time: {Job: End Time}" },
+                EmailNotifyUtil.ToEmailBody(EmailNotifyUtil.GetDefaultEmailTemplate()));
+        }
+
+        [SerializeToTable]
+        public class Marked
+        {
+            [SerializeToTable] public long[] Longs = { 5 };
+            [SerializeToTable] public byte[] Bytes = { 7 };
+            [SerializeToTable] public string[] Names = { "a", null };
+            [SerializeToTable("Own")] public string Own = "o";
+            [SerializeToTable] public string After = "x";
+        }
+
+        [Fact]
+        public void SerializeToTableWritesEveryMarkedArrayElementUnderItsTable()
+        {
+            TextWriter console = Console.Out;
+            StringWriter sw = new StringWriter();
+            Console.SetOut(sw);
+            try
+            {
+                new SerializeToTableUtil().Save(new Marked());
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Equal(new[] { "Default.Marked.Longs=5", "Default.Marked.Bytes=7", "Default.Marked.Names=a", "Default.Marked.Names=",
+                "Own.Marked.Own=o", "Default.Marked.After=x", "" }, sw.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None));
         }
 
         [Fact]
