@@ -398,6 +398,9 @@ namespace Miritix.Backup.Core {
 			}
 			if (!_childs.Contains(job)) {
 				if (!ReferenceEquals(job.Parent, this)) {
+					if (job._parent != null) {
+						job._parent.Remove(job);
+					}
 					job._parent = this;
 				}
 				_childs.Add(job);
