@@ -13,6 +13,8 @@ namespace Miritix.Backup.Core
     public class FtpXceed : FtpModal
     {
         protected const string DATEITME_FORMAT = "yyyyMMddHHmmss";
+        // As many links as the system itself follows before it gives up on a chain (ELOOP).
+        private const int MAX_LINKS_FOLLOWED = 40;
 
         /// <summary>
         /// Matches one Unix style "ls -l" line. The type group is '-', 'd' or 'l', and the last
@@ -114,8 +116,8 @@ namespace Miritix.Backup.Core
                 try
                 {
                     // This changes the working folder on the server, and the link probe below
-                    // changes it again. Later relative paths resolve against whatever folder was
-                    // changed to last.
+                    // changes it again, so link targets are resolved against parentPathname and not
+                    // against the working folder.
                     ftp.ChangeCurrentFolder(parentPathname);
                     FtpItemInfoList fii_list = ftp.GetFolderContents();
                     foreach (FtpItemInfo fi in fii_list)
@@ -155,7 +157,18 @@ namespace Miritix.Backup.Core
                                         // no matched permission, because then no target was
                                         // recorded.
                                         string linkTo = dictUnixLinkTo[item.Name];
-                                        item.UnixPermissions = GetLinkPermission(linkTo);
+                                        try
+                                        {
+                                            item.UnixPermissions = GetLinkPermission(parentPathname, linkTo, 0);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            // A target that cannot be read (missing, refused or in a
+                                            // circle of links) leaves the link without permissions,
+                                            // and the rest of the folder is still listed.
+                                            GalraVex.Log.Warning(LogKey, ex.Message);
+                                            GalraVex.Log.Debug(LogKey, ex);
+                                        }
                                     }
                                     else
                                     {
@@ -273,8 +286,8 @@ namespace Miritix.Backup.Core
         private string extractPerrmission(string line)
         {
             // Takes the first ten-character mode string found anywhere in the line, for example
-            // "drwxr-xr-x". It returns null when there is none.
-            string pattern = @".*(?<unix_permission>[ld-][rwx-][rwx-][rwx-][rwx-][rwx-][rwx-][rwx-][rwx-][rwx-]).*";
+            // "drwxr-xr-x" or "drwxrwxrwt". It returns null when there is none.
+            string pattern = @".*(?<unix_permission>[ld-][rwx-][rwx-][rwxs-][rwx-][rwx-][rwxs-][rwx-][rwx-][rwxt-]).*";
             System.Text.RegularExpressions.Regex rg = new System.Text.RegularExpressions.Regex(pattern);
             System.Text.RegularExpressions.Match m = rg.Match(line);
             if (m.Success)
@@ -286,12 +299,20 @@ namespace Miritix.Backup.Core
         }
 
         /// <summary>
-        /// Lists the parent folder of the target and returns the mode of the first line that
-        /// parses. When that line is itself a link, it follows the link recursively, so a circular
-        /// chain of links never ends.
+        /// Lists the parent folder of the target and returns the mode of the target's line. A
+        /// relative target is taken from linkFolder, the folder that holds the link. When the
+        /// target is itself a link, it follows that link too, up to MAX_LINKS_FOLLOWED links.
         /// </summary>
-        private string GetLinkPermission(string linkTo)
+        private string GetLinkPermission(string linkFolder, string linkTo, int linksFollowed)
         {
+            if (linksFollowed >= MAX_LINKS_FOLLOWED)
+            {
+                throw new Exception("Too many levels of symbolic links: " + linkTo);
+            }
+            if (!linkTo.StartsWith("/"))
+            {
+                linkTo = (linkFolder.EndsWith("/") ? linkFolder : linkFolder + "/") + linkTo;
+            }
             string remotePathname = GalraVex.StringUtil.ExtractParentPath(linkTo);
             string name = GalraVex.StringUtil.ExtractName(linkTo);
             ftp.ChangeCurrentFolder(remotePathname);
@@ -303,20 +324,25 @@ namespace Miritix.Backup.Core
                 {
                     string type = m.Groups["type"].Value;
                     string linenName = m.Groups["name"].Value;
+                    // Only the target's own line counts; a link's line reads "name -> target".
+                    if (!linenName.Equals(name) && !linenName.StartsWith(name + " -> "))
+                    {
+                        continue;
+                    }
                     if (type.Equals("l"))
                     {
                         int n = linenName.IndexOf(" -> ");
                         if (n >= 0)
                         {
                             string target = linenName.Substring(n + 4);
-                            string permiss = GetLinkPermission(target);
+                            string permiss = GetLinkPermission(remotePathname, target, linksFollowed + 1);
                             return permiss;
                         }
                     }
                     return extractPerrmission(line);
                 }
             }
-            // Reached only when no raw listing line matches the Unix pattern.
+            // Reached when no raw listing line for the target matches the Unix pattern.
             throw new Exception("Unexpected error - Fail to list " + name + " in " + remotePathname);
         }
 
@@ -337,14 +363,14 @@ namespace Miritix.Backup.Core
         }
 
         /// <summary>
-        /// File.OpenWrite does not truncate, so bytes from a longer existing file remain past the
-        /// end of the download.
+        /// File.Create truncates, so no bytes from a longer existing file remain past the end of
+        /// the download.
         /// </summary>
         public override void GetFile(string localPathname, string remotePathname)
         {
             using (Stream s = ftp.GetDownloadStream(remotePathname))
             {
-                using (Stream s2 = File.OpenWrite(localPathname))
+                using (Stream s2 = File.Create(localPathname))
                 {
                     GalraVex.StreamUtil.CopyStream(s, s2);
                 }

@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using Miritix.Backup.Core;
 using Xunit;
@@ -141,6 +143,27 @@ namespace Miritix.Tests
             {
                 FieldFactory.DeleteStaticField(field.Name);
             }
+        }
+
+        [Fact]
+        public void FtpLinksAreListedWithTheModesOfTheirTargets()
+        {
+            string ftpRoot = Path.Combine(ftpDir, run);
+            Directory.CreateDirectory(Path.Combine(ftpRoot, "d"));
+            File.WriteAllText(Path.Combine(ftpRoot, "d", "a.txt"), "alpha");
+            File.WriteAllText(Path.Combine(ftpRoot, "d", "b.txt"), "bravo");
+            File.WriteAllText(Path.Combine(ftpRoot, "z.txt"), "zulu");
+            // Relative links: to a file listed after another, to a folder, in a circle and to nothing.
+            Process.Start("sh", "-c \"cd '" + ftpRoot + "' && chmod 644 d/a.txt && chmod 600 d/b.txt && chmod 750 d"
+                + " && ln -s d/b.txt fl && ln -s d dl && ln -s c2 c1 && ln -s c1 c2 && ln -s gone/x.txt lost\"").WaitForExit();
+            FtpLocation ftp = Ftp("/" + run);
+            ftp.FollowSymbolicLink = true;
+            ftp.SymbolicLinkPermissionRetrieveMethod = SymbolicLinkPermissionRetrieveMethod.RetrieveFileItemPermission;
+            Item root;
+            Connect(ftp, LocationSerializerAccessRole.Source, out root).Disconnect();
+            Assert.Equal(new[] { "d", "dl", "c1", "c2", "fl", "lost", "z.txt" }, Names(root));
+            Assert.Equal(new[] { "drwxr-x---", "drwxr-x---", null, null, "-rw-------", null },
+                root.ChildItems.Take(6).Select(i => i.UnixPermissions));
         }
 
         [Fact]
