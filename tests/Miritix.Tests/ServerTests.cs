@@ -108,6 +108,27 @@ namespace Miritix.Tests
             return notifier.Messages.FindAll(m => m.Message.Contains(job.JobId)).Count;
         }
 
+        /// <summary>
+        /// Sends two START_JOB requests for the job at once. The notifier holds each "about to
+        /// start" notice until both have come, and this thread holds the given lock a while
+        /// longer, so both starts reach the server's running check together; the second must be
+        /// refused with a warning.
+        /// </summary>
+        private void StartTwiceAtOnce(Job job, object runningJobs = null)
+        {
+            CountdownEvent both = new CountdownEvent(2);
+            notifier.OnNormalMessage += (type, message) => { if (message.Contains(job.JobId) && !both.IsSet) { both.Signal(); both.Wait(10000); } };
+            Thread[] starts = { new Thread(() => CommandFactory.SendStartJobRequest(job.JobId)), new Thread(() => CommandFactory.SendStartJobRequest(job.JobId)) };
+            lock (runningJobs ?? new object())
+            {
+                Array.ForEach(starts, t => t.Start());
+                Assert.True(both.Wait(10000));
+                Thread.Sleep(200);
+            }
+            Array.ForEach(starts, t => t.Join());
+            Assert.Single(notifier.Messages.FindAll(m => m.MessageType == "NOTIFY_WARNING" && m.Message.Contains(job.JobId)));
+        }
+
         [Fact]
         public void ServerProgramRunsJobsInFbRunJobProcessesAndAnswersUntilStopped()
         {
@@ -126,7 +147,7 @@ namespace Miritix.Tests
                 bool running = false;
                 int total = 0;
                 notifier.OnJobStarted += id => { running = FbServer.IsJobRunning(id); total = FbServer.RunningJobs(); };
-                Assert.True(CommandFactory.SendStartJobRequest(job.JobId));
+                StartTwiceAtOnce(job);
                 WaitStopped(job);
                 Assert.True(running);
                 Assert.Equal(1, total);
@@ -140,6 +161,18 @@ namespace Miritix.Tests
             {
                 if (!server.HasExited) server.Kill();
             }
+        }
+
+        [Fact]
+        public void TwoStartsOfAJobAtOnceRunItInOneThread()
+        {
+            WithServer(server =>
+            {
+                Job job = NewJob();
+                StartTwiceAtOnce(job, Field(server, "dictRunningJobThreads"));
+                WaitStopped(job);
+                BackedUp();
+            });
         }
 
         [Fact]

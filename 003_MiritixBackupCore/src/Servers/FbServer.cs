@@ -118,6 +118,11 @@ namespace Miritix.Backup.Core.Servers
                     foreach (string key in dictRunningJobThreads.Keys)
                     {
                         Thread thd = dictRunningJobThreads[key];
+                        // A null entry is a job whose thread has not registered itself yet.
+                        if (thd == null)
+                        {
+                            continue;
+                        }
                         Log.Debug("[FbServer] Interruppting thread. JobId=" + key);
                         thd.Interrupt();
                         dictTobeStopThread.Add(key, thd);
@@ -156,8 +161,20 @@ namespace Miritix.Backup.Core.Servers
                     foreach (string key in dictRunningJobProcesses.Keys)
                     {
                         Process pc = dictRunningJobProcesses[key];
+                        // A null entry is a job whose process is not started yet.
+                        if (pc == null)
+                        {
+                            continue;
+                        }
                         Log.Debug("[FbServer] killing process. JobId=" + key);
-                        pc.Kill();
+                        try
+                        {
+                            pc.Kill();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // The process has just exited and its watcher has not removed it yet.
+                        }
                         dictTobeStopProccesses.Add(key, pc);
                     }
                 }
@@ -259,9 +276,9 @@ namespace Miritix.Backup.Core.Servers
 
             if (AppOptions.Startup.JobStartupMethod == FbJobStartupMethod.Thread)
             {
-                // This check and the insert made inside the new thread are done under separate
-                // locks, so two starts of the same job arriving close together can both pass the
-                // check.
+                // The entry is made under the same lock as the check, so of two starts of the same
+                // job arriving close together only the first passes; it stays null until the new
+                // thread registers itself.
                 lock (dictRunningJobThreads)
                 {
                     if (dictRunningJobThreads.ContainsKey(jobId))
@@ -271,13 +288,13 @@ namespace Miritix.Backup.Core.Servers
                         CommandFactory.SendNotifyWarningRequest(msg);
                         return false;
                     }
+                    dictRunningJobThreads[jobId] = null;
                 }
 
                 System.Threading.ThreadStart delRunJob = delegate()
                 {
 
-                    // The thread registers itself only once it runs, so right after StartJob
-                    // returns true IsRunning can still report NO for a short time.
+                    // The thread registers itself once it runs, in place of the null entry.
                     lock (dictRunningJobThreads)
                     {
                         dictRunningJobThreads[jobId] = Thread.CurrentThread;
@@ -321,6 +338,10 @@ namespace Miritix.Backup.Core.Servers
                         CommandFactory.SendNotifyWarningRequest(msg);
                         return false;
                     }
+                    // The entry is made under the same lock as the check, so of two starts of the
+                    // same job arriving close together only the first passes; it stays null until
+                    // the thread below has started the process.
+                    dictRunningJobProcesses[jobId] = null;
                 }
 
                 System.Threading.ThreadStart runJob = delegate()

@@ -108,6 +108,8 @@ namespace Miritix.Backup.Core.Servers
             {
                 string msg = "unable to notify job started: JobId:" + JobId;
                 Log.Error(msg);
+                mt.ReleaseMutex();
+                mt.Close();
                 throw new Exception(msg);
             }
             // This pipe takes the ABORT_JOB request from other processes while the job runs.
