@@ -138,10 +138,12 @@ namespace Miritix.Backup.App
             req.ContentType = "application/x-www-form-urlencoded";
             // GetResponse throws a WebException on error statuses; the check below also rejects
             // any other non-200 result.
-            HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-            if (res.StatusCode != HttpStatusCode.OK)
+            using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
             {
-                throw new Exception("The anonymous statistic data was sent back to the server, but did not get an OK response.");
+                if (res.StatusCode != HttpStatusCode.OK)
+                {
+                    throw new Exception("The anonymous statistic data was sent back to the server, but did not get an OK response.");
+                }
             }
         }
         

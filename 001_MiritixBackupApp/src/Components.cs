@@ -267,11 +267,20 @@ namespace Miritix.Backup.App
             this.Serializer.Connect();
             Item RootItem = this.locationData.CreateRootItem();
             // Connect(rootItem) below needs no serializer argument because the field is already
-            // set; calling it directly skips the "Still connected" guard.
-            this.Serializer.Crawl(RootItem, false);
-            if ((this.EnableFilter == true))
+            // set; calling it directly skips the "Still connected" guard. A failed crawl or
+            // filtering disconnects again, so a later Connect can retry.
+            try
             {
-                RootItem.DoTagFilterRecursively(this.Filters);
+                this.Serializer.Crawl(RootItem, false);
+                if ((this.EnableFilter == true))
+                {
+                    RootItem.DoTagFilterRecursively(this.Filters);
+                }
+            }
+            catch
+            {
+                this.Disconnect();
+                throw;
             }
             this.Connect(RootItem);
         }
@@ -806,6 +815,7 @@ namespace Miritix.Backup.App
                     SimulationForm.JobData = JobData;
                     SimulationForm.RootItem = rootItem;
                     SimulationForm.ShowDialog(parentForm);
+                    SimulationForm.Dispose();
                 }
                 else
                 {

@@ -16,6 +16,7 @@ namespace Miritix.Backup.App
         {
             FtpProxySettingForm f = new FtpProxySettingForm();
             f.ShowDialog(this);
+            f.Dispose();
         }
 
         private void label3_Click(object sender, EventArgs e)
@@ -144,6 +145,7 @@ namespace Miritix.Backup.App
                 // is 0 and the field becomes the whole text.
                 this.textBoxFolderName.Text = this.textBoxFolderName.Text.Insert(this.textBoxFolderName.SelectionStart, field.Name);
             }
+            f.Dispose();
         }
 
         private void textBoxHostname_TextChanged(object sender, EventArgs e)

@@ -63,6 +63,7 @@ namespace Miritix.Backup.App
                 this.textBoxFolderUrl.Text = this.textBoxFolderUrl.Text.Insert(
                     this.textBoxFolderUrl.SelectionStart,field.Name);
             }
+            form.Dispose();
         }
 
     }

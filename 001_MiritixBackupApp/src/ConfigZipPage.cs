@@ -137,6 +137,7 @@ namespace Miritix.Backup.App
                 // selection, which is kept, and setting Text triggers the preview refresh.
                 this.textBoxFilename.Text = this.textBoxFilename.Text.Insert(this.textBoxFilename.SelectionStart, d.Name);
             }
+            fieldForm.Dispose();
         }
 
         private void buttonBrowse_Click(object sender, EventArgs e)

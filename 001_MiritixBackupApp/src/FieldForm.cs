@@ -151,6 +151,7 @@ namespace Miritix.Backup.App
 			this.tabPageApp.TabIndex = 3;
 			this.tabPageApp.Text = "App";
 			this.tabPageApp.UseVisualStyleBackColor = true;
+			this.tabPageApp.Enter += new System.EventHandler(this.OnTabPageEnter);
 			// 
 			// fieldViewApp
 			// 
@@ -453,21 +454,23 @@ namespace Miritix.Backup.App
 		private object NewProc()
 		{
 			StaticFieldData fieldData = FieldFactory.CreateStaticField();
-			NewModifyFieldForm dialog = new NewModifyFieldForm();
-			dialog.Mode = NewModifyFieldFormMode.New;
-			dialog.FieldData = fieldData;
-			// The factory is updated only after the dialog returns OK; returning null tells the
-			// view nothing was added.
-			if(dialog.ShowDialog(this) == DialogResult.OK)
+			using(NewModifyFieldForm dialog = new NewModifyFieldForm())
 			{
-				try
+				dialog.Mode = NewModifyFieldFormMode.New;
+				dialog.FieldData = fieldData;
+				// The factory is updated only after the dialog returns OK; returning null tells the
+				// view nothing was added.
+				if(dialog.ShowDialog(this) == DialogResult.OK)
 				{
-					FieldFactory.AddStaticField(fieldData);
-					return fieldData;
-				}
-				catch(Exception e)
-				{
-					MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					try
+					{
+						FieldFactory.AddStaticField(fieldData);
+						return fieldData;
+					}
+					catch(Exception e)
+					{
+						MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
 				}
 			}
 
@@ -477,21 +480,23 @@ namespace Miritix.Backup.App
 		private bool ModifyProc(object o)
 		{
 			FieldData fieldData = (FieldData)o;
-			NewModifyFieldForm dialog = new NewModifyFieldForm();
-			dialog.Mode = NewModifyFieldFormMode.Modify;
-			// Only user-defined fields reach this handler, so the cast holds while the edit procs
-			// stay attached to fieldViewUserDefined alone.
-			dialog.FieldData = (StaticFieldData)fieldData;
-			if(dialog.ShowDialog(this) == DialogResult.OK)
+			using(NewModifyFieldForm dialog = new NewModifyFieldForm())
 			{
-				try
+				dialog.Mode = NewModifyFieldFormMode.Modify;
+				// Only user-defined fields reach this handler, so the cast holds while the edit procs
+				// stay attached to fieldViewUserDefined alone.
+				dialog.FieldData = (StaticFieldData)fieldData;
+				if(dialog.ShowDialog(this) == DialogResult.OK)
 				{
-					FieldFactory.ModifyStaticField((StaticFieldData)fieldData);
-					return true;
-				}
-				catch(Exception e)
-				{
-					MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					try
+					{
+						FieldFactory.ModifyStaticField((StaticFieldData)fieldData);
+						return true;
+					}
+					catch(Exception e)
+					{
+						MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
 				}
 			}
 
@@ -551,7 +556,7 @@ namespace Miritix.Backup.App
 			}
 			else
 			{
-				// Only the DateTime, System and User Defined pages subscribe to Enter, so a new
+				// Only the DateTime, App, System and User Defined pages subscribe to Enter, so a new
 				// page wired to this handler must get its own branch here or it throws.
 				throw new Exception("Internal Error: Unknown TabPage");
 			}

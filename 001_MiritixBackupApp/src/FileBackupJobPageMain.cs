@@ -231,6 +231,7 @@ namespace Miritix.Backup.App
 					this.UpdateTargetLocationDisplay(locationForm.SelectedLocation);
 				}
 			}
+			locationForm.Dispose();
 		}
 
 		/// <summary>

@@ -207,10 +207,16 @@ namespace Miritix.Backup.App {
             Item rootItem = loc.CreateRootItem();
             // The whole tree is crawled before the view sees it, which is why loading sits behind
             // a progress dialog; filter tagging must follow the crawl so every item exists to be
-            // tagged.
-            serializer.Crawl(rootItem, false);
-            if (this.EnableFilter)
-                rootItem.DoTagFilterRecursively(this.Filters);
+            // tagged. A failure or abort before the view takes the serializer disconnects it.
+            try {
+                serializer.Crawl(rootItem, false);
+                if (this.EnableFilter)
+                    rootItem.DoTagFilterRecursively(this.Filters);
+            }
+            catch {
+                serializer.Disconnect();
+                throw;
+            }
 
             LocationExplorerFormProc proc =
                 new LocationExplorerFormProc(

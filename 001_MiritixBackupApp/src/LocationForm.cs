@@ -15,7 +15,7 @@ namespace Miritix.Backup.App
         /// Defaults to Selector. Setting Selector hides the description panel and stops
         /// double-click from opening the editor; any other mode hides OK and relabels Cancel as
         /// "Close". The setter only changes controls and never restores them, so it should be set
-        /// once, before the form is shown.
+        /// once, before the form is shown; Load applies the mode again, the default included.
         /// </summary>
         private LocationFormMode formMode = LocationFormMode.Selector;
         public LocationFormMode FormMode
@@ -68,6 +68,7 @@ namespace Miritix.Backup.App
 
         private void LocationForm_Load(object sender, EventArgs e)
         {
+            this.FormMode = this.formMode;
             // Locations are read fresh from storage on every load, and the tree is filled before
             // the expand state and selection are restored, since both need its rows to exist.
             Location[] locations = LocationFactory.LoadLocations();
@@ -88,16 +89,18 @@ namespace Miritix.Backup.App
         /// </summary>
         private Location NewProc()
         {
-            NewLocationWizard wizard = new NewLocationWizard();
-            wizard.Width = 800;
-            wizard.Height = 600;
-            SelectLocationTypePage selectLocationTypePage = new SelectLocationTypePage();
-            wizard.AddStep(Locations.SELECT_LOCATION_TYPE_PAGE, selectLocationTypePage);
-            if (wizard.ShowDialog(this) == DialogResult.OK)
+            using (NewLocationWizard wizard = new NewLocationWizard())
             {
-                //add data to storage
-                LocationFactory.AddLocation(wizard.LocationData);
-                return wizard.LocationData;
+                wizard.Width = 800;
+                wizard.Height = 600;
+                SelectLocationTypePage selectLocationTypePage = new SelectLocationTypePage();
+                wizard.AddStep(Locations.SELECT_LOCATION_TYPE_PAGE, selectLocationTypePage);
+                if (wizard.ShowDialog(this) == DialogResult.OK)
+                {
+                    //add data to storage
+                    LocationFactory.AddLocation(wizard.LocationData);
+                    return wizard.LocationData;
+                }
             }
             return null;
         }
@@ -142,7 +145,7 @@ namespace Miritix.Backup.App
                 case LocationType.JLF_FOLDER:
                     locationPage = new ConfigJlfFolderPage();
                     stepTitle = "Config JLF Location";
-                    stepDescription = "e";
+                    stepDescription = "Config JLF Location";
                     break;
                 case LocationType.AMAZON_S3:
                     locationPage = new ConfigS3Page();
@@ -164,26 +167,28 @@ namespace Miritix.Backup.App
             }
             locationPage.LocationData = data;
 
-            ModifyLocationForm wizard = new ModifyLocationForm();
-            BaseStep wizardStep = new BaseStep(locationPage);
-            wizardStep.StepDescription = stepDescription;
-            wizardStep.StepTitle = stepTitle;
-            wizard.Step = wizardStep;
-            wizard.Width = 800;
-            wizard.Height = 600;
-            // Edits go straight into the bound location object, so a transaction is opened first.
-            // OK commits and saves to storage; any other result rolls the object back to its
-            // earlier values.
-            data.BeginTransaction();
-            if (wizard.ShowDialog(parent) == DialogResult.OK)
+            using (ModifyLocationForm wizard = new ModifyLocationForm())
             {
-                data.CommitTransaction();
-                //update data to storage
-                LocationFactory.UpdateLocation(data);
-                return true;
+                BaseStep wizardStep = new BaseStep(locationPage);
+                wizardStep.StepDescription = stepDescription;
+                wizardStep.StepTitle = stepTitle;
+                wizard.Step = wizardStep;
+                wizard.Width = 800;
+                wizard.Height = 600;
+                // Edits go straight into the bound location object, so a transaction is opened
+                // first. OK commits and saves to storage; any other result rolls the object back to
+                // its earlier values.
+                data.BeginTransaction();
+                if (wizard.ShowDialog(parent) == DialogResult.OK)
+                {
+                    data.CommitTransaction();
+                    //update data to storage
+                    LocationFactory.UpdateLocation(data);
+                    return true;
+                }
+                data.RollbackTransaction();
+                return false;
             }
-            data.RollbackTransaction();
-            return false;
         }
 
         /// <summary>

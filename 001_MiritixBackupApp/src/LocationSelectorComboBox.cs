@@ -173,14 +173,16 @@ namespace Miritix.Backup.App
         /// </summary>
         private Location newLocationProc()
         {
-            NewLocationWizard wizard = new NewLocationWizard();
-            SelectLocationTypePage page1 = new SelectLocationTypePage();
-            wizard.AddStep(Locations.SELECT_LOCATION_TYPE_PAGE, page1);
-
-            if (wizard.ShowDialog(this.ParentForm) == DialogResult.OK)
+            using (NewLocationWizard wizard = new NewLocationWizard())
             {
-                LocationFactory.AddLocation(wizard.LocationData);
-                return wizard.LocationData;
+                SelectLocationTypePage page1 = new SelectLocationTypePage();
+                wizard.AddStep(Locations.SELECT_LOCATION_TYPE_PAGE, page1);
+
+                if (wizard.ShowDialog(this.ParentForm) == DialogResult.OK)
+                {
+                    LocationFactory.AddLocation(wizard.LocationData);
+                    return wizard.LocationData;
+                }
             }
             return null;
         }
@@ -210,7 +212,10 @@ namespace Miritix.Backup.App
                     color = Color.Red;
                 }
 
-                g.DrawString(LocationSelectorComboBox.CREATE_NEW_LOCATION_TEXT, this.comboBox.Font, new SolidBrush(color), e.Bounds.Location);
+                using (SolidBrush brush = new SolidBrush(color))
+                {
+                    g.DrawString(LocationSelectorComboBox.CREATE_NEW_LOCATION_TEXT, this.comboBox.Font, brush, e.Bounds.Location);
+                }
             }
             else
             {
@@ -256,8 +261,11 @@ namespace Miritix.Backup.App
                     captionColor = this.comboBox.ForeColor;
                 }
 
-                g.DrawString(fi.Name, this.comboBox.Font, new SolidBrush(captionColor),
-                    captionrect, StringFormat.GenericTypographic);
+                using (SolidBrush brush = new SolidBrush(captionColor))
+                {
+                    g.DrawString(fi.Name, this.comboBox.Font, brush,
+                        captionrect, StringFormat.GenericTypographic);
+                }
 
                 // The location type is shown in brackets and right-aligned: it starts at the row's
                 // right edge minus its measured width.
@@ -282,7 +290,10 @@ namespace Miritix.Backup.App
                 PointF pt = new PointF();
                 pt.X = e.Bounds.Right - size2.Width;
                 pt.Y = captionrect.Y;
-                g.DrawString(caption2, this.comboBox.Font, new SolidBrush(captionColor2), pt, StringFormat.GenericDefault);
+                using (SolidBrush brush = new SolidBrush(captionColor2))
+                {
+                    g.DrawString(caption2, this.comboBox.Font, brush, pt, StringFormat.GenericDefault);
+                }
             }
 
             e.DrawFocusRectangle();

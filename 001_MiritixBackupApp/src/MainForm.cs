@@ -276,6 +276,11 @@ namespace Miritix.Backup.App
                     // between removing the old watcher and showing the new one.
                     this.splitContainer1.Panel2.SuspendLayout();
 
+                    // A watcher kept in no dictionary entry is never shown again, so it is freed.
+                    if (this.splitContainer1.Panel2.Controls.Count > 0 && !dictJobTabPages.ContainsValue((TextFileWatcher)this.splitContainer1.Panel2.Controls[0]))
+                    {
+                        this.splitContainer1.Panel2.Controls[0].Dispose();
+                    }
                     this.splitContainer1.Panel2.Controls.Clear();
                     splitContainer1.Panel2.Controls.Add(w);
 
@@ -291,6 +296,10 @@ namespace Miritix.Backup.App
             // no log file; the panel is always rebuilt with a new watcher.
             this.splitContainer1.Panel2.SuspendLayout();
             
+            if (this.splitContainer1.Panel2.Controls.Count > 0 && !dictJobTabPages.ContainsValue((TextFileWatcher)this.splitContainer1.Panel2.Controls[0]))
+            {
+                this.splitContainer1.Panel2.Controls[0].Dispose();
+            }
             this.splitContainer1.Panel2.Controls.Clear();
 
             // Create new when latest log is not present
@@ -302,9 +311,10 @@ namespace Miritix.Backup.App
                     if (dictJobTabPages.ContainsKey(jobId))
                     {
 
-                        // The stale entry is dropped so the dictionary maps each job to at most
-                        // one watcher, the one for its newest log; the new watcher replaces it
-                        // below.
+                        // The stale entry is dropped and freed so the dictionary maps each job to
+                        // at most one watcher, the one for its newest log; the new watcher replaces
+                        // it below.
+                        dictJobTabPages[jobId].Dispose();
                         dictJobTabPages.Remove(jobId);
                     }
                 }
@@ -1436,6 +1446,11 @@ namespace Miritix.Backup.App
         private void OnEnableDisableJob(Object sender, EventArgs e)
         {
             if (jobView.SelectedData == null)
+            {
+                return;
+            }
+
+            if (!(jobView.SelectedData is Job))
             {
                 return;
             }

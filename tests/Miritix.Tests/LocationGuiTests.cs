@@ -216,6 +216,13 @@ namespace Miritix.Tests
                 Tree(f).SelectedItem = a;
                 Press(f, "toolStripButtonDelete");
                 Assert.Equal(new[] { sub }, root.ChildItems);
+                // A connect that fails once connected (here on a broken pattern) leaves the view disconnected.
+                LocationExplorerView view = (LocationExplorerView)Get(f, "locationExplorerView");
+                view.Disconnect();
+                filter.NameMatchAlgorithm = FilterStringMatchAlgorithm.RegularExpression;
+                filter.NameMatchPattern = "(";
+                Assert.ThrowsAny<ArgumentException>(() => view.Connect());
+                Assert.False(view.Connected);
                 Ok(f);
             }), "Yes");
             Assert.Equal(new[] { "sub" }, Directory.GetFileSystemEntries(dir).Select(Path.GetFileName));
