@@ -87,9 +87,8 @@ namespace Miritix.Backup.App
             FtpLocation location = (FtpLocation)LocationData;
 
             location.Hostname = textBoxHostname.Text;
-            // Convert.ToInt32 throws FormatException on non-numeric text and OverflowException
-            // past Int32 range; an empty box gives a FormatException, and no range check limits
-            // the port to 1-65535.
+            // Page_Validating has refused text that is not a whole number in Int32 range; no
+            // range check limits the port to 1-65535.
             location.Port = Convert.ToInt32(textBoxPort.Text);
             location.PassiveMode = this.checkBoxPassiveMode.Checked;
             location.Username = textBoxUsername.Text;
@@ -130,6 +129,15 @@ namespace Miritix.Backup.App
         {
             // Validating is the only path that writes the controls back to LocationData, so edits
             // made without the page losing focus under validation stay in the controls only.
+            // A port that is not a whole number turns the box red and keeps the page shown.
+            int port;
+            if (!int.TryParse(textBoxPort.Text, out port))
+            {
+                textBoxPort.BackColor = System.Drawing.Color.Red;
+                e.Cancel = true;
+                return;
+            }
+            textBoxPort.BackColor = System.Drawing.SystemColors.Window;
             SaveData();
         }
 

@@ -112,7 +112,6 @@ namespace Miritix.Backup.App
 			// btnOk
 			// 
 			this.btnOk.Size = new System.Drawing.Size(75, 24);
-			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
 			// 
 			// btnCancel
 			// 
@@ -496,6 +495,7 @@ namespace Miritix.Backup.App
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "New Filter";
 			this.Load += new System.EventHandler(this.Page_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FileFilterModifyForm_FormClosing);
 			this.Controls.SetChildIndex(this.panelBottom, 0);
 			this.Controls.SetChildIndex(this.checkedGroupBoxName, 0);
 			this.Controls.SetChildIndex(this.checkedGroupBoxSize, 0);

@@ -251,10 +251,20 @@ namespace Miritix.Backup.App
 		}
 
 		/// <summary>
-		/// Writes every field, including those without live handlers, before the dialog closes.
+		/// Writes every field, including those without live handlers, before the dialog closes
+		/// with OK. A size that is not a number keeps the dialog open.
 		/// </summary>
-		private void btnOk_Click(object sender, System.EventArgs e)
+		private void FileFilterModifyForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			if(this.DialogResult != DialogResult.OK) {
+				return;
+			}
+			double size;
+			if(!double.TryParse(textBoxSizeCompareValue.Text, out size)) {
+				MessageBox.Show("Size must be a number.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				e.Cancel = true;
+				return;
+			}
 			FileFilter filter = (FileFilter) FilterData;
 			SaveData();
 		}

@@ -570,6 +570,14 @@ namespace Miritix.Backup.App
             if (dictSelectedItemLookup == null)
             {
                 dictSelectedItemLookup = new Dictionary<string, Item>();
+                // The initial selection is known by Fullname only; only the keys are read.
+                if (initialSelectedItems != null)
+                {
+                    foreach (String fullname in initialSelectedItems.Keys)
+                    {
+                        dictSelectedItemLookup[fullname] = null;
+                    }
+                }
             }
         }
 

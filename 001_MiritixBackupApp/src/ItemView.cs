@@ -36,7 +36,7 @@ namespace Miritix.Backup.App
             set
             {
                 currentItem = value;
-                // Before Load, the value is only stored and the list is not rebuilt.
+                // Before Load, the value is only stored; Load then rebuilds the list.
                 if (bInitialized)
                 {
                     UpdateListView();
@@ -47,6 +47,7 @@ namespace Miritix.Backup.App
         private void ItemView_Load(object sender, EventArgs e)
         {
             bInitialized = true;
+            UpdateListView();
         }
 
         private void UpdateListView()

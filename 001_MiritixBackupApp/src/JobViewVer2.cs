@@ -810,14 +810,19 @@ namespace Miritix.Backup.App
                     Job o = (Job)e.Row.Item;
                     Job d = (Job)row.Item;
 
-                    // A row cannot be dropped onto itself or onto its direct child. Folders accept
+                    // A row cannot be dropped onto itself or onto anything inside it. Folders accept
                     // drops on the row or above it, plain jobs only above, so the OnRow throw in
                     // RowDrop is not reached for plain jobs.
+                    Job ancestor = o.Parent;
+                    while (ancestor != null && !Object.ReferenceEquals(d, ancestor))
+                    {
+                        ancestor = ancestor.Parent;
+                    }
                     if (Object.ReferenceEquals(d, o))
                     {
                         e.AllowedDropLocations = 0;
                     }
-                    else if (Object.ReferenceEquals(d, o.Parent))
+                    else if (ancestor != null)
                     {
                         e.AllowedDropLocations = 0;
                     }

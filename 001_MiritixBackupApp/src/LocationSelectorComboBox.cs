@@ -25,7 +25,7 @@ namespace Miritix.Backup.App
 
         /// <summary>
         /// Index to go back to when creating a new location is cancelled. It stays -1 until
-        /// something has been selected or committed.
+        /// something has been selected or committed, and goes back to -1 when the list is reloaded.
         /// </summary>
         private int oldIndex = -1;
         private ComboBoxEx comboBox;
@@ -88,6 +88,7 @@ namespace Miritix.Backup.App
         public void InitLoad(Location[] locations)
         {
             this.comboBox.Items.Clear();
+            this.oldIndex = -1;
             if (locations != null && locations.Length > 0)
             {
                 this.comboBox.Items.AddRange(locations);

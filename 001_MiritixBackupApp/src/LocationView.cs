@@ -526,11 +526,14 @@ namespace Miritix.Backup.App
                         return;
                     }
 
-                    // can't drop into own child
-                    if (Object.ReferenceEquals(draggingLocation, dropLocation.Parent))
+                    // can't drop into own child or any deeper descendant
+                    for (Location ancestor = dropLocation.Parent; ancestor != null; ancestor = ancestor.Parent)
                     {
-                        e.AllowedDropLocations = RowDropLocation.None;
-                        return;
+                        if (Object.ReferenceEquals(draggingLocation, ancestor))
+                        {
+                            e.AllowedDropLocations = RowDropLocation.None;
+                            return;
+                        }
                     }
 
                     if (dropLocation.IsLocationGroup)

@@ -33,6 +33,7 @@ namespace Miritix.Backup.App
             // register event handler
             notifyIcon.DoubleClick += new EventHandler(notifyIcon_DoubleClick);
             notifyIcon.MouseClick += new MouseEventHandler(notifyIcon_MouseClick);
+            notifyIcon.MouseMove += new MouseEventHandler(notifyIcon_MouseMove);
 
             ContextMenuStrip strip = new ContextMenuStrip();
      

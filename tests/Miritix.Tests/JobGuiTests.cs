@@ -236,6 +236,46 @@ namespace Miritix.Tests
         }
 
         [Fact]
+        public void AFolderCannotBeDroppedIntoAFolderNestedInIt()
+        {
+            RunMainForm(() =>
+            {
+                foreach (string name in new[] { "Outer", "Middle", "Inner" })
+                {
+                    Answer(() => Do("OnNewJobGroup"), On<JobGroupForm>(f => { f.FolderName = name; Click(f, "OK"); }));
+                }
+                Job inner = (Job)view.SelectedData, middle = inner.Parent, outer = middle.Parent;
+                VirtualTree tree = (VirtualTree)Get(view, "jobVirtualTree");
+                GetAllowedRowDropLocationsEventArgs args = new GetAllowedRowDropLocationsEventArgs(tree.FindRow(inner),
+                    new DataObject(new[] { tree.FindRow(outer) }), RowDropLocation.OnRow | RowDropLocation.AboveRow);
+                view.GetType().GetMethod("jobVirtualTree_GetAllowedRowDropLocations", Private).Invoke(view, new object[] { tree, args });
+                Assert.Equal(RowDropLocation.None, args.AllowedDropLocations);
+                foreach (Job folder in new[] { inner, middle, outer }) Do("OnDeleteJob", folder);
+            });
+        }
+
+        [Fact]
+        public void AFilterSizeThatIsNotANumberKeepsTheFilterDialogOpen()
+        {
+            FileFilter filter = (FileFilter)FilterFactory.CreateFilter(FilterType.FileFilter, FilterMethod.Exclude);
+            DialogResult result = DialogResult.None;
+            using (FileFilterModifyForm form = new FileFilterModifyForm { FilterData = filter })
+            {
+                Answer(() => result = form.ShowDialog(), On<FileFilterModifyForm>(f =>
+                {
+                    TextBox size = Find<TextBox>(f, t => t.Name == "textBoxSizeCompareValue");
+                    size.Text = "";
+                    Click(f, "OK");
+                    size.Text = "1.5";
+                    Click(f, "OK");
+                }), Box("OK"));
+            }
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(new[] { "Size must be a number." }, texts);
+            Assert.Equal(1.5f, filter.SizeCompareValue);
+        }
+
+        [Fact]
         public void ADisabledJobCannotStartAndARunShowsItsResultLogAndSimulation()
         {
             RunMainForm(() =>
@@ -308,6 +348,14 @@ namespace Miritix.Tests
                     Click(f, "Close");
                 }));
                 Assert.Equal(new[] { "job process failed" }, texts);
+
+                // Resting the mouse on the tray icon opens the info form after a second.
+                NotifyIcon tray = (NotifyIcon)Get(Get(form, "notifyIconHandler"), "notifyIcon");
+                typeof(NotifyIcon).GetMethod("OnMouseMove", Private).Invoke(tray, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0) });
+                Func<Form> info = () => Application.OpenForms.OfType<NotifyInfoForm>().FirstOrDefault();
+                for (int i = 0; i < 120 && info() == null; i++, System.Threading.Thread.Sleep(25)) Application.DoEvents();
+                Assert.NotNull(info());
+                info().Close();
             });
         }
     }

@@ -192,6 +192,87 @@ namespace Miritix.Tests
         }
 
         [Fact]
+        public void AFolderCannotBeDroppedIntoAFolderNestedInIt()
+        {
+            Location[] folders = new Location[3];
+            for (int i = 0; i < folders.Length; i++)
+            {
+                folders[i] = LocationFactory.CreateNewLocation(LocationType.LocationGroup);
+                folders[i].ParentLocationId = i == 0 ? null : folders[i - 1].LocationId;
+                LocationFactory.AddLocation(folders[i]);
+            }
+            LocationForm form = new LocationForm { FormMode = LocationFormMode.Normal };
+            form.Show();
+            LocationView view = (LocationView)Get(form, "locationView");
+            VirtualTree tree = Tree(view);
+            GetAllowedRowDropLocationsEventArgs args = new GetAllowedRowDropLocationsEventArgs(tree.FindRow(folders[2]),
+                new DataObject(new[] { tree.FindRow(folders[0]) }), RowDropLocation.OnRow | RowDropLocation.AboveRow);
+            view.GetType().GetMethod("virtualTree_GetAllowedRowDropLocations", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { tree, args });
+            form.Close();
+            foreach (Location folder in new[] { folders[2], folders[1], folders[0] }) LocationFactory.DeleteLocation(folder.LocationId);
+            Assert.Equal(RowDropLocation.None, args.AllowedDropLocations);
+        }
+
+        [Fact]
+        public void FtpPageRefusesAPortThatIsNotANumber()
+        {
+            using (NewLocationWizard wizard = new NewLocationWizard())
+            {
+                wizard.AddStep("SELECT_LOCATION_TYPE_PAGE", new SelectLocationTypePage());
+                Answer(() => wizard.ShowDialog(), new Action<NewLocationWizard>(w =>
+                {
+                    Find<RadioButton>(w, "radioButtonFtpConnection").Checked = true;
+                    Find<Button>(w, "&Next >").PerformClick();
+                    TextBox port = Find<TextBox>(w, "textBoxPort");
+                    port.Text = "x";
+                    Find<Button>(w, "&Finish").PerformClick();
+                    Assert.Equal(System.Drawing.Color.Red, port.BackColor);
+                    port.Text = "2121";
+                    Find<Button>(w, "&Finish").PerformClick();
+                }));
+                Assert.Equal(2121, ((FtpLocation)wizard.LocationData).Port);
+            }
+        }
+
+        [Fact]
+        public void ItemViewsShowTheRootAndTheInitialSelectionGivenBeforeLoad()
+        {
+            RootItem root = new WindowsRootItem { Name = "/r" };
+            root.ChildItems = new Item[] { new WindowsFileItem { Name = "a.txt", ParentItem = root } };
+            ItemView itemView = new ItemView { RootItem = root };
+            ItemTreeView treeView = new ItemTreeView { InitialSelectedItems = new[] { "/r/a.txt" } };
+            using (Form host = new Form())
+            {
+                host.Controls.Add(itemView);
+                host.Controls.Add(treeView);
+                host.Show();
+                Assert.Equal(new[] { "a.txt" }, ((ListView)Get(itemView, "listViewItems")).Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(new[] { "/r/a.txt" }, treeView.SelectedItemFullnames);
+            }
+        }
+
+        [Fact]
+        public void LocationPickerForgetsAnEarlierPickWhenReloaded()
+        {
+            Location[] locations = Enumerable.Range(0, 5).Select(i => LocationFactory.CreateNewLocation(LocationType.WINDOWS)).ToArray();
+            LocationSelectorComboBox picker = new LocationSelectorComboBox { NewLocationProc = () => null };
+            using (Form host = new Form())
+            {
+                host.Controls.Add(picker);
+                host.Show();
+                picker.InitLoad(locations);
+                picker.SelectItemByLocationId(locations[4].LocationId);
+                picker.InitLoad(locations.Take(1).ToArray());
+                NorreLix.ComboBoxEx combo = (NorreLix.ComboBoxEx)Get(picker, "comboBox");
+                // Picking the create-new entry and cancelling the wizard goes back to no pick.
+                combo.SuspendSelectedChangedEvent = true;
+                combo.SelectedIndex = 0;
+                picker.GetType().GetMethod("comboBox_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picker, new object[] { combo, EventArgs.Empty });
+                Assert.Equal(-1, combo.SelectedIndex);
+            }
+        }
+
+        [Fact]
         public void ExplorerLoadsFtpFoldersOnExpandTagsFilteredItemsAndDeletes()
         {
             string dir = Path.Combine(Environment.GetEnvironmentVariable("MIRITIX_TEST_FTP_DIR"), run);
