@@ -52,13 +52,15 @@ namespace GalraVex
 
         /// <summary>
         /// A named mutex per message name serializes the watcher handlers for that name, so a
-        /// deleted notice waits until the created notice for the same name has finished. The retry
-        /// loop below has no time limit.
+        /// deleted notice waits until the created notice for the same name has finished. After about
+        /// a second with no such mutex, e.g. for a file that was there before events were enabled,
+        /// the deleted notice creates it itself.
         /// </summary>
         private void Watcher_Deleted(object sender, FileSystemEventArgs args)
         {
             Mutex mutex = null;
             bool b = false;
+            int tries = 0;
 
             //
             //  in case FolderLock is used, and Lock() is called just 1ms before Unlock(),
@@ -67,7 +69,7 @@ namespace GalraVex
             {
                 try
                 {
-                    mutex = Mutex.OpenExisting(args.Name);
+                    mutex = (++tries <= 10) ? Mutex.OpenExisting(args.Name) : new Mutex(false, args.Name);
                     mutex.WaitOne();
 
                     b = true;
@@ -83,14 +85,14 @@ namespace GalraVex
             try
             {
                 // If a file was recreated under the same name before this runs, the deleted notice
-                // is rejected with an exception.
+                // is skipped.
                 if (File.Exists(args.FullPath) == true)
                 {
                     String msg = "FolderMessageQueueUtil: Received Watcher Deleted Event, but file still exists. Command Aborted. Filename: " + args.FullPath;
 
                     Log.Error(msg);
 
-                    throw new Exception(msg);
+                    return;
                 }
 
                 EventUtil.FireEventSync(EventReceiverControl, OnMessageDeleted, args.Name);
@@ -131,7 +133,7 @@ namespace GalraVex
 
                     Log.Error(msg);
 
-                    throw new Exception(msg);
+                    return;
                 }
 
                 // this will cause eventreceiverControl call OnMessageAreived
@@ -167,7 +169,7 @@ namespace GalraVex
 
                     Log.Error(msg);
 
-                    throw new Exception(msg);
+                    return;
                 }
 
                 // this will cause eventreceiverControl call OnMessageAreived

@@ -47,7 +47,7 @@ namespace GalraVex
 		{
 			if(schedule.IndexOf(';') >= 0) throw new Exception("Mutiple scheudles strings found, please call ToEntries instead.");
 			string[] parts = schedule.Split(new char[]{' ', '\t'}, StringSplitOptions.RemoveEmptyEntries);
-			if(parts.Length != 5) throw new Exception("Invalidate format: " + parts);
+			if(parts.Length != 5) throw new Exception("Invalidate format: " + schedule);
 			CronUtilScheduleEntry sc = new CronUtilScheduleEntry();
 			sc.mm = parseParts(parts[0], 60, 0, 59, out sc.mmSpecified, out sc.mmInterval);
 			sc.HH = parseParts(parts[1], 24, 0, 23, out sc.HHSpecified, out sc.HHInterval);
@@ -380,9 +380,9 @@ namespace GalraVex
 		{
 			if(IsValidScheduleString(schedule)) {
 				DateTime dtNow = DateTime.Now;
-				// ToEntry is given the whole string, so a string holding several entries passes
-				// the validity check and then throws here because of the ';'.
-				DateTime dtNext = GetNextSchedule(dtNow, dtNow.AddYears(1), ToEntry(schedule));
+				// The earliest run of all the entries of the string.
+				DateTime[] nexts = GetNextSchedules(1, dtNow, dtNow.AddYears(1), schedule);
+				DateTime dtNext = nexts.Length > 0 ? nexts[0] : DateTime.MaxValue;
 				string nextTime;
 				if(dtNext == DateTime.MaxValue) {
 					nextTime = "No possible schedule within one year";

@@ -210,12 +210,17 @@ namespace GalraVex
         {
             try
             {
-                // The outer loop creates a fresh pipe instance per connection. A connected handle
-                // is handed to a worker thread, which closes it.
+                // The outer loop creates a fresh pipe instance per connection, and again after an
+                // instance failed. A connected handle is handed to a worker thread, which closes it;
+                // one still listening when the server stops is closed here.
                 while (bStopFlag == false)
                 {
+                    bool bListening = true;
+                    IntPtr handleServerPipe = IntPtr.Zero;
+
+                    try
                     {
-                        IntPtr handleServerPipe 
+                        handleServerPipe 
                                 = NamedPipeNative.CreateNamedPipe(
                                     FullPipeName,
                                     NamedPipeNative.PIPE_ACCESS_DUPLEX,
@@ -227,7 +232,7 @@ namespace GalraVex
                                     IntPtr.Zero);
 
 
-                        while (bStopFlag == false)
+                        while (bStopFlag == false && bListening)
                         {
                             bool fConnected = NamedPipeNative.ConnectNamedPipe(handleServerPipe, null);
 
@@ -240,12 +245,14 @@ namespace GalraVex
                             uint lastError = NamedPipeNative.GetLastError();
 
                             // ERROR_PIPE_CONNECTED means a client is attached and
-                            // ERROR_PIPE_LISTENING means none yet. Any other code is logged and
-                            // the handle closed.
+                            // ERROR_PIPE_LISTENING means none yet. Any other code is logged, the
+                            // handle closed and a new instance created.
                             if (lastError == NamedPipeNative.ERROR_PIPE_CONNECTED)
                             {
                                 NamedPipeUtilClienttHandler handlerRunSerever 
                                     = new NamedPipeUtilClienttHandler( () => { ServClientInstance(handleServerPipe); } );
+
+                                bListening = false;
 
                                 // Each connection is served on its own thread, so the listener can
                                 // create the next instance straight away.
@@ -261,9 +268,17 @@ namespace GalraVex
                                 Log.Error(s);
 
                                 NamedPipeNative.CloseHandle(handleServerPipe);
+                                bListening = false;
                             }
 
                             Thread.Sleep(5);
+                        }
+                    }
+                    finally
+                    {
+                        if (bListening)
+                        {
+                            NamedPipeNative.CloseHandle(handleServerPipe);
                         }
                     }
                 }
@@ -286,12 +301,18 @@ namespace GalraVex
             bool bRequestHandled = false;
 
             string rawRequest = null;
+
+            bool bRead;
+
+            // The pipe does not wait (PIPE_NOWAIT): until the client has written its request,
+            // ReadFile fails with ERROR_NO_DATA.
+            while ((bRead = NamedPipeNative.ReadFile(handle, iBuffer, (uint)iBuffer.Length, out iLength, 0)) == false
+                    && NamedPipeNative.GetLastError() == NamedPipeNative.ERROR_NO_DATA)
+            {
+                Thread.Sleep(5);
+            }
         
-            if (NamedPipeNative.ReadFile(	handle,
-                                            iBuffer,
-                                            (uint)iBuffer.Length,
-                                            out iLength,
-                                            0))
+            if (bRead)
             {
                 if (iLength > 0)
                 {

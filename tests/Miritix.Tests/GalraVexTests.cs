@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
+using System.IO.Pipes;
 using System.Text;
+using System.Threading;
 using GalraVex;
 using Xunit;
 
@@ -40,6 +42,7 @@ namespace Miritix.Tests
             Assert.EndsWith("(not a valid schedule)", CronUtil.ToDescription("*/x"));
             Assert.Contains("(Next: ", CronUtil.ToDescription("/15 * * * *"));
             Assert.EndsWith(" runs/hour)", CronUtil.ToDescription("/15 * * * *"));
+            Assert.Contains("(Next: ", CronUtil.ToDescription("0 9 * * *;30 17 * * *;"));
         }
 
         [Fact]
@@ -157,6 +160,15 @@ namespace Miritix.Tests
             l.Unlock("job1");
             Assert.False(l.IsLocked("job1"));
             Assert.Throws<Exception>(() => l.Unlock("job1"));
+
+            // A lock taken before events were turned on is reported when it goes.
+            l.Lock("job2");
+            ManualResetEvent unlocked = new ManualResetEvent(false);
+            l.OnUnlock += name => unlocked.Set();
+            l.EnableRaisingEvents = true;
+            l.Unlock("job2");
+            Assert.True(unlocked.WaitOne(5000));
+            l.EnableRaisingEvents = false;
         }
 
         [Fact]
@@ -180,7 +192,25 @@ namespace Miritix.Tests
             Assert.Equal("STOP_SERVER:", resp.Data);
 
             server.Stop();
+            using (NamedPipeClientStream c = new NamedPipeClientStream(".", name, PipeDirection.InOut))
+            {
+                Assert.Throws<TimeoutException>(() => c.Connect(100));
+            }
             Assert.Null(client.SendRequestAndGetResponse("after stop"));
+        }
+
+        [Fact]
+        public void NamedPipeServerAnswersOnceItsPipeIsFree()
+        {
+            string name = "GalraVexTestPipe" + Guid.NewGuid().ToString("N");
+            NamedPipeServerStream other = new NamedPipeServerStream(name, PipeDirection.InOut, 1);
+            NamedPipeUtil server = new NamedPipeUtil(name, NamedPipeUtilRole.Server);
+            server.Start();
+            Thread.Sleep(100);
+            other.Dispose();
+            string resp = new NamedPipeUtil(name, NamedPipeUtilRole.Client).SendRequestAndGetResponse("hello");
+            server.Stop();
+            Assert.Equal("request=hello. resposne: not implemented", resp);
         }
 
         [Fact]
