@@ -190,10 +190,17 @@ namespace Miritix.Backup.Core.Servers
                     
                     // Polls every 100 ms and pumps messages instead of blocking, so the UI thread
                     // stays responsive while killed processes exit.
-                    while (!pc.HasExited)
+                    // A process that its watcher saw exit is disposed, and then HasExited throws.
+                    try
                     {
-                        Thread.Sleep(100);
-                        Application.DoEvents();
+                        while (!pc.HasExited)
+                        {
+                            Thread.Sleep(100);
+                            Application.DoEvents();
+                        }
+                    }
+                    catch (InvalidOperationException)
+                    {
                     }
                         
                     Log.Debug("[FbServer] one of running jobs process has stopped");
@@ -382,6 +389,7 @@ namespace Miritix.Backup.Core.Servers
                                 // This thread blocks until the process exits, so the entry stays
                                 // in the dictionary for the whole life of the job process.
                                 process.WaitForExit();
+                                process.Dispose();
                             }
                             else
                             {
