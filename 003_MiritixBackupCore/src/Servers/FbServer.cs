@@ -51,7 +51,7 @@ namespace Miritix.Backup.Core.Servers
             //start serverpipe server
             ServerPipeUtil = new NamedPipeUtil("FbServerPipe", NamedPipeUtilRole.Server);
             ServerPipeUtil.HandleRequestProc = HandleRequest;
-            ServerPipeUtil.AfterRequestHanlded += new NamedPipeUtilAfterRequestHandledHandler(ServerPipeUtil_AfterRequestHanlded);
+            ServerPipeUtil.AfterRequestHanlded += new NamedPipeUtilAfterRequestHandledHandler(ServerPipeUtil_AfterRequestHandled);
             ServerPipeUtil.Start();
 
             //start scheduler
@@ -65,7 +65,7 @@ namespace Miritix.Backup.Core.Servers
         /// Runs after the reply to a request has been handled, so a STOP_SERVER client gets its
         /// SUCCESS reply before the server shuts down.
         /// </summary>
-        void ServerPipeUtil_AfterRequestHanlded(string rawRequest)
+        void ServerPipeUtil_AfterRequestHandled(string rawRequest)
         {
             NamedPipeRequest req = new NamedPipeRequest(rawRequest);
             if (req.Command.Equals("STOP_SERVER"))
@@ -76,7 +76,7 @@ namespace Miritix.Backup.Core.Servers
 
         /// <summary>
         /// Order matters: the scheduler and pipe stop first so no new jobs start while running ones
-        /// are being stopped. Running is cleared last because StopRunnignJobs throws once it is
+        /// are being stopped. Running is cleared last because StopRunningJobs throws once it is
         /// false.
         /// </summary>
         void Stop()
@@ -90,7 +90,7 @@ namespace Miritix.Backup.Core.Servers
             Scheduler.Stop();
             ServerPipeUtil.Stop();
 
-            StopRunnignJobs();
+            StopRunningJobs();
             
             Running = false;
         }
@@ -100,7 +100,7 @@ namespace Miritix.Backup.Core.Servers
         /// Blocks until every running job thread or process has ended; the startup method is read
         /// at call time and must match the one used to start the jobs.
         /// </summary>
-        public void StopRunnignJobs()
+        public void StopRunningJobs()
         {
             if (!Running)
             {
@@ -109,7 +109,7 @@ namespace Miritix.Backup.Core.Servers
 
             if (AppOptions.Startup.JobStartupMethod == FbJobStartupMethod.Thread)
             {
-                Dictionary<string, Thread> dictTobeStopThread = new Dictionary<string, Thread>();
+                Dictionary<string, Thread> dictToBeStoppedThreads = new Dictionary<string, Thread>();
                 // Interrupts are sent under the lock, but joins happen on a copy outside it,
                 // because each job thread's finally block takes this same lock to remove itself
                 // and would deadlock against a waiting caller.
@@ -125,14 +125,14 @@ namespace Miritix.Backup.Core.Servers
                         }
                         Log.Debug("[FbServer] Interruppting thread. JobId=" + key);
                         thd.Interrupt();
-                        dictTobeStopThread.Add(key, thd);
+                        dictToBeStoppedThreads.Add(key, thd);
                     }
                 }
 
-                Log.Debug("[FbServer] Waiting job threads to stop. total:" + dictTobeStopThread.Count + " threads still running");
-                foreach (string jobid in dictTobeStopThread.Keys)
+                Log.Debug("[FbServer] Waiting job threads to stop. total:" + dictToBeStoppedThreads.Count + " threads still running");
+                foreach (string jobid in dictToBeStoppedThreads.Keys)
                 {
-                    Thread thd = dictTobeStopThread[jobid];
+                    Thread thd = dictToBeStoppedThreads[jobid];
 
                     Log.Debug("[FbServer] waiting interruppted thread to be stop. jobId=" + jobid);
                     // A thread that ignores the interrupt gets 100 ms before it is aborted, then
@@ -153,7 +153,7 @@ namespace Miritix.Backup.Core.Servers
             else if (AppOptions.Startup.JobStartupMethod == FbJobStartupMethod.Utility)
             {
 
-                Dictionary<string, Process> dictTobeStopProccesses = new Dictionary<string, Process>();
+                Dictionary<string, Process> dictToBeStoppedProcesses = new Dictionary<string, Process>();
                 // Kill is sent under the lock and the wait happens outside it, since each watcher
                 // thread's finally block needs this lock to remove its entry.
                 lock (dictRunningJobProcesses)
@@ -175,7 +175,7 @@ namespace Miritix.Backup.Core.Servers
                         {
                             // The process has just exited and its watcher has not removed it yet.
                         }
-                        dictTobeStopProccesses.Add(key, pc);
+                        dictToBeStoppedProcesses.Add(key, pc);
                     }
                 }
 
@@ -183,9 +183,9 @@ namespace Miritix.Backup.Core.Servers
                 // shrinking, so it can differ from the number of processes actually being waited
                 // on below.
                 Log.Debug("[FbServer] Waiting job processs to stop. total:" + dictRunningJobProcesses.Count + " processes still running");
-                foreach (string jobid in dictTobeStopProccesses.Keys)
+                foreach (string jobid in dictToBeStoppedProcesses.Keys)
                 {
-                    Process pc = dictTobeStopProccesses[jobid];
+                    Process pc = dictToBeStoppedProcesses[jobid];
                     Log.Debug("[FbServer] waiting interruppted thread to be stop. jobId=" + jobid);
                     
                     // Polls every 100 ms and pumps messages instead of blocking, so the UI thread
@@ -243,23 +243,23 @@ namespace Miritix.Backup.Core.Servers
             }
             else if (req.Command.Equals("JOB_ADDED") || req.Command.Equals("JOB_MODIFIED") || req.Command.Equals("JOB_DELETED"))
             {
-                res = HandleJobAddedModifedDeleted(req.Command, req.Data);
+                res = HandleJobAddedModifiedDeleted(req.Command, req.Data);
             }
             else if (req.Command.Equals("JOB_GROUP_ADDED") || req.Command.Equals("JOB_GROUP_MODIFIED") || req.Command.Equals("JOB_GROUP_DELETED"))
             {
-                res = HandleJobGroupAddedModifedDeleted(req.Command, req.Data);
+                res = HandleJobGroupAddedModifiedDeleted(req.Command, req.Data);
             }
             else if (req.Command.Equals("LOCATION_ADDED") || req.Command.Equals("LOCATION_MODIFIED") || req.Command.Equals("LOCATION_DELETED"))
             {
-                res = HandleLocationAddedModifedDeleted(req.Command, req.Data);
+                res = HandleLocationAddedModifiedDeleted(req.Command, req.Data);
             }
             else if (req.Command.Equals("FILTER_ADDED") || req.Command.Equals("FILTER_MODIFIED") || req.Command.Equals("FILTER_DELETED"))
             {
-                res = HandleFilterAddedModifedDeleted(req.Command, req.Data);
+                res = HandleFilterAddedModifiedDeleted(req.Command, req.Data);
             }
             else if (req.Command.Equals("OPTION_MODIFIED"))
             {
-                res = HandleOptionModifed(req.Command, req.Data);
+                res = HandleOptionModified(req.Command, req.Data);
             }
             else
             {
@@ -371,7 +371,7 @@ namespace Miritix.Backup.Core.Servers
 
                             Process process = null;
                             // Starting the process and registering it under one lock means
-                            // StopRunnignJobs cannot snapshot the dictionary between the two steps
+                            // StopRunningJobs cannot snapshot the dictionary between the two steps
                             // and miss a freshly started process.
                             lock (dictRunningJobProcesses)
                             {
@@ -445,7 +445,7 @@ namespace Miritix.Backup.Core.Servers
             }
         }
 
-        string HandleJobAddedModifedDeleted(string command, string jobId)
+        string HandleJobAddedModifiedDeleted(string command, string jobId)
         {
             try
             {
@@ -478,7 +478,7 @@ namespace Miritix.Backup.Core.Servers
             }
         }
 
-        string HandleJobGroupAddedModifedDeleted(string command, string jobGroupId)
+        string HandleJobGroupAddedModifiedDeleted(string command, string jobGroupId)
         {
             try
             {
@@ -509,7 +509,7 @@ namespace Miritix.Backup.Core.Servers
             }
         }
 
-        string HandleLocationAddedModifedDeleted(string command, string locationId)
+        string HandleLocationAddedModifiedDeleted(string command, string locationId)
         {
             try
             {
@@ -540,7 +540,7 @@ namespace Miritix.Backup.Core.Servers
             }
         }
 
-        string HandleFilterAddedModifedDeleted(string command, string filterId)
+        string HandleFilterAddedModifiedDeleted(string command, string filterId)
         {
             try
             {
@@ -571,7 +571,7 @@ namespace Miritix.Backup.Core.Servers
             }
         }
 
-        string HandleOptionModifed(string command, string optionId)
+        string HandleOptionModified(string command, string optionId)
         {
             try
             {
@@ -630,7 +630,7 @@ namespace Miritix.Backup.Core.Servers
         }
 
         /// <summary>
-        /// Only acknowledges; the actual stop happens in ServerPipeUtil_AfterRequestHanlded after
+        /// Only acknowledges; the actual stop happens in ServerPipeUtil_AfterRequestHandled after
         /// this reply is sent.
         /// </summary>
         string HandleStopServer()
