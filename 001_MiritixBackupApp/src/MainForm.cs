@@ -867,7 +867,7 @@ namespace Miritix.Backup.App
                 Notifer = new FbNotifier(this);
             }
             
-            Notifer.OnErrorMessage += new FbNotiferMessageHandler(Notifer_OnErrorMessage);
+            Notifer.OnErrorMessage += new FbNotifierMessageHandler(Notifer_OnErrorMessage);
 
             Notifer.OnJobStarted += new FbNotifierJobHandler(
                 delegate(string jobId)

@@ -34,9 +34,9 @@ namespace Miritix.Backup.Core.Servers
         public event FbNotifierJobHandler OnJobStarted;
         public event FbNotifierJobHandler OnJobStopped;
 
-        public event FbNotiferMessageHandler OnErrorMessage;
-        public event FbNotiferMessageHandler OnWarningMessage;
-        public event FbNotiferMessageHandler OnNormalMessage;
+        public event FbNotifierMessageHandler OnErrorMessage;
+        public event FbNotifierMessageHandler OnWarningMessage;
+        public event FbNotifierMessageHandler OnNormalMessage;
 
         private Control EventReceiverControl;
         private NamedPipeUtil NotifierPipeUtil;

@@ -3,5 +3,5 @@ namespace Miritix.Backup.Core.Servers
 	/// <summary>
 	/// Carries a message type and its text.
 	/// </summary>
-	public delegate void FbNotiferMessageHandler(string messageType, string message);
+	public delegate void FbNotifierMessageHandler(string messageType, string message);
 }
