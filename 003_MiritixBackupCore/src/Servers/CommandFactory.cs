@@ -74,40 +74,33 @@ namespace Miritix.Backup.Core.Servers
         // create notify commands
         public static NamedPipeRequest CreateNotifyNormalRequest(string msg)
         {
-            NamedPipeRequest request2 = new NamedPipeRequest(COMMAND_NOTIFY_NORMAL, msg);
-            return request2;
+            return new NamedPipeRequest(COMMAND_NOTIFY_NORMAL, msg);
         }
         public static NamedPipeRequest CreateNotifyWarningRequest(string msg)
         {
-            NamedPipeRequest request2 = new NamedPipeRequest(COMMAND_NOTIFY_WARNING, msg);
-            return request2;
+            return new NamedPipeRequest(COMMAND_NOTIFY_WARNING, msg);
         }
         public static NamedPipeRequest CreateNotifyErrorRequest(string msg)
         {
-            NamedPipeRequest request2 = new NamedPipeRequest(COMMAND_NOTIFY_ERROR, msg);
-            return request2;
+            return new NamedPipeRequest(COMMAND_NOTIFY_ERROR, msg);
         }
         public static NamedPipeRequest CreateNotifyJobStartedRequest(string jobId)
         {
-            NamedPipeRequest request2 = new NamedPipeRequest(COMMAND_NOTIFY_JOB_STARTED, jobId);
-            return request2;
+            return new NamedPipeRequest(COMMAND_NOTIFY_JOB_STARTED, jobId);
         }
         public static NamedPipeRequest CreateNotifyJobStoppedRequest(string jobId)
         {
-            NamedPipeRequest request2 = new NamedPipeRequest(COMMAND_NOTIFY_JOB_STOPPED, jobId);
-            return request2;
+            return new NamedPipeRequest(COMMAND_NOTIFY_JOB_STOPPED, jobId);
         }
 
         // create server commands
         public static NamedPipeRequest CreateStartJobRequest(string jobId)
         {
-            NamedPipeRequest request2 = new NamedPipeRequest(COMMAND_START_JOB, jobId);
-            return request2;
+            return new NamedPipeRequest(COMMAND_START_JOB, jobId);
         }
         public static NamedPipeRequest CreateAbortJobRequest(string jobId)
         {
-            NamedPipeRequest request2 = new NamedPipeRequest(COMMAND_ABORT_JOB, jobId);
-            return request2;
+            return new NamedPipeRequest(COMMAND_ABORT_JOB, jobId);
         }
 
         #endregion
