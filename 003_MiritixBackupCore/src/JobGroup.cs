@@ -8,12 +8,12 @@ namespace Miritix.Backup.Core
         /// This counter is shared by the whole process and is not thread safe. Default names run
         /// "New Folder1", "New Folder2", and so on.
         /// </summary>
-        private static int UntitiledJobGroupCounter = 0;
+        private static int UntitledJobGroupCounter = 0;
 
         public JobGroup() : base()
         {
             EnableCustomizedName = true;
-            CustomizedName = "New Folder" + (++UntitiledJobGroupCounter);
+            CustomizedName = "New Folder" + (++UntitledJobGroupCounter);
         }
 
         public override Boolean IsJobGroup

@@ -273,7 +273,7 @@ namespace Miritix.Backup.Core
             get { return DEFAULT_PREVIEW_FOLDER_ONLY; }
         }
 
-        public string Seperator
+        public string Separator
         {
             // Matches the '/' that Item.Name normalises to.
             get { return "/"; }

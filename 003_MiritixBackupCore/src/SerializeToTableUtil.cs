@@ -158,9 +158,9 @@ namespace Miritix.Backup.Core
             {
                 SerializeToTable attr0 = (SerializeToTable)parentAttributes[0];
 
-                if (attr0.TableNmae != null)
+                if (attr0.TableName != null)
                 {
-                    tableName = attr0.TableNmae;
+                    tableName = attr0.TableName;
                 }
 
             }
@@ -189,9 +189,9 @@ namespace Miritix.Backup.Core
                     // A table name set on a member holds for this member alone; the others keep
                     // the class table.
                     tableName = classTableName;
-                    if (attr.TableNmae != null)
+                    if (attr.TableName != null)
                     {
-                        tableName = attr.TableNmae;
+                        tableName = attr.TableName;
                     }
 
 

@@ -228,20 +228,20 @@ namespace Miritix.Backup.Core
           AllowMultiple = false)]
     public class SerializeToTable : Attribute
     {
-        public string TableNmae;
+        public string TableName;
 
         public string KeyName;
 
 
         /// <summary>
-        /// Both TableNmae and KeyName stay null.
+        /// Both TableName and KeyName stay null.
         /// </summary>
         public SerializeToTable()
         {
         }
         public SerializeToTable(string tableName, string keyName)
         {
-            this.TableNmae = tableName;
+            this.TableName = tableName;
             this.KeyName = keyName;
         }
         /// <summary>
