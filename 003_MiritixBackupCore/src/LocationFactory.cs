@@ -235,10 +235,10 @@ namespace Miritix.Backup.Core
         /// Links each location to its parent when the parent is in the same array. A duplicate
         /// LocationId throws.
         /// </summary>
-        public static void BuildLocationRelationship(Location[] jobs)
+        public static void BuildLocationRelationship(Location[] locations)
         {
             Dictionary<string, Location> dict = new Dictionary<string, Location>();
-            foreach (Location l in jobs)
+            foreach (Location l in locations)
             {
                 dict.Add(l.LocationId, l);
             }
@@ -251,7 +251,7 @@ namespace Miritix.Backup.Core
             }
         }
 
-        public static Location[] ExtractJobsWithoutParent(Location[] locations)
+        public static Location[] ExtractLocationsWithoutParent(Location[] locations)
         {
             List<Location> lst = new List<Location>();
             foreach (Location l in locations)

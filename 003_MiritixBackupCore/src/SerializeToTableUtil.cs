@@ -156,11 +156,11 @@ namespace Miritix.Backup.Core
             }
             else
             {
-                SerializeToTable attr0 = (SerializeToTable)parentAttributes[0];
+                SerializeToTable classAttribute = (SerializeToTable)parentAttributes[0];
 
-                if (attr0.TableName != null)
+                if (classAttribute.TableName != null)
                 {
-                    tableName = attr0.TableName;
+                    tableName = classAttribute.TableName;
                 }
 
             }

@@ -168,8 +168,8 @@ namespace Miritix.Backup.Core
                         continue;
                     }
                     string rest = e.Name.Substring(prefix.Length);
-                    int n = rest.IndexOf('/');
-                    if (n < 0)
+                    int slash = rest.IndexOf('/');
+                    if (slash < 0)
                     {
                         ZipFileItem fileItem = new ZipFileItem();
                         fileItem.Name = rest;
@@ -179,7 +179,7 @@ namespace Miritix.Backup.Core
                         itemList.Add(fileItem);
                         continue;
                     }
-                    string folderName = rest.Substring(0, n);
+                    string folderName = rest.Substring(0, slash);
                     if (!folders.ContainsKey(folderName))
                     {
                         ZipFolderItem folderItem = new ZipFolderItem();
@@ -188,7 +188,7 @@ namespace Miritix.Backup.Core
                         folders.Add(folderName, folderItem);
                         itemList.Add(folderItem);
                     }
-                    if (n == rest.Length - 1)
+                    if (slash == rest.Length - 1)
                     {
                         folders[folderName].LastModifiedDate = e.DateTime;
                     }

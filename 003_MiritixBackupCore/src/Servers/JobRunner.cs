@@ -92,11 +92,11 @@ namespace Miritix.Backup.Core.Servers
         public void Start()
         {
             Log.Enter();
-            Mutex mt;
-            bool result = false;
+            Mutex mutex;
+            bool createdNew = false;
 
-            mt = new Mutex(true, JobId, out result);
-            if (result == false)
+            mutex = new Mutex(true, JobId, out createdNew);
+            if (createdNew == false)
             {
                 string msg = "Another instances of this job is running. JobId:" + JobId;
                 Log.Error(msg);
@@ -108,8 +108,8 @@ namespace Miritix.Backup.Core.Servers
             {
                 string msg = "unable to notify job started: JobId:" + JobId;
                 Log.Error(msg);
-                mt.ReleaseMutex();
-                mt.Close();
+                mutex.ReleaseMutex();
+                mutex.Close();
                 throw new Exception(msg);
             }
             // This pipe takes the ABORT_JOB request from other processes while the job runs.
@@ -142,8 +142,8 @@ namespace Miritix.Backup.Core.Servers
             }
             finally
             {
-                mt.ReleaseMutex();
-                mt.Close();
+                mutex.ReleaseMutex();
+                mutex.Close();
             }
         }
 
