@@ -155,8 +155,7 @@ namespace Miritix.Backup.Core
 
         public static Location[] LoadLocations(LocationType lt)
         {
-            LocationType[] lts = new LocationType[] { lt };
-            return LoadLocations(lts);
+            return LoadLocations(new LocationType[] { lt });
         }
 
         public static Location[] LoadLocations()

@@ -521,8 +521,7 @@ namespace Miritix.Backup.Core
                 // The response stream is disposed once hashing ends, even if hashing throws.
                 using (Stream objStream = obj.StreamData)
                 {
-                    String md5 = GalraVex.CryptUtil.ToMD5(objStream);
-                    return md5;
+                    return GalraVex.CryptUtil.ToMD5(objStream);
                 }
             }
 

@@ -738,9 +738,7 @@ namespace Miritix.Backup.Core.Servers
             {
                 // The count arrives as decimal text, e.g. "3" gives 3; non-numeric data makes
                 // Convert throw FormatException.
-                int tot = Convert.ToInt32(resp.Data);
-
-                return tot;
+                return Convert.ToInt32(resp.Data);
             }
             else
             {
