@@ -88,7 +88,6 @@ namespace Miritix.Backup.Core
             // cannot be cast to Object[].
             if (_values.GetType().GetElementType().IsValueType)
             {
-                //phase 1 for known value arrays.
                 Array p = (Array)_values;
 
                 foreach (Object e in p)
