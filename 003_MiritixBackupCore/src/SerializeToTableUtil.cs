@@ -173,7 +173,7 @@ namespace Miritix.Backup.Core
             foreach (MemberInfo m in members)
             {
                 // A member with several attributes is processed once for each of them.
-                object[] attributes = (m.GetCustomAttributes(typeof(SerializeToTable), true));
+                object[] attributes = m.GetCustomAttributes(typeof(SerializeToTable), true);
                 foreach (object attribute in attributes)
                 {
                     SerializeToTable attr = (SerializeToTable)attribute;
