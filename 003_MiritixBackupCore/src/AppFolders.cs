@@ -23,7 +23,7 @@ namespace Miritix.Backup.Core
 		/// <summary>
 		/// Throws if Initialize has not run. Only EnsureApplicationFolderClean checks this.
 		/// </summary>
-		private static void ensureIntialized()
+		private static void ensureInitialized()
 		{
 			if (!bInitialized)
 			{
@@ -71,7 +71,7 @@ namespace Miritix.Backup.Core
 
 		public static void EnsureApplicationFolderClean()
 		{
-			ensureIntialized();
+			ensureInitialized();
 
 			// keep only database files: SQLite files
 			string[] noneDbfolders = new string[0];

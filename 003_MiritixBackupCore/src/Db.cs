@@ -51,7 +51,7 @@ namespace Miritix.Backup.Core
 
         }
 
-        private static void ensureIntialized()
+        private static void ensureInitialized()
         {
             if (!bInitialized)
             {
@@ -241,7 +241,7 @@ namespace Miritix.Backup.Core
         {
             // The table is emptied first, since Fill on a table with a primary key only merges in
             // the rows from the database and would keep rows added locally or deleted there.
-            ensureIntialized();
+            ensureInitialized();
             Lock();
             try
             {
@@ -263,7 +263,7 @@ namespace Miritix.Backup.Core
         /// </summary>
         public static void Refresh()
         {
-            ensureIntialized();
+            ensureInitialized();
             Lock();
             try
             {
@@ -335,7 +335,7 @@ namespace Miritix.Backup.Core
         /// <param name="tableName"></param>
         public static void UpdateTable(string tableName)
         {
-            ensureIntialized();
+            ensureInitialized();
             Lock();
             try
             {
@@ -400,7 +400,7 @@ namespace Miritix.Backup.Core
         /// </summary>
         public static void Update()
         {
-            ensureIntialized();
+            ensureInitialized();
             Lock();
             try
             {
@@ -424,7 +424,7 @@ namespace Miritix.Backup.Core
         /// </summary>
         private static String GenerateUniqueId(String prefix, String lastGeneratedId)
         {
-            ensureIntialized();
+            ensureInitialized();
             String rv = prefix + DateTime.Now.ToString("yyyyMMddHHmmss") + Environment.TickCount.ToString();
             // Only the last id of the same kind is compared, so uniqueness across processes or
             // restarts is not checked here.
@@ -480,7 +480,7 @@ namespace Miritix.Backup.Core
 
         public static void DeInitialize()
         {
-            ensureIntialized();
+            ensureInitialized();
             Connection.Close();
         }
 
@@ -490,7 +490,7 @@ namespace Miritix.Backup.Core
         /// </summary>
         public static DataRow[] SlowSelect(string query, params object[] args)
         {
-            ensureIntialized();
+            ensureInitialized();
             List<DataRow> list = new List<DataRow>();
             Lock();
             try
@@ -533,7 +533,7 @@ namespace Miritix.Backup.Core
 
         public static int SlowExecuteNonQuery(string query)
         {
-            ensureIntialized();
+            ensureInitialized();
             Lock();
             try
             {
@@ -557,7 +557,7 @@ namespace Miritix.Backup.Core
 
         public static void SlowInsert(string tableName, TransactionableData data)
         {
-            ensureIntialized();
+            ensureInitialized();
             Lock();
             try
             {
@@ -586,7 +586,7 @@ namespace Miritix.Backup.Core
         /// </summary>
         public static void SlowUpdate(string query, TransactionableData data)
         {
-            ensureIntialized();
+            ensureInitialized();
             Lock();
             try
             {

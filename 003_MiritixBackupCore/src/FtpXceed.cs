@@ -12,7 +12,7 @@ namespace Miritix.Backup.Core
     /// </summary>
     public class FtpXceed : FtpModal
     {
-        protected const string DATEITME_FORMAT = "yyyyMMddHHmmss";
+        protected const string DATETIME_FORMAT = "yyyyMMddHHmmss";
         // As many links as the system itself follows before it gives up on a chain (ELOOP).
         private const int MAX_LINKS_FOLLOWED = 40;
 
@@ -254,7 +254,7 @@ namespace Miritix.Backup.Core
         {
             string line = e.Line;
             FtpItemInfo fii = e.Item;
-            string permission = extractPerrmission(line);
+            string permission = extractPermission(line);
             // Only the first line for a given name is kept, so a duplicate name does not throw on
             // Add.
             if(!string.IsNullOrEmpty(permission)&& !dictUnixPermission.ContainsKey(fii.Name))
@@ -283,7 +283,7 @@ namespace Miritix.Backup.Core
             return null;
         }
 
-        private string extractPerrmission(string line)
+        private string extractPermission(string line)
         {
             // Takes the first ten-character mode string found anywhere in the line, for example
             // "drwxr-xr-x" or "drwxrwxrwt". It returns null when there is none.
@@ -323,23 +323,23 @@ namespace Miritix.Backup.Core
                 if (m.Success)
                 {
                     string type = m.Groups["type"].Value;
-                    string linenName = m.Groups["name"].Value;
+                    string lineName = m.Groups["name"].Value;
                     // Only the target's own line counts; a link's line reads "name -> target".
-                    if (!linenName.Equals(name) && !linenName.StartsWith(name + " -> "))
+                    if (!lineName.Equals(name) && !lineName.StartsWith(name + " -> "))
                     {
                         continue;
                     }
                     if (type.Equals("l"))
                     {
-                        int n = linenName.IndexOf(" -> ");
+                        int n = lineName.IndexOf(" -> ");
                         if (n >= 0)
                         {
-                            string target = linenName.Substring(n + 4);
+                            string target = lineName.Substring(n + 4);
                             string permiss = GetLinkPermission(remotePathname, target, linksFollowed + 1);
                             return permiss;
                         }
                     }
-                    return extractPerrmission(line);
+                    return extractPermission(line);
                 }
             }
             // Reached when no raw listing line for the target matches the Unix pattern.

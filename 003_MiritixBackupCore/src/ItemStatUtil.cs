@@ -13,18 +13,18 @@ namespace Miritix.Backup.Core
 	{
 		public const string STAT_EXT = "log";
 
-		public static string CreateFilename(string jobId, string sourceLocationId, string targetLocatioId)
+		public static string CreateFilename(string jobId, string sourceLocationId, string targetLocationId)
 		{
-			ValidParams(jobId, sourceLocationId, targetLocatioId);
+			ValidParams(jobId, sourceLocationId, targetLocationId);
 			// The path depends on AppFolders.STAT_FOLDER, so AppFolders.Initialize must have run
 			// first. Example: job "j1", source "s", target "t" gives STAT_FOLDER\j1.s.t.log.
-			return string.Format(@"{0}\{1}.{2}.{3}.{4}", AppFolders.STAT_FOLDER, jobId, sourceLocationId, targetLocatioId, STAT_EXT);
+			return string.Format(@"{0}\{1}.{2}.{3}.{4}", AppFolders.STAT_FOLDER, jobId, sourceLocationId, targetLocationId, STAT_EXT);
 		}		
-		public static Dictionary<string, ItemStat> LoadStatData(string jobId, string sourceLocationId, string targetLocatioId)
+		public static Dictionary<string, ItemStat> LoadStatData(string jobId, string sourceLocationId, string targetLocationId)
 		{
-			ValidParams(jobId, sourceLocationId, targetLocatioId);
+			ValidParams(jobId, sourceLocationId, targetLocationId);
 
-			string fileName = CreateFilename(jobId, sourceLocationId, targetLocatioId);
+			string fileName = CreateFilename(jobId, sourceLocationId, targetLocationId);
 
 			// The capacity is the file's line count, with a floor of 8192, so small or missing
 			// files still get a sizeable table.
@@ -59,15 +59,15 @@ namespace Miritix.Backup.Core
 			}
 			return dictRet;
 		}
-		public static void SaveStatData(string jobId, string sourceLocationId, string targetLocatioId, Dictionary<string, ItemStat> dictStat)
+		public static void SaveStatData(string jobId, string sourceLocationId, string targetLocationId, Dictionary<string, ItemStat> dictStat)
 		{
-			ValidParams(jobId, sourceLocationId, targetLocatioId);
+			ValidParams(jobId, sourceLocationId, targetLocationId);
 
 			// The old file is deleted first because File.OpenWrite does not truncate. Without the
 			// delete, a shorter snapshot would leave old trailing lines behind.
-			DeleteStatData(jobId, sourceLocationId, targetLocatioId);
+			DeleteStatData(jobId, sourceLocationId, targetLocationId);
 
-			string fileName = CreateFilename(jobId, sourceLocationId, targetLocatioId);
+			string fileName = CreateFilename(jobId, sourceLocationId, targetLocationId);
 			using (StreamWriter writer = new StreamWriter(File.OpenWrite(fileName)))
 			{
 				// Enumeration order of the dictionary decides line order. Load does not depend on
@@ -78,11 +78,11 @@ namespace Miritix.Backup.Core
 				}
 			}
 		}
-		public static void DeleteStatData(string jobId, string sourceLocationId, string targetLocatioId)
+		public static void DeleteStatData(string jobId, string sourceLocationId, string targetLocationId)
 		{
-			ValidParams(jobId, sourceLocationId, targetLocatioId);
+			ValidParams(jobId, sourceLocationId, targetLocationId);
 
-			string fileName = CreateFilename(jobId, sourceLocationId, targetLocatioId);
+			string fileName = CreateFilename(jobId, sourceLocationId, targetLocationId);
 			if (File.Exists(fileName))
 			{
 				File.Delete(fileName);
@@ -92,24 +92,24 @@ namespace Miritix.Backup.Core
 		/// <summary>
 		/// Unlike the other methods, this returns false for null or empty ids instead of throwing.
 		/// </summary>
-		public static bool Exists(string jobId, string sourceLocationId, string targetLocatioId)
+		public static bool Exists(string jobId, string sourceLocationId, string targetLocationId)
 		{
 			if(string.IsNullOrEmpty(jobId) 
 				|| string.IsNullOrEmpty(sourceLocationId) 
-				|| string.IsNullOrEmpty(targetLocatioId))
+				|| string.IsNullOrEmpty(targetLocationId))
 			{
 				return false;
 			}
 
-			string fileName = CreateFilename(jobId, sourceLocationId, targetLocatioId);
+			string fileName = CreateFilename(jobId, sourceLocationId, targetLocationId);
 			return File.Exists(fileName);
 		}
 
-		public static string ToDescriptionString(string jobId, string sourceLocationId, string targetLocatioId)
+		public static string ToDescriptionString(string jobId, string sourceLocationId, string targetLocationId)
 		{
-			if(Exists(jobId, sourceLocationId, targetLocatioId))
+			if(Exists(jobId, sourceLocationId, targetLocationId))
 			{
-				string fileName  = CreateFilename(jobId, sourceLocationId, targetLocatioId);
+				string fileName  = CreateFilename(jobId, sourceLocationId, targetLocationId);
 				int itemCount = FileUtil.CountLineFast(fileName);
 				// Each item is one line ending with a line break, so the count holds one piece more.
 				return string.Format("Stat file contains {0} item(s)", itemCount-1);
@@ -123,9 +123,9 @@ namespace Miritix.Backup.Core
 		/// <summary>
 		/// Crawls the whole source location and replaces the snapshot with what it finds now.
 		/// </summary>
-		public static void RefreshStat(string jobId, string sourceLocationId, string targetLocatioId)
+		public static void RefreshStat(string jobId, string sourceLocationId, string targetLocationId)
 		{
-			ValidParams(jobId, sourceLocationId, targetLocatioId);
+			ValidParams(jobId, sourceLocationId, targetLocationId);
 
 			// create Source's serializer
 			Location sourceLocation = LocationFactory.LoadLocation(sourceLocationId);
@@ -149,7 +149,7 @@ namespace Miritix.Backup.Core
 				Dictionary<string, ItemStat> dictStat = new Dictionary<string, ItemStat>(8192);
 				WalkStat(dictStat, rootItem);
 
-				SaveStatData(jobId, sourceLocationId, targetLocatioId, dictStat);
+				SaveStatData(jobId, sourceLocationId, targetLocationId, dictStat);
 			}
 			else
 			{
@@ -188,11 +188,11 @@ namespace Miritix.Backup.Core
 		/// <summary>
 		/// Throws for the first null or empty id, checked in the order job, source, target.
 		/// </summary>
-		private static void ValidParams(string jobId, string sourceLocationId, string targetLocatioId)
+		private static void ValidParams(string jobId, string sourceLocationId, string targetLocationId)
 		{
 			if (string.IsNullOrEmpty(jobId) 
 				|| string.IsNullOrEmpty(sourceLocationId) 
-				|| string.IsNullOrEmpty(targetLocatioId))
+				|| string.IsNullOrEmpty(targetLocationId))
 			{
 				if(string.IsNullOrEmpty(jobId))
 				{
@@ -202,7 +202,7 @@ namespace Miritix.Backup.Core
 				{
 					throw new Exception("source locationId cannot be null or empty");
 				}
-				if (string.IsNullOrEmpty(targetLocatioId))
+				if (string.IsNullOrEmpty(targetLocationId))
 				{
 					throw new Exception("target locationId cannot be null or empty");
 				}
