@@ -480,7 +480,7 @@ namespace Miritix.Backup.App
 		private void checkedGroupLabelEnablePrePostCommand_CheckedChanged(object sender, System.EventArgs e)
 		{
 			FileBackupJob job = (FileBackupJob)JobData;
-			job.EnablePrePostBackpuCommand = checkedGroupLabelEnablePrePostCommand.Checked;
+			job.EnablePrePostBackupCommand = checkedGroupLabelEnablePrePostCommand.Checked;
 			this.buttonPrePostCommand.Enabled = checkedGroupLabelEnablePrePostCommand.Checked;
 			this.textBoxPrePostCommand.Enabled = checkedGroupLabelEnablePrePostCommand.Checked;
 		}

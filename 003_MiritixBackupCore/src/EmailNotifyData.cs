@@ -19,7 +19,7 @@ namespace Miritix.Backup.Core
         public bool AttachLogFileOnAborted;
         public bool AttachLogFileOnSuccess = true;
 
-        public bool CompressLogFileWhenSizeLagerThanSetting = true;
+        public bool CompressLogFileWhenSizeLargerThanSetting = true;
         public int CompressLogFileSizeSetting = 1024;   //kb
 
         public bool DoNotEmailWhenCompressedFileLargerThan = true;
@@ -45,7 +45,7 @@ namespace Miritix.Backup.Core
                 AttachLogFileOnError, 
                 AttachLogFileOnAborted,
                 AttachLogFileOnSuccess, 
-                CompressLogFileWhenSizeLagerThanSetting,
+                CompressLogFileWhenSizeLargerThanSetting,
                 CompressLogFileSizeSetting, 
                 DoNotEmailWhenCompressedFileLargerThan,
                 DoNotEmailSizeSetting, 
@@ -78,7 +78,7 @@ namespace Miritix.Backup.Core
             ret.AttachLogFileOnError = Convert.ToBoolean(fields[i++]);
             ret.AttachLogFileOnAborted  = Convert.ToBoolean(fields[i++]);
             ret.AttachLogFileOnSuccess = Convert.ToBoolean(fields[i++]);
-            ret.CompressLogFileWhenSizeLagerThanSetting = Convert.ToBoolean(fields[i++]);
+            ret.CompressLogFileWhenSizeLargerThanSetting = Convert.ToBoolean(fields[i++]);
             ret.CompressLogFileSizeSetting = Convert.ToInt32(fields[i++]);
             ret.DoNotEmailWhenCompressedFileLargerThan = Convert.ToBoolean(fields[i++]);
             ret.DoNotEmailSizeSetting = Convert.ToInt32(fields[i++]);

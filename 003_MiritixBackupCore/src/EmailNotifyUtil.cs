@@ -81,7 +81,7 @@ namespace Miritix.Backup.Core
             sr.Close();
             return subject;
         }
-        public static string ToEmailTempalte(string subject , string[] body)
+        public static string ToEmailTemplate(string subject , string[] body)
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(subject);

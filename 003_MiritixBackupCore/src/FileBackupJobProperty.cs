@@ -20,7 +20,7 @@ namespace Miritix.Backup.Core
         public bool StrictSplitSize;
 
         public DateTime LastBackupDate;
-        public bool IgnoreTimeDiferenceBecauseOfDayLightSaving;
+        public bool IgnoreTimeDifferenceBecauseOfDayLightSaving;
         public bool IgnoreArchiveBit;
     }
 }

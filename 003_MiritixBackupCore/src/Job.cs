@@ -296,7 +296,7 @@ namespace Miritix.Backup.Core {
 
 
 		[Item("ITEM17")]
-		public bool EnablePrePostBackpuCommand {
+		public bool EnablePrePostBackupCommand {
 			get { return Util.ReadBool("ITEM17", false); }
 			set { Util.WriteBool("ITEM17", value); }
 		}
