@@ -195,24 +195,24 @@ namespace Miritix.Backup.Core
             }
 
 
-            FilterResult r2 = FilterResult.None;
+            FilterResult result = FilterResult.None;
             // With no criteria enabled the filter never applies, even as an Include filter.
             if (criteriaExist)
             {
                 if (fileFilter.FilterMethod == FilterMethod.Exclude)
                 {
-                    r2 = FilterResult.Exclude;
+                    result = FilterResult.Exclude;
                 }
                 else if (fileFilter.FilterMethod == FilterMethod.Include)
                 {
-                    r2 = FilterResult.Include;
+                    result = FilterResult.Include;
                 }
                 else
                 {
                     throw new Exception("FilterMethod must be either Include or Exlcude filter");
                 }
             }
-            return r2;
+            return result;
         }
     }
 }

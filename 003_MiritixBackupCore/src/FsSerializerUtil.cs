@@ -22,19 +22,19 @@ namespace Miritix.Backup.Core
 		/// </summary>
 		protected static void CopyFileTo(FsItem item, System.IO.Stream source, LocationSerializer targetSerializer)
 		{
-			System.IO.Stream w = targetSerializer.StartOpenFileStreamForWrite(item);
-			if (w == null)
+			System.IO.Stream targetStream = targetSerializer.StartOpenFileStreamForWrite(item);
+			if (targetStream == null)
 			{
 				targetSerializer.WriteFile(item, source);
 				return;
 			}
 			try
 			{
-				GalraVex.StreamUtil.CopyStream(source, w);
+				GalraVex.StreamUtil.CopyStream(source, targetStream);
 			}
 			finally
 			{
-				targetSerializer.EndOpenFileStreamForWrite(item, w);
+				targetSerializer.EndOpenFileStreamForWrite(item, targetStream);
 			}
 		}
 	}

@@ -35,18 +35,18 @@ namespace Miritix.Backup.Core {
 					// Folder links are listed as ordinary folders and are set apart only by the
 					// UnixLink marker.
 					if (remoteItem.ItemType == FtpModalItemType.Folder || remoteItem.ItemType == FtpModalItemType.FolderLink) {
-						FtpFolderItem ffItem = new FtpFolderItem();
-						ffItem.Name = remoteItem.Name;
-						ffItem.ParentItem = parentItem;
-						ffItem.CreationDate = remoteItem.CreationDate;
-						ffItem.LastModifiedDate = remoteItem.LastModifiedDate;
-						ffItem.Size = remoteItem.Size;
-						ffItem.MD5 = remoteItem.MD5;
-						ffItem.UnixPermissions = remoteItem.UnixPermissions;
+						FtpFolderItem folderItem = new FtpFolderItem();
+						folderItem.Name = remoteItem.Name;
+						folderItem.ParentItem = parentItem;
+						folderItem.CreationDate = remoteItem.CreationDate;
+						folderItem.LastModifiedDate = remoteItem.LastModifiedDate;
+						folderItem.Size = remoteItem.Size;
+						folderItem.MD5 = remoteItem.MD5;
+						folderItem.UnixPermissions = remoteItem.UnixPermissions;
 						if (remoteItem.ItemType == FtpModalItemType.FolderLink) {
-							ffItem.UnixLink = "Folder Link";
+							folderItem.UnixLink = "Folder Link";
 						}
-						itemList.Add(ffItem);
+						itemList.Add(folderItem);
 					}
 				}
 				else {
@@ -57,18 +57,18 @@ namespace Miritix.Backup.Core {
 			foreach (FtpModalItem remoteItem in remoteList) {
 				if (remoteItem.Name != null && remoteItem.Name.Length > 0) {
 					if (remoteItem.ItemType == FtpModalItemType.File || remoteItem.ItemType == FtpModalItemType.FileLink) {
-						FtpFileItem fioItem = new FtpFileItem();
-						fioItem.Name = remoteItem.Name;
-						fioItem.ParentItem = parentItem;
-						fioItem.CreationDate = remoteItem.CreationDate;
-						fioItem.LastModifiedDate = remoteItem.LastModifiedDate;
-						fioItem.Size = remoteItem.Size;
-						fioItem.MD5 = remoteItem.MD5;
-						fioItem.UnixPermissions = remoteItem.UnixPermissions;
+						FtpFileItem fileItem = new FtpFileItem();
+						fileItem.Name = remoteItem.Name;
+						fileItem.ParentItem = parentItem;
+						fileItem.CreationDate = remoteItem.CreationDate;
+						fileItem.LastModifiedDate = remoteItem.LastModifiedDate;
+						fileItem.Size = remoteItem.Size;
+						fileItem.MD5 = remoteItem.MD5;
+						fileItem.UnixPermissions = remoteItem.UnixPermissions;
 						if (remoteItem.ItemType == FtpModalItemType.FileLink) {
-							fioItem.UnixLink = "File Link";
+							fileItem.UnixLink = "File Link";
 						}
-						itemList.Add(fioItem);
+						itemList.Add(fileItem);
 					}
 				}
 				else {
@@ -112,15 +112,15 @@ namespace Miritix.Backup.Core {
 				if (item is FtpRootItem) {
 				}
 				else if (item is FtpFileItem) {
-					Stream w = targetSerializer.StartOpenFileStreamForWrite(item as FsItem);
-					if (w != null) {
+					Stream targetStream = targetSerializer.StartOpenFileStreamForWrite(item as FsItem);
+					if (targetStream != null) {
 						try {
-							Modal.GetFile(w, item.Fullname);
+							Modal.GetFile(targetStream, item.Fullname);
 						}
 						finally {
 							// This runs in finally, so the target stream is closed even when the
 							// download throws.
-							targetSerializer.EndOpenFileStreamForWrite(item as FsItem, w);
+							targetSerializer.EndOpenFileStreamForWrite(item as FsItem, targetStream);
 						}
 					}
 					else {

@@ -368,11 +368,11 @@ namespace Miritix.Backup.Core
         /// </summary>
         public override void GetFile(string localPathname, string remotePathname)
         {
-            using (Stream s = ftp.GetDownloadStream(remotePathname))
+            using (Stream downloadStream = ftp.GetDownloadStream(remotePathname))
             {
-                using (Stream s2 = File.Create(localPathname))
+                using (Stream fileStream = File.Create(localPathname))
                 {
-                    GalraVex.StreamUtil.CopyStream(s, s2);
+                    GalraVex.StreamUtil.CopyStream(downloadStream, fileStream);
                 }
             }
         }

@@ -112,11 +112,11 @@ namespace Miritix.Backup.Core
             {
                 // Counts ancestors, so a root is level 0.
                 int level = 0;
-                Item x = ParentItem;
-                while (x != null)
+                Item ancestor = ParentItem;
+                while (ancestor != null)
                 {
                     level++;
-                    x = x.ParentItem;
+                    ancestor = ancestor.ParentItem;
                 }
                 return level;
             }

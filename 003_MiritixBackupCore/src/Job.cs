@@ -815,15 +815,15 @@ namespace Miritix.Backup.Core {
 				cachedSchedule = DateTime.MinValue;
 			} else if (!ScheduleString.Equals(cachedScheduleString) || DateTime.Now >= cachedSchedule) {
 				DateTime now = DateTime.Now;
-				DateTime[] sches = CronUtil.GetNextSchedules(1, now, now.AddYears(1), ScheduleString);
+				DateTime[] schedules = CronUtil.GetNextSchedules(1, now, now.AddYears(1), ScheduleString);
 
-				if( sches == null || sches.Length == 0) {
+				if( schedules == null || schedules.Length == 0) {
 					cachedScheduleString = "No available schedule within one year!";
 					cachedSchedule = DateTime.MinValue;
 					return;
 				}
-				cachedScheduleString = sches[0].ToString(AppOptions.Culture.DatetimeFormat);
-				cachedSchedule = sches[0];
+				cachedScheduleString = schedules[0].ToString(AppOptions.Culture.DatetimeFormat);
+				cachedSchedule = schedules[0];
 
 			}
 		}
