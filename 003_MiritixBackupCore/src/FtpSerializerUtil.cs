@@ -165,8 +165,7 @@ namespace Miritix.Backup.Core {
 				}
 			}
 			catch (Exception ex) {
-				string errorMessage = ex.Message;
-				Log.Error(LogKey, errorMessage);
+				Log.Error(LogKey, ex.Message);
 			}
 		}
 
@@ -335,8 +334,7 @@ namespace Miritix.Backup.Core {
 					Modal.GetFile(tempFilename, item.Fullname);
 					FileInfo fi = new FileInfo(tempFilename);
 					using (Stream stream = fi.OpenRead()) {
-						string hashString = CryptUtil.ToMD5(stream);
-						return hashString;
+						return CryptUtil.ToMD5(stream);
 					}
 				}
 				finally {

@@ -292,8 +292,7 @@ namespace Miritix.Backup.Core
             System.Text.RegularExpressions.Match m = rg.Match(line);
             if (m.Success)
             {
-                string unix_permission = m.Groups["unix_permission"].Value;
-                return unix_permission;
+                return m.Groups["unix_permission"].Value;
             }
             return null;
         }
@@ -335,8 +334,7 @@ namespace Miritix.Backup.Core
                         if (n >= 0)
                         {
                             string target = lineName.Substring(n + 4);
-                            string permiss = GetLinkPermission(remotePathname, target, linksFollowed + 1);
-                            return permiss;
+                            return GetLinkPermission(remotePathname, target, linksFollowed + 1);
                         }
                     }
                     return extractPermission(line);
@@ -466,15 +464,13 @@ namespace Miritix.Backup.Core
 
         public Stream GetDownloadStream(string pathname)
         {
-            Stream s = ftp.GetDownloadStream(pathname);
-            return s;
+            return ftp.GetDownloadStream(pathname);
         }
 
         public Stream GetUploadStream(string pathname)
         {
             // The false argument is passed through to the client's GetUploadStream.
-            Stream s = ftp.GetUploadStream(pathname, false);
-            return s;
+            return ftp.GetUploadStream(pathname, false);
         }
     }
 }

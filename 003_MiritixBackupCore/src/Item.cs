@@ -101,8 +101,7 @@ namespace Miritix.Backup.Core
 
                 // Strips the root's Fullname prefix: "/docs/a.txt" under root "/" gives
                 // "docs/a.txt". The root itself gives an empty string.
-                string fullnameRel = this.Fullname.Substring(root.Fullname.Length);
-                return fullnameRel;
+                return this.Fullname.Substring(root.Fullname.Length);
             }
         }
 
@@ -124,11 +123,9 @@ namespace Miritix.Backup.Core
 
         public string FormFullname(Item rootItem)
         {
-            string rootItemFullname = rootItem.Fullname;
             // Rebases this item under another root: "D:/bak/" plus "docs/a.txt" gives
             // "D:/bak/docs/a.txt".
-            string ret = rootItemFullname + this.FullnameRel;
-            return ret;
+            return rootItem.Fullname + this.FullnameRel;
         }
 
         // This default implementation works in most cases

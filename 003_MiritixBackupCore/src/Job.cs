@@ -863,8 +863,7 @@ namespace Miritix.Backup.Core {
 		/// A non-Job argument throws InvalidCastException.
 		/// </summary>
 		public int CompareTo(object obj) {
-			var job = (Job) obj;
-			return CompareTo(job);
+			return CompareTo((Job) obj);
 		}
 
 		#endregion
