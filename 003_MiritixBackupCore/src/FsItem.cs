@@ -176,12 +176,12 @@ namespace Miritix.Backup.Core
 
                 // Bit 1 selects files and bit 2 selects folders. Both bits match any item; neither
                 // bit matches none.
-                if ((fileFilter.AttributeBits & 1) == 1
+                if ((fileFilter.AttributeBits & (int)FilterFileAttributes.File) == (int)FilterFileAttributes.File
                     && !this.IsFolderItem)
                 {
                     attributeCritPass = true;
                 }
-                if ((fileFilter.AttributeBits & 2) == 2
+                if ((fileFilter.AttributeBits & (int)FilterFileAttributes.Folder) == (int)FilterFileAttributes.Folder
                     && this.IsFolderItem)
                 {
                     attributeCritPass = true;
