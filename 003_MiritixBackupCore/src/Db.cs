@@ -40,7 +40,7 @@ namespace Miritix.Backup.Core
         /// <summary>
         /// Milliseconds to wait for the lock; AcquireWriterLock throws if it cannot get it in time.
         /// </summary>
-        public static int DEFAULT_WAIT_TIMEOUT = (10000);
+        public static int DEFAULT_WAIT_TIMEOUT = 10000;
         private static ReaderWriterLock rwl;
 
         private static bool bInitialized = false;

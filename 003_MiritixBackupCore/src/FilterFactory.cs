@@ -14,8 +14,8 @@ namespace Miritix.Backup.Core
 		/// </summary>
 		static private Filter FormFilter(DataRow dr)
 		{
-			FilterType filterType = (FilterType)(DataRowUtil.ReadEnum(dr, "FILTER_TYPE", typeof(FilterType)));
-			FilterMethod filterMethod = (FilterMethod)(DataRowUtil.ReadEnum(dr, "ITEM4", typeof(FilterMethod)));
+			FilterType filterType = (FilterType)DataRowUtil.ReadEnum(dr, "FILTER_TYPE", typeof(FilterType));
+			FilterMethod filterMethod = (FilterMethod)DataRowUtil.ReadEnum(dr, "ITEM4", typeof(FilterMethod));
 
 			// ReadDataRow runs after CreateFilter, so anything it reads from the row replaces the
 			// new id and settings set there.
@@ -83,7 +83,7 @@ namespace Miritix.Backup.Core
 				}
 			}
 
-			return (lstFilter.ToArray());
+			return lstFilter.ToArray();
 		}
 
 		static public Filter[] LoadAllFilters()
@@ -97,7 +97,7 @@ namespace Miritix.Backup.Core
 				lstFilter.Add(filter);
 			}
 
-			return (lstFilter.ToArray());
+			return lstFilter.ToArray();
 		}
 
 
@@ -134,7 +134,7 @@ namespace Miritix.Backup.Core
 		static public bool Exists(string filterId)
 		{
 			DataRow dr = Db.Filter.Rows.Find(filterId);
-			return (dr != null);
+			return dr != null;
 		}
 	}
 }

@@ -431,7 +431,7 @@ namespace Miritix.Backup.Core
 
         private void CreateFolderRecursively(string remotePathname)
         {
-            if(!IsFolderExists((remotePathname)))
+            if(!IsFolderExists(remotePathname))
             {
                 string parent = GalraVex.StringUtil.ExtractParentPath(remotePathname);
                 if(!IsFolderExists(parent))

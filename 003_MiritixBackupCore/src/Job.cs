@@ -100,31 +100,31 @@ namespace Miritix.Backup.Core {
 		}
 		[Item("REDUNDANT_LOCATION_ID1")]
 		public string RedundantLocationId1 {
-			get { return (Util.ReadString("REDUNDANT_LOCATION_ID1")); }
+			get { return Util.ReadString("REDUNDANT_LOCATION_ID1"); }
 			set { Util.WriteString("REDUNDANT_LOCATION_ID1", value); }
 		}
 
 		[Item("REDUNDANT_LOCATION_ID2")]
 		public string RedundantLocationId2 {
-			get { return (Util.ReadString("REDUNDANT_LOCATION_ID2")); }
+			get { return Util.ReadString("REDUNDANT_LOCATION_ID2"); }
 			set { Util.WriteString("REDUNDANT_LOCATION_ID2", value); }
 		}
 
 		[Item("REDUNDANT_LOCATION_ID3")]
 		public string RedundantLocationId3 {
-			get { return (Util.ReadString("REDUNDANT_LOCATION_ID3")); }
+			get { return Util.ReadString("REDUNDANT_LOCATION_ID3"); }
 			set { Util.WriteString("REDUNDANT_LOCATION_ID3", value); }
 		}
 
 		[Item("REDUNDANT_LOCATION_ID4")]
 		public string RedundantLocationId4 {
-			get { return (Util.ReadString("REDUNDANT_LOCATION_ID4")); }
+			get { return Util.ReadString("REDUNDANT_LOCATION_ID4"); }
 			set { Util.WriteString("REDUNDANT_LOCATION_ID4", value); }
 		}
 
 		[Item("REDUNDANT_LOCATION_ID5")]
 		public string RedundantLocationId5 {
-			get { return (Util.ReadString("REDUNDANT_LOCATION_ID5")); }
+			get { return Util.ReadString("REDUNDANT_LOCATION_ID5"); }
 			set { Util.WriteString("REDUNDANT_LOCATION_ID5", value); }
 		}
 
@@ -338,13 +338,13 @@ namespace Miritix.Backup.Core {
 
 		[Item("ITEM28")]
 		public string ParentJobId {
-			get { return (Util.ReadString("ITEM28")); }
+			get { return Util.ReadString("ITEM28"); }
 			set { Util.WriteString("ITEM28", value); }
 		}
 
 		[Item("ITEM29")]
 		public bool ExpandedStatus {
-			get { return (Util.ReadBool("ITEM29", false)); }
+			get { return Util.ReadBool("ITEM29", false); }
 			set { Util.WriteBool("ITEM29", value); }
 		}
 
