@@ -15,8 +15,8 @@ namespace Miritix.Backup.App
 {
     // --- event handlers ---
     public delegate void ItemTreeViewReloadHandler(object sender);
-    public delegate void ItemTreeViewErrorHanlder(object sender, string message); 
-    public delegate void ItemTreeViewAbortHanlder(object sender);
+    public delegate void ItemTreeViewErrorHandler(object sender, string message); 
+    public delegate void ItemTreeViewAbortHandler(object sender);
 
     public delegate void ItemTreeViewLaunchFilterFormProc();
 
@@ -73,8 +73,8 @@ namespace Miritix.Backup.App
         Dictionary<String, int> dictShellImageIndexLookup = new Dictionary<String, int>();
         ItemTreeViewReloadHandler reloadStartHandler;
         ItemTreeViewReloadHandler reloadEndHandler;
-        ItemTreeViewErrorHanlder errorHandler;
-        ItemTreeViewAbortHanlder abortedHandler;
+        ItemTreeViewErrorHandler errorHandler;
+        ItemTreeViewAbortHandler abortedHandler;
 
 
 
@@ -383,7 +383,7 @@ namespace Miritix.Backup.App
             }
         }
 
-        public event ItemTreeViewErrorHanlder OnError
+        public event ItemTreeViewErrorHandler OnError
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -397,7 +397,7 @@ namespace Miritix.Backup.App
             }
         }
 
-        public event ItemTreeViewAbortHanlder OnAborted
+        public event ItemTreeViewAbortHandler OnAborted
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
