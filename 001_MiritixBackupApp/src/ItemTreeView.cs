@@ -541,19 +541,19 @@ namespace Miritix.Backup.App
         {
             if (parentNode.Checked)
             {
-                Item item1 = (Item)parentNode.Tag;
-                list.Add(item1.Fullname);
+                Item item = (Item)parentNode.Tag;
+                list.Add(item.Fullname);
             }
             foreach (TreeNode node in parentNode.Nodes)
             {
                 if (node.Checked)
                 {
-                    Item item1 = (Item)node.Tag;
-                    list.Add(item1.Fullname);
+                    Item item = (Item)node.Tag;
+                    list.Add(item.Fullname);
                 }
-                foreach (TreeNode node2 in node.Nodes)
+                foreach (TreeNode childNode in node.Nodes)
                 {
-                    WalkSelectedNodeFullnames(node2, list);
+                    WalkSelectedNodeFullnames(childNode, list);
                 }
             }
         }
