@@ -37,8 +37,8 @@ namespace Miritix.Backup.App
         {
             try
             {
-                CollectUserStatisticDataUtil obj = new CollectUserStatisticDataUtil();
-                obj.Send();
+                CollectUserStatisticDataUtil collector = new CollectUserStatisticDataUtil();
+                collector.Send();
                 Log.Normal("Anonymous statistic data sent.");
             }
             catch (Exception ex)

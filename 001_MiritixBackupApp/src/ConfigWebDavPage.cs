@@ -38,7 +38,7 @@ namespace Miritix.Backup.App
         void LoadData()
         {
             this.BindData();
-            WebDavLocation ww = (WebDavLocation)this.LocationData; 
+            WebDavLocation wdl = (WebDavLocation)this.LocationData; 
         }
         void SaveData()
         {

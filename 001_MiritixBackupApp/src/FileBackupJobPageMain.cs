@@ -298,10 +298,10 @@ namespace Miritix.Backup.App
 			locationForm.Width = 600;
 			locationForm.Height = 400;
 			locationForm.FormMode = LocationFormMode.Selector;
-			Miritix.Backup.Core.Location loca = LocationFactory.LoadLocation(this.JobData.SourceLocationId);
-			if (loca != null)
+			Miritix.Backup.Core.Location location = LocationFactory.LoadLocation(this.JobData.SourceLocationId);
+			if (location != null)
 			{
-				locationForm.SelectedLocation = loca;
+				locationForm.SelectedLocation = location;
 			}
 			DialogResult resultSource = locationForm.ShowDialog(this.ParentForm);
 			if (resultSource == DialogResult.OK)
