@@ -185,7 +185,7 @@ namespace Miritix.Backup.App
         private void checkBoxOverrideDefaultEncoding_CheckedChanged(object sender, EventArgs e)
         {
             CheckBox cb = (CheckBox)sender;
-            this.codePageSelectorCustomEncoding.Enabled = (cb).Checked;
+            this.codePageSelectorCustomEncoding.Enabled = cb.Checked;
         }
 
         private void checkBoxFtpServerSupportChmod_CheckedChanged(object sender, EventArgs e)
