@@ -867,7 +867,7 @@ namespace Miritix.Backup.App
 			// 
 			this.checkedGroupLabelEnablePrePostCommand.Checked = false;
 			this.checkedGroupLabelEnablePrePostCommand.GroupText = "Enable pre/post backup commands";
-			this.checkedGroupLabelEnablePrePostCommand.Image = ((System.Drawing.Image)(Miritix.Backup.App.Properties.Resources.window_16));
+			this.checkedGroupLabelEnablePrePostCommand.Image = Miritix.Backup.App.Properties.Resources.window_16;
 			this.checkedGroupLabelEnablePrePostCommand.Location = new System.Drawing.Point(0, 444);
 			this.checkedGroupLabelEnablePrePostCommand.Margin = new System.Windows.Forms.Padding(0);
 			this.checkedGroupLabelEnablePrePostCommand.Name = "checkedGroupLabelEnablePrePostCommand";
@@ -880,7 +880,7 @@ namespace Miritix.Backup.App
 			// 
 			this.checkedGroupLabelEnableManualSelection.Checked = false;
 			this.checkedGroupLabelEnableManualSelection.GroupText = "Enable manual file selection";
-			this.checkedGroupLabelEnableManualSelection.Image = ((System.Drawing.Image)(Miritix.Backup.App.Properties.Resources.check_16));
+			this.checkedGroupLabelEnableManualSelection.Image = Miritix.Backup.App.Properties.Resources.check_16;
 			this.checkedGroupLabelEnableManualSelection.Location = new System.Drawing.Point(0, 144);
 			this.checkedGroupLabelEnableManualSelection.Margin = new System.Windows.Forms.Padding(0);
 			this.checkedGroupLabelEnableManualSelection.Name = "checkedGroupLabelEnableManualSelection";
@@ -892,7 +892,7 @@ namespace Miritix.Backup.App
 			// 
 			this.checkedGroupLabelEnableFilter.Checked = false;
 			this.checkedGroupLabelEnableFilter.GroupText = "Enable filter";
-			this.checkedGroupLabelEnableFilter.Image = ((System.Drawing.Image)(Miritix.Backup.App.Properties.Resources.filter_16));
+			this.checkedGroupLabelEnableFilter.Image = Miritix.Backup.App.Properties.Resources.filter_16;
 			this.checkedGroupLabelEnableFilter.Location = new System.Drawing.Point(0, 204);
 			this.checkedGroupLabelEnableFilter.Margin = new System.Windows.Forms.Padding(0);
 			this.checkedGroupLabelEnableFilter.Name = "checkedGroupLabelEnableFilter";
@@ -904,7 +904,7 @@ namespace Miritix.Backup.App
 			// 
 			this.checkedGroupLabelEnableFastBackup.Checked = false;
 			this.checkedGroupLabelEnableFastBackup.GroupText = "Enable fast backup";
-			this.checkedGroupLabelEnableFastBackup.Image = ((System.Drawing.Image)(Miritix.Backup.App.Properties.Resources.fast_backup_16));
+			this.checkedGroupLabelEnableFastBackup.Image = Miritix.Backup.App.Properties.Resources.fast_backup_16;
 			this.checkedGroupLabelEnableFastBackup.Location = new System.Drawing.Point(0, 324);
 			this.checkedGroupLabelEnableFastBackup.Margin = new System.Windows.Forms.Padding(0);
 			this.checkedGroupLabelEnableFastBackup.Name = "checkedGroupLabelEnableFastBackup";
@@ -916,7 +916,7 @@ namespace Miritix.Backup.App
 			// 
 			this.checkedGroupLabelEmailNotify.Checked = false;
 			this.checkedGroupLabelEmailNotify.GroupText = "Enable email notification";
-			this.checkedGroupLabelEmailNotify.Image = ((System.Drawing.Image)(Miritix.Backup.App.Properties.Resources.email_16));
+			this.checkedGroupLabelEmailNotify.Image = Miritix.Backup.App.Properties.Resources.email_16;
 			this.checkedGroupLabelEmailNotify.Location = new System.Drawing.Point(0, 384);
 			this.checkedGroupLabelEmailNotify.Margin = new System.Windows.Forms.Padding(0);
 			this.checkedGroupLabelEmailNotify.Name = "checkedGroupLabelEmailNotify";
@@ -929,7 +929,7 @@ namespace Miritix.Backup.App
 			// 
 			this.checkedGroupLabelEnableSchdule.Checked = false;
 			this.checkedGroupLabelEnableSchdule.GroupText = "Enable schedule";
-			this.checkedGroupLabelEnableSchdule.Image = ((System.Drawing.Image)(Miritix.Backup.App.Properties.Resources.clock_16));
+			this.checkedGroupLabelEnableSchdule.Image = Miritix.Backup.App.Properties.Resources.clock_16;
 			this.checkedGroupLabelEnableSchdule.Location = new System.Drawing.Point(0, 264);
 			this.checkedGroupLabelEnableSchdule.Margin = new System.Windows.Forms.Padding(0);
 			this.checkedGroupLabelEnableSchdule.Name = "checkedGroupLabelEnableSchdule";
