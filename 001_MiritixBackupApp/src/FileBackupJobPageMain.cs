@@ -12,7 +12,7 @@ namespace Miritix.Backup.App
 		private System.ComponentModel.IContainer components;
 		#region Designer
 		private System.Windows.Forms.TextBox textBoxSchedule;
-		private NorreLix.CheckedGroupLabel checkedGroupLabelEnableSchdule;
+		private NorreLix.CheckedGroupLabel checkedGroupLabelEnableSchedule;
 		private System.Windows.Forms.TextBox textBoxEmailNotify;
 		private NorreLix.CheckedGroupLabel checkedGroupLabelEmailNotify;
 		private System.Windows.Forms.Button buttonSchedule;
@@ -24,9 +24,9 @@ namespace Miritix.Backup.App
 		private System.Windows.Forms.Button buttonFilter;
 		private System.Windows.Forms.TextBox textBoxFilter;
 		private System.Windows.Forms.ToolTip toolTip;
-		private System.Windows.Forms.Button buttonManulFileSelection;
+		private System.Windows.Forms.Button buttonManualFileSelection;
 		private NorreLix.CheckedGroupLabel checkedGroupLabelEnableManualSelection;
-		private System.Windows.Forms.TextBox textBoxManulFileSelection;
+		private System.Windows.Forms.TextBox textBoxManualFileSelection;
 		private System.Windows.Forms.Button buttonPrePostCommand;
 		private System.Windows.Forms.TextBox textBoxPrePostCommand;
 		private NorreLix.CheckedGroupLabel checkedGroupLabelEnablePrePostCommand;
@@ -102,13 +102,13 @@ namespace Miritix.Backup.App
 			this.locationDisplayerTarget.LocationData = targetLocation;
 			checkedGroupLabelEnableFilter.Checked = job.EnableFilter;
 			checkedGroupLabelEnableManualSelection.Checked = job.EnableManualSelection;
-			checkedGroupLabelEnableSchdule.Checked = job.EnableSchedule;
+			checkedGroupLabelEnableSchedule.Checked = job.EnableSchedule;
 			checkedGroupLabelEnableFastBackup.Checked = job.EnableFastBackup;
 			if (job.FilterIds != null)
 			{
 				int cntFilters = job.FilterIds.Length;
 			}
-			textBoxManulFileSelection.Text = job.ManualSelectionString;
+			textBoxManualFileSelection.Text = job.ManualSelectionString;
 			textBoxFilter.Text = job.FilterString;
 			// Text boxes show derived descriptions, not the stored strings, for schedule, email
 			// and fast backup.
@@ -147,7 +147,7 @@ namespace Miritix.Backup.App
 			// Writing them again here keeps the job correct even if a handler did not run.
 			job.EnableFilter = checkedGroupLabelEnableFilter.Checked;
 			job.EnableManualSelection = checkedGroupLabelEnableManualSelection.Checked;
-			job.EnableSchedule = checkedGroupLabelEnableSchdule.Checked;
+			job.EnableSchedule = checkedGroupLabelEnableSchedule.Checked;
 			job.EnableFastBackup = checkedGroupLabelEnableFastBackup.Checked;
 			
 			return true;
@@ -425,9 +425,9 @@ namespace Miritix.Backup.App
 		}
 
 		//
-		// buttonManulFileSelection_Click()
+		// buttonManualFileSelection_Click()
 		//
-		private void buttonManulFileSelection_Click(object sender, System.EventArgs e)
+		private void buttonManualFileSelection_Click(object sender, System.EventArgs e)
 		{
 			this.DoManualFileSelection();
 		}
@@ -452,21 +452,21 @@ namespace Miritix.Backup.App
 		{
 			FileBackupJob job = (FileBackupJob)JobData;
 			job.EnableManualSelection = checkedGroupLabelEnableManualSelection.Checked;
-			this.buttonManulFileSelection.Enabled = checkedGroupLabelEnableManualSelection.Checked;
-			this.textBoxManulFileSelection.Enabled = checkedGroupLabelEnableManualSelection.Checked;
-			textBoxManulFileSelection.Text = job.ManualSelectionString;
+			this.buttonManualFileSelection.Enabled = checkedGroupLabelEnableManualSelection.Checked;
+			this.textBoxManualFileSelection.Enabled = checkedGroupLabelEnableManualSelection.Checked;
+			textBoxManualFileSelection.Text = job.ManualSelectionString;
 		}
 
 		private void FileBackupJobPageMain_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 		}
 
-		private void checkedGroupLabelEnableSchdule_CheckedChanged(object sender, System.EventArgs e)
+		private void checkedGroupLabelEnableSchedule_CheckedChanged(object sender, System.EventArgs e)
 		{
 			FileBackupJob job = (FileBackupJob)JobData;
-			job.EnableSchedule = checkedGroupLabelEnableSchdule.Checked;
-			this.buttonSchedule.Enabled = checkedGroupLabelEnableSchdule.Checked;
-			this.textBoxSchedule.Enabled = checkedGroupLabelEnableSchdule.Checked;
+			job.EnableSchedule = checkedGroupLabelEnableSchedule.Checked;
+			this.buttonSchedule.Enabled = checkedGroupLabelEnableSchedule.Checked;
+			this.textBoxSchedule.Enabled = checkedGroupLabelEnableSchedule.Checked;
 		}
 
 		private void checkedGroupLabelEmailNotify_CheckedChanged(object sender, System.EventArgs e)
@@ -495,7 +495,7 @@ namespace Miritix.Backup.App
 			this.DoModifyTargetLocation();
 		}
 
-		private void textBoxManulFileSelection_Click(object sender, System.EventArgs e)
+		private void textBoxManualFileSelection_Click(object sender, System.EventArgs e)
 		{
 			DoManualFileSelection();
 		}
@@ -616,7 +616,7 @@ namespace Miritix.Backup.App
 			this.buttonSelectTarget = new System.Windows.Forms.Button();
 			this.buttonPrePostCommand = new System.Windows.Forms.Button();
 			this.textBoxPrePostCommand = new System.Windows.Forms.TextBox();
-			this.buttonManulFileSelection = new System.Windows.Forms.Button();
+			this.buttonManualFileSelection = new System.Windows.Forms.Button();
 			this.buttonFilter = new System.Windows.Forms.Button();
 			this.textBoxFilter = new System.Windows.Forms.TextBox();
 			this.buttonFastBackup = new System.Windows.Forms.Button();
@@ -625,7 +625,7 @@ namespace Miritix.Backup.App
 			this.buttonSchedule = new System.Windows.Forms.Button();
 			this.textBoxEmailNotify = new System.Windows.Forms.TextBox();
 			this.textBoxSchedule = new System.Windows.Forms.TextBox();
-			this.textBoxManulFileSelection = new System.Windows.Forms.TextBox();
+			this.textBoxManualFileSelection = new System.Windows.Forms.TextBox();
 			this.nameControl1 = new NorreLix.NameControl();
 			this.fileBackupJobPageOption = new FileBackupJobPageOption();
 			this.checkedGroupLabelEnablePrePostCommand = new NorreLix.CheckedGroupLabel();
@@ -633,7 +633,7 @@ namespace Miritix.Backup.App
 			this.checkedGroupLabelEnableFilter = new NorreLix.CheckedGroupLabel();
 			this.checkedGroupLabelEnableFastBackup = new NorreLix.CheckedGroupLabel();
 			this.checkedGroupLabelEmailNotify = new NorreLix.CheckedGroupLabel();
-			this.checkedGroupLabelEnableSchdule = new NorreLix.CheckedGroupLabel();
+			this.checkedGroupLabelEnableSchedule = new NorreLix.CheckedGroupLabel();
 			this.locationDisplayerTarget = new LocationDisplayer();
 			this.groupLabel1 = new NorreLix.GroupLabel();
 			this.locationDisplayerSource = new LocationDisplayer();
@@ -689,22 +689,22 @@ namespace Miritix.Backup.App
 			this.textBoxPrePostCommand.Visible = false;
 			this.textBoxPrePostCommand.Click += new System.EventHandler(this.textBoxPrePostCommand_Click);
 			// 
-			// buttonManulFileSelection
+			// buttonManualFileSelection
 			// 
-			this.buttonManulFileSelection.AllowDrop = true;
-			this.buttonManulFileSelection.Enabled = false;
-			this.buttonManulFileSelection.FlatAppearance.BorderColor = System.Drawing.Color.Black;
-			this.buttonManulFileSelection.FlatAppearance.BorderSize = 0;
-			this.buttonManulFileSelection.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
-			this.buttonManulFileSelection.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
-			this.buttonManulFileSelection.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.buttonManulFileSelection.Image = ((System.Drawing.Image)(resources.GetObject("buttonManulFileSelection.Image")));
-			this.buttonManulFileSelection.Location = new System.Drawing.Point(471, 174);
-			this.buttonManulFileSelection.Name = "buttonManulFileSelection";
-			this.buttonManulFileSelection.Size = new System.Drawing.Size(20, 20);
-			this.buttonManulFileSelection.TabIndex = 142;
-			this.buttonManulFileSelection.UseVisualStyleBackColor = true;
-			this.buttonManulFileSelection.Click += new System.EventHandler(this.buttonManulFileSelection_Click);
+			this.buttonManualFileSelection.AllowDrop = true;
+			this.buttonManualFileSelection.Enabled = false;
+			this.buttonManualFileSelection.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+			this.buttonManualFileSelection.FlatAppearance.BorderSize = 0;
+			this.buttonManualFileSelection.FlatAppearance.MouseDownBackColor = System.Drawing.Color.FromArgb(128, 128, 255);
+			this.buttonManualFileSelection.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(192, 192, 255);
+			this.buttonManualFileSelection.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonManualFileSelection.Image = ((System.Drawing.Image)(resources.GetObject("buttonManualFileSelection.Image")));
+			this.buttonManualFileSelection.Location = new System.Drawing.Point(471, 174);
+			this.buttonManualFileSelection.Name = "buttonManualFileSelection";
+			this.buttonManualFileSelection.Size = new System.Drawing.Size(20, 20);
+			this.buttonManualFileSelection.TabIndex = 142;
+			this.buttonManualFileSelection.UseVisualStyleBackColor = true;
+			this.buttonManualFileSelection.Click += new System.EventHandler(this.buttonManualFileSelection_Click);
 			// 
 			// buttonFilter
 			// 
@@ -828,18 +828,18 @@ namespace Miritix.Backup.App
 			this.textBoxSchedule.Text = "* * * 5 * (Next: 2006/06/30 11:00AM, 25 times/month)";
 			this.textBoxSchedule.Click += new System.EventHandler(this.textBoxSchedule_Click);
 			// 
-			// textBoxManulFileSelection
+			// textBoxManualFileSelection
 			// 
-			this.textBoxManulFileSelection.BackColor = System.Drawing.SystemColors.Window;
-			this.textBoxManulFileSelection.Enabled = false;
-			this.textBoxManulFileSelection.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
-			this.textBoxManulFileSelection.Location = new System.Drawing.Point(18, 174);
-			this.textBoxManulFileSelection.Name = "textBoxManulFileSelection";
-			this.textBoxManulFileSelection.ReadOnly = true;
-			this.textBoxManulFileSelection.Size = new System.Drawing.Size(450, 20);
-			this.textBoxManulFileSelection.TabIndex = 141;
-			this.textBoxManulFileSelection.Text = "Selected 3 folder(s) and its sub-folders, 5 file(s).  ";
-			this.textBoxManulFileSelection.Click += new System.EventHandler(this.textBoxManulFileSelection_Click);
+			this.textBoxManualFileSelection.BackColor = System.Drawing.SystemColors.Window;
+			this.textBoxManualFileSelection.Enabled = false;
+			this.textBoxManualFileSelection.ForeColor = System.Drawing.SystemColors.ControlDarkDark;
+			this.textBoxManualFileSelection.Location = new System.Drawing.Point(18, 174);
+			this.textBoxManualFileSelection.Name = "textBoxManualFileSelection";
+			this.textBoxManualFileSelection.ReadOnly = true;
+			this.textBoxManualFileSelection.Size = new System.Drawing.Size(450, 20);
+			this.textBoxManualFileSelection.TabIndex = 141;
+			this.textBoxManualFileSelection.Text = "Selected 3 folder(s) and its sub-folders, 5 file(s).  ";
+			this.textBoxManualFileSelection.Click += new System.EventHandler(this.textBoxManualFileSelection_Click);
 			// 
 			// nameControl1
 			// 
@@ -925,17 +925,17 @@ namespace Miritix.Backup.App
 			this.checkedGroupLabelEmailNotify.Visible = false;
 			this.checkedGroupLabelEmailNotify.CheckedChanged += new System.EventHandler(this.checkedGroupLabelEmailNotify_CheckedChanged);
 			// 
-			// checkedGroupLabelEnableSchdule
+			// checkedGroupLabelEnableSchedule
 			// 
-			this.checkedGroupLabelEnableSchdule.Checked = false;
-			this.checkedGroupLabelEnableSchdule.GroupText = "Enable schedule";
-			this.checkedGroupLabelEnableSchdule.Image = Miritix.Backup.App.Properties.Resources.clock_16;
-			this.checkedGroupLabelEnableSchdule.Location = new System.Drawing.Point(0, 264);
-			this.checkedGroupLabelEnableSchdule.Margin = new System.Windows.Forms.Padding(0);
-			this.checkedGroupLabelEnableSchdule.Name = "checkedGroupLabelEnableSchdule";
-			this.checkedGroupLabelEnableSchdule.Size = new System.Drawing.Size(500, 24);
-			this.checkedGroupLabelEnableSchdule.TabIndex = 160;
-			this.checkedGroupLabelEnableSchdule.CheckedChanged += new System.EventHandler(this.checkedGroupLabelEnableSchdule_CheckedChanged);
+			this.checkedGroupLabelEnableSchedule.Checked = false;
+			this.checkedGroupLabelEnableSchedule.GroupText = "Enable schedule";
+			this.checkedGroupLabelEnableSchedule.Image = Miritix.Backup.App.Properties.Resources.clock_16;
+			this.checkedGroupLabelEnableSchedule.Location = new System.Drawing.Point(0, 264);
+			this.checkedGroupLabelEnableSchedule.Margin = new System.Windows.Forms.Padding(0);
+			this.checkedGroupLabelEnableSchedule.Name = "checkedGroupLabelEnableSchedule";
+			this.checkedGroupLabelEnableSchedule.Size = new System.Drawing.Size(500, 24);
+			this.checkedGroupLabelEnableSchedule.TabIndex = 160;
+			this.checkedGroupLabelEnableSchedule.CheckedChanged += new System.EventHandler(this.checkedGroupLabelEnableSchedule_CheckedChanged);
 			// 
 			// locationDisplayerTarget
 			// 
@@ -1010,8 +1010,8 @@ namespace Miritix.Backup.App
 			this.Controls.Add(this.buttonPrePostCommand);
 			this.Controls.Add(this.textBoxPrePostCommand);
 			this.Controls.Add(this.checkedGroupLabelEnablePrePostCommand);
-			this.Controls.Add(this.buttonManulFileSelection);
-			this.Controls.Add(this.textBoxManulFileSelection);
+			this.Controls.Add(this.buttonManualFileSelection);
+			this.Controls.Add(this.textBoxManualFileSelection);
 			this.Controls.Add(this.checkedGroupLabelEnableManualSelection);
 			this.Controls.Add(this.buttonFilter);
 			this.Controls.Add(this.textBoxFilter);
@@ -1024,7 +1024,7 @@ namespace Miritix.Backup.App
 			this.Controls.Add(this.textBoxEmailNotify);
 			this.Controls.Add(this.checkedGroupLabelEmailNotify);
 			this.Controls.Add(this.textBoxSchedule);
-			this.Controls.Add(this.checkedGroupLabelEnableSchdule);
+			this.Controls.Add(this.checkedGroupLabelEnableSchedule);
 			this.Margin = new System.Windows.Forms.Padding(0);
 			this.Name = "FileBackupJobPageMain";
 			this.Size = new System.Drawing.Size(767, 514);
