@@ -20,7 +20,7 @@ namespace Miritix.Backup.App
         private Label labelCompressionLevel;
         private Label labelFilename;
         private Label labelReplacePrompt;
-        private Label labelRepalceValue;
+        private Label labelReplaceValue;
         private Button buttonInsertField;
         private TextBox textBoxFilename;
         private Label labelVersionKept;
@@ -115,14 +115,14 @@ namespace Miritix.Backup.App
             // red, and the colour is reset first so a valid name clears it.
             try
             {
-                this.labelRepalceValue.ForeColor = this.ForeColor;
+                this.labelReplaceValue.ForeColor = this.ForeColor;
 
-                this.labelRepalceValue.Text = loc.FilenameT;
+                this.labelReplaceValue.Text = loc.FilenameT;
             }
             catch (Exception ex)
             {
-                this.labelRepalceValue.ForeColor = Color.Red;
-                this.labelRepalceValue.Text = ex.Message;
+                this.labelReplaceValue.ForeColor = Color.Red;
+                this.labelReplaceValue.Text = ex.Message;
             }
         }
 
@@ -214,7 +214,7 @@ namespace Miritix.Backup.App
             this.labelCompressionLevel = new System.Windows.Forms.Label();
             this.labelFilename = new System.Windows.Forms.Label();
             this.labelReplacePrompt = new System.Windows.Forms.Label();
-            this.labelRepalceValue = new System.Windows.Forms.Label();
+            this.labelReplaceValue = new System.Windows.Forms.Label();
             this.buttonInsertField = new System.Windows.Forms.Button();
             this.textBoxFilename = new System.Windows.Forms.TextBox();
             this.labelVersionKept = new System.Windows.Forms.Label();
@@ -279,7 +279,7 @@ namespace Miritix.Backup.App
             this.groupBoxDirectory.Controls.Add(this.labelCompressionLevel);
             this.groupBoxDirectory.Controls.Add(this.labelFilename);
             this.groupBoxDirectory.Controls.Add(this.labelReplacePrompt);
-            this.groupBoxDirectory.Controls.Add(this.labelRepalceValue);
+            this.groupBoxDirectory.Controls.Add(this.labelReplaceValue);
             this.groupBoxDirectory.Controls.Add(this.buttonInsertField);
             this.groupBoxDirectory.Controls.Add(this.textBoxFilename);
             this.groupBoxDirectory.Location = new System.Drawing.Point(0, 72);
@@ -400,14 +400,14 @@ namespace Miritix.Backup.App
             this.labelReplacePrompt.TabIndex = 24;
             this.labelReplacePrompt.Text = "During execution, the above filename will be replaced with";
             // 
-            // labelRepalceValue
+            // labelReplaceValue
             // 
-            this.labelRepalceValue.AutoSize = true;
-            this.labelRepalceValue.Location = new System.Drawing.Point(72, 71);
-            this.labelRepalceValue.Name = "labelRepalceValue";
-            this.labelRepalceValue.Size = new System.Drawing.Size(77, 13);
-            this.labelRepalceValue.TabIndex = 25;
-            this.labelRepalceValue.Text = "20060713.zip  ";
+            this.labelReplaceValue.AutoSize = true;
+            this.labelReplaceValue.Location = new System.Drawing.Point(72, 71);
+            this.labelReplaceValue.Name = "labelReplaceValue";
+            this.labelReplaceValue.Size = new System.Drawing.Size(77, 13);
+            this.labelReplaceValue.TabIndex = 25;
+            this.labelReplaceValue.Text = "20060713.zip  ";
             // 
             // buttonInsertField
             // 
