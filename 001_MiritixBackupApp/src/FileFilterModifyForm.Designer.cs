@@ -8,17 +8,17 @@ namespace Miritix.Backup.App
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
-		private NorreLix.RadioGroupBox radioGroupBoxFileterMethod;
+		private NorreLix.RadioGroupBox radioGroupBoxFilterMethod;
 		private System.Windows.Forms.RadioButton radioButtonFilterMethodExclude;
 		private System.Windows.Forms.RadioButton radioButtonFilterMethodInclude;
 		private NorreLix.CheckedGroupBox checkedGroupBoxAttribute;
-		private System.Windows.Forms.CheckBox checkBoxFitlerByAttributeHidden;
+		private System.Windows.Forms.CheckBox checkBoxFilterByAttributeHidden;
 		private System.Windows.Forms.CheckBox checkBoxFilterByAttributeFolder;
 		private System.Windows.Forms.CheckBox checkBoxFilterByAttributeFile;
 		private NorreLix.CheckedGroupBox checkedGroupBoxDate;
 		private NorreLix.PanelGroupBox panelGroupBoxDate;
 		private System.Windows.Forms.DateTimePicker dateTimePickerDateCompareValue;
-		private System.Windows.Forms.RadioButton radioButtonFitlerByDateBefore;
+		private System.Windows.Forms.RadioButton radioButtonFilterByDateBefore;
 		private System.Windows.Forms.RadioButton radioButtonFilterByAfter;
 		private NorreLix.CheckedGroupBox checkedGroupBoxSize;
 		private NorreLix.PanelGroupBox panelGroupBoxSize;
@@ -28,7 +28,7 @@ namespace Miritix.Backup.App
 		private System.Windows.Forms.RadioButton radioButtonLessThan;
 		private NorreLix.CheckedGroupBox checkedGroupBoxName;
 		private NorreLix.RadioGroupBox radioGroupBoxNameMatchAlgorithm;
-		private System.Windows.Forms.RadioButton radioButtonWillcards;
+		private System.Windows.Forms.RadioButton radioButtonWildcards;
 		private System.Windows.Forms.RadioButton radioBtnRegEx;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.TextBox textBoxNamePattern;
@@ -58,19 +58,19 @@ namespace Miritix.Backup.App
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.radioGroupBoxFileterMethod = new NorreLix.RadioGroupBox();
+			this.radioGroupBoxFilterMethod = new NorreLix.RadioGroupBox();
 			this.radioButtonFilterMethodExclude = new System.Windows.Forms.RadioButton();
 			this.radioButtonFilterMethodInclude = new System.Windows.Forms.RadioButton();
 			this.checkedGroupBoxAttribute = new NorreLix.CheckedGroupBox();
 			this.checkBoxFilterByAttributeReadonly = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeSymbolicLink = new System.Windows.Forms.CheckBox();
-			this.checkBoxFitlerByAttributeHidden = new System.Windows.Forms.CheckBox();
+			this.checkBoxFilterByAttributeHidden = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeFile = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeFolder = new System.Windows.Forms.CheckBox();
 			this.checkedGroupBoxDate = new NorreLix.CheckedGroupBox();
 			this.panelGroupBoxDate = new NorreLix.PanelGroupBox();
 			this.dateTimePickerDateCompareValue = new System.Windows.Forms.DateTimePicker();
-			this.radioButtonFitlerByDateBefore = new System.Windows.Forms.RadioButton();
+			this.radioButtonFilterByDateBefore = new System.Windows.Forms.RadioButton();
 			this.radioButtonFilterByAfter = new System.Windows.Forms.RadioButton();
 			this.checkedGroupBoxSize = new NorreLix.CheckedGroupBox();
 			this.panelGroupBoxSize = new NorreLix.PanelGroupBox();
@@ -80,7 +80,7 @@ namespace Miritix.Backup.App
 			this.radioButtonLessThan = new System.Windows.Forms.RadioButton();
 			this.checkedGroupBoxName = new NorreLix.CheckedGroupBox();
 			this.radioGroupBoxNameMatchAlgorithm = new NorreLix.RadioGroupBox();
-			this.radioButtonWillcards = new System.Windows.Forms.RadioButton();
+			this.radioButtonWildcards = new System.Windows.Forms.RadioButton();
 			this.radioBtnRegEx = new System.Windows.Forms.RadioButton();
 			this.label3 = new System.Windows.Forms.Label();
 			this.checkBoxNameCaseSensitive = new System.Windows.Forms.CheckBox();
@@ -90,7 +90,7 @@ namespace Miritix.Backup.App
 			this.panelBottom.SuspendLayout();
 			this.panelCancelButton.SuspendLayout();
 			this.panelOkButton.SuspendLayout();
-			this.radioGroupBoxFileterMethod.SuspendLayout();
+			this.radioGroupBoxFilterMethod.SuspendLayout();
 			this.checkedGroupBoxAttribute.SuspendLayout();
 			this.checkedGroupBoxDate.SuspendLayout();
 			this.panelGroupBoxDate.SuspendLayout();
@@ -125,17 +125,17 @@ namespace Miritix.Backup.App
 			// 
 			this.panelOkButton.Size = new System.Drawing.Size(85, 24);
 			// 
-			// radioGroupBoxFileterMethod
+			// radioGroupBoxFilterMethod
 			// 
-			this.radioGroupBoxFileterMethod.Controls.Add(this.radioButtonFilterMethodExclude);
-			this.radioGroupBoxFileterMethod.Controls.Add(this.radioButtonFilterMethodInclude);
-			this.radioGroupBoxFileterMethod.Location = new System.Drawing.Point(8, 161);
-			this.radioGroupBoxFileterMethod.Name = "radioGroupBoxFileterMethod";
-			this.radioGroupBoxFileterMethod.SelectedEnumName = "Exclude";
-			this.radioGroupBoxFileterMethod.Size = new System.Drawing.Size(768, 49);
-			this.radioGroupBoxFileterMethod.TabIndex = 200;
-			this.radioGroupBoxFileterMethod.TabStop = false;
-			this.radioGroupBoxFileterMethod.Text = "Filter Method";
+			this.radioGroupBoxFilterMethod.Controls.Add(this.radioButtonFilterMethodExclude);
+			this.radioGroupBoxFilterMethod.Controls.Add(this.radioButtonFilterMethodInclude);
+			this.radioGroupBoxFilterMethod.Location = new System.Drawing.Point(8, 161);
+			this.radioGroupBoxFilterMethod.Name = "radioGroupBoxFilterMethod";
+			this.radioGroupBoxFilterMethod.SelectedEnumName = "Exclude";
+			this.radioGroupBoxFilterMethod.Size = new System.Drawing.Size(768, 49);
+			this.radioGroupBoxFilterMethod.TabIndex = 200;
+			this.radioGroupBoxFilterMethod.TabStop = false;
+			this.radioGroupBoxFilterMethod.Text = "Filter Method";
 			// 
 			// radioButtonFilterMethodExclude
 			// 
@@ -169,7 +169,7 @@ namespace Miritix.Backup.App
 			this.checkedGroupBoxAttribute.Checked = false;
 			this.checkedGroupBoxAttribute.Controls.Add(this.checkBoxFilterByAttributeReadonly);
 			this.checkedGroupBoxAttribute.Controls.Add(this.checkBoxFilterByAttributeSymbolicLink);
-			this.checkedGroupBoxAttribute.Controls.Add(this.checkBoxFitlerByAttributeHidden);
+			this.checkedGroupBoxAttribute.Controls.Add(this.checkBoxFilterByAttributeHidden);
 			this.checkedGroupBoxAttribute.Controls.Add(this.checkBoxFilterByAttributeFile);
 			this.checkedGroupBoxAttribute.Controls.Add(this.checkBoxFilterByAttributeFolder);
 			this.checkedGroupBoxAttribute.ForeColor = System.Drawing.Color.RoyalBlue;
@@ -207,18 +207,18 @@ namespace Miritix.Backup.App
 			this.checkBoxFilterByAttributeSymbolicLink.Visible = false;
 			this.checkBoxFilterByAttributeSymbolicLink.CheckedChanged += new System.EventHandler(this.AttributesCheckedBox_CheckedChanged);
 			// 
-			// checkBoxFitlerByAttributeHidden
+			// checkBoxFilterByAttributeHidden
 			// 
-			this.checkBoxFitlerByAttributeHidden.AutoSize = true;
-			this.checkBoxFitlerByAttributeHidden.ForeColor = System.Drawing.SystemColors.ControlText;
-			this.checkBoxFitlerByAttributeHidden.Location = new System.Drawing.Point(15, 55);
-			this.checkBoxFitlerByAttributeHidden.Name = "checkBoxFitlerByAttributeHidden";
-			this.checkBoxFitlerByAttributeHidden.Size = new System.Drawing.Size(60, 17);
-			this.checkBoxFitlerByAttributeHidden.TabIndex = 604;
-			this.checkBoxFitlerByAttributeHidden.Text = "Hidden";
-			this.checkBoxFitlerByAttributeHidden.UseVisualStyleBackColor = true;
-			this.checkBoxFitlerByAttributeHidden.Visible = false;
-			this.checkBoxFitlerByAttributeHidden.CheckedChanged += new System.EventHandler(this.AttributesCheckedBox_CheckedChanged);
+			this.checkBoxFilterByAttributeHidden.AutoSize = true;
+			this.checkBoxFilterByAttributeHidden.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.checkBoxFilterByAttributeHidden.Location = new System.Drawing.Point(15, 55);
+			this.checkBoxFilterByAttributeHidden.Name = "checkBoxFilterByAttributeHidden";
+			this.checkBoxFilterByAttributeHidden.Size = new System.Drawing.Size(60, 17);
+			this.checkBoxFilterByAttributeHidden.TabIndex = 604;
+			this.checkBoxFilterByAttributeHidden.Text = "Hidden";
+			this.checkBoxFilterByAttributeHidden.UseVisualStyleBackColor = true;
+			this.checkBoxFilterByAttributeHidden.Visible = false;
+			this.checkBoxFilterByAttributeHidden.CheckedChanged += new System.EventHandler(this.AttributesCheckedBox_CheckedChanged);
 			// 
 			// checkBoxFilterByAttributeFile
 			// 
@@ -261,7 +261,7 @@ namespace Miritix.Backup.App
 			// panelGroupBoxDate
 			// 
 			this.panelGroupBoxDate.Controls.Add(this.dateTimePickerDateCompareValue);
-			this.panelGroupBoxDate.Controls.Add(this.radioButtonFitlerByDateBefore);
+			this.panelGroupBoxDate.Controls.Add(this.radioButtonFilterByDateBefore);
 			this.panelGroupBoxDate.Controls.Add(this.radioButtonFilterByAfter);
 			this.panelGroupBoxDate.Location = new System.Drawing.Point(9, 25);
 			this.panelGroupBoxDate.Name = "panelGroupBoxDate";
@@ -281,20 +281,20 @@ namespace Miritix.Backup.App
 			this.dateTimePickerDateCompareValue.TabIndex = 513;
 			this.dateTimePickerDateCompareValue.ValueChanged += new System.EventHandler(this.dateTimePickerDateCompareValue_ValueChanged);
 			// 
-			// radioButtonFitlerByDateBefore
+			// radioButtonFilterByDateBefore
 			// 
-			this.radioButtonFitlerByDateBefore.AutoSize = true;
-			this.radioButtonFitlerByDateBefore.Checked = true;
-			this.radioButtonFitlerByDateBefore.ForeColor = System.Drawing.SystemColors.ControlText;
-			this.radioButtonFitlerByDateBefore.Location = new System.Drawing.Point(8, 9);
-			this.radioButtonFitlerByDateBefore.Name = "radioButtonFitlerByDateBefore";
-			this.radioButtonFitlerByDateBefore.Size = new System.Drawing.Size(56, 17);
-			this.radioButtonFitlerByDateBefore.TabIndex = 511;
-			this.radioButtonFitlerByDateBefore.TabStop = true;
-			this.radioButtonFitlerByDateBefore.Tag = "LessThan";
-			this.radioButtonFitlerByDateBefore.Text = "Before";
-			this.radioButtonFitlerByDateBefore.UseVisualStyleBackColor = true;
-			this.radioButtonFitlerByDateBefore.CheckedChanged += new System.EventHandler(this.radioButtonFitlerByDateBefore_CheckedChanged);
+			this.radioButtonFilterByDateBefore.AutoSize = true;
+			this.radioButtonFilterByDateBefore.Checked = true;
+			this.radioButtonFilterByDateBefore.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.radioButtonFilterByDateBefore.Location = new System.Drawing.Point(8, 9);
+			this.radioButtonFilterByDateBefore.Name = "radioButtonFilterByDateBefore";
+			this.radioButtonFilterByDateBefore.Size = new System.Drawing.Size(56, 17);
+			this.radioButtonFilterByDateBefore.TabIndex = 511;
+			this.radioButtonFilterByDateBefore.TabStop = true;
+			this.radioButtonFilterByDateBefore.Tag = "LessThan";
+			this.radioButtonFilterByDateBefore.Text = "Before";
+			this.radioButtonFilterByDateBefore.UseVisualStyleBackColor = true;
+			this.radioButtonFilterByDateBefore.CheckedChanged += new System.EventHandler(this.radioButtonFilterByDateBefore_CheckedChanged);
 			// 
 			// radioButtonFilterByAfter
 			// 
@@ -401,7 +401,7 @@ namespace Miritix.Backup.App
 			// 
 			// radioGroupBoxNameMatchAlgorithm
 			// 
-			this.radioGroupBoxNameMatchAlgorithm.Controls.Add(this.radioButtonWillcards);
+			this.radioGroupBoxNameMatchAlgorithm.Controls.Add(this.radioButtonWildcards);
 			this.radioGroupBoxNameMatchAlgorithm.Controls.Add(this.radioBtnRegEx);
 			this.radioGroupBoxNameMatchAlgorithm.Location = new System.Drawing.Point(506, 14);
 			this.radioGroupBoxNameMatchAlgorithm.Name = "radioGroupBoxNameMatchAlgorithm";
@@ -411,19 +411,19 @@ namespace Miritix.Backup.App
 			this.radioGroupBoxNameMatchAlgorithm.TabStop = false;
 			this.radioGroupBoxNameMatchAlgorithm.Text = "Algorithm";
 			// 
-			// radioButtonWillcards
+			// radioButtonWildcards
 			// 
-			this.radioButtonWillcards.AutoSize = true;
-			this.radioButtonWillcards.Checked = true;
-			this.radioButtonWillcards.ForeColor = System.Drawing.SystemColors.ControlText;
-			this.radioButtonWillcards.Location = new System.Drawing.Point(11, 22);
-			this.radioButtonWillcards.Name = "radioButtonWillcards";
-			this.radioButtonWillcards.Size = new System.Drawing.Size(72, 17);
-			this.radioButtonWillcards.TabIndex = 331;
-			this.radioButtonWillcards.TabStop = true;
-			this.radioButtonWillcards.Tag = "Wildcards";
-			this.radioButtonWillcards.Text = "Wildcards";
-			this.radioButtonWillcards.UseVisualStyleBackColor = true;
+			this.radioButtonWildcards.AutoSize = true;
+			this.radioButtonWildcards.Checked = true;
+			this.radioButtonWildcards.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.radioButtonWildcards.Location = new System.Drawing.Point(11, 22);
+			this.radioButtonWildcards.Name = "radioButtonWildcards";
+			this.radioButtonWildcards.Size = new System.Drawing.Size(72, 17);
+			this.radioButtonWildcards.TabIndex = 331;
+			this.radioButtonWildcards.TabStop = true;
+			this.radioButtonWildcards.Tag = "Wildcards";
+			this.radioButtonWildcards.Text = "Wildcards";
+			this.radioButtonWildcards.UseVisualStyleBackColor = true;
 			// 
 			// radioBtnRegEx
 			// 
@@ -482,7 +482,7 @@ namespace Miritix.Backup.App
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(784, 564);
-			this.Controls.Add(this.radioGroupBoxFileterMethod);
+			this.Controls.Add(this.radioGroupBoxFilterMethod);
 			this.Controls.Add(this.checkedGroupBoxAttribute);
 			this.Controls.Add(this.checkedGroupBoxDate);
 			this.Controls.Add(this.checkedGroupBoxSize);
@@ -501,12 +501,12 @@ namespace Miritix.Backup.App
 			this.Controls.SetChildIndex(this.checkedGroupBoxSize, 0);
 			this.Controls.SetChildIndex(this.checkedGroupBoxDate, 0);
 			this.Controls.SetChildIndex(this.checkedGroupBoxAttribute, 0);
-			this.Controls.SetChildIndex(this.radioGroupBoxFileterMethod, 0);
+			this.Controls.SetChildIndex(this.radioGroupBoxFilterMethod, 0);
 			this.panelBottom.ResumeLayout(false);
 			this.panelCancelButton.ResumeLayout(false);
 			this.panelOkButton.ResumeLayout(false);
-			this.radioGroupBoxFileterMethod.ResumeLayout(false);
-			this.radioGroupBoxFileterMethod.PerformLayout();
+			this.radioGroupBoxFilterMethod.ResumeLayout(false);
+			this.radioGroupBoxFilterMethod.PerformLayout();
 			this.checkedGroupBoxAttribute.ResumeLayout(false);
 			this.checkedGroupBoxAttribute.PerformLayout();
 			this.checkedGroupBoxDate.ResumeLayout(false);

@@ -50,12 +50,12 @@ namespace Miritix.Backup.App
 			dateTimePickerDateCompareValue.Value = filter.DateCompareValue;
 
 			checkedGroupBoxAttribute.Checked = filter.EnableAttributeCriteria;
-			LoadAttributs(filter.AttributeBits);
+			LoadAttributes(filter.AttributeBits);
 		}
 
 		/// <summary>
 		/// Packs the attribute boxes into one bit mask: File 1, Folder 2, Symbolic Link 4, Readonly
-		/// 64, Hidden 128. For example, File plus Hidden gives 1 | 128 = 129. LoadAttributs must
+		/// 64, Hidden 128. For example, File plus Hidden gives 1 | 128 = 129. LoadAttributes must
 		/// use the same values.
 		/// </summary>
 		private int SaveAttributes()
@@ -73,7 +73,7 @@ namespace Miritix.Backup.App
 			if(checkBoxFilterByAttributeSymbolicLink.Checked) {
 				attributeBits |= 4;
 			}
-			if(checkBoxFitlerByAttributeHidden.Checked) {
+			if(checkBoxFilterByAttributeHidden.Checked) {
 				attributeBits |= 128;
 			}
 			return attributeBits;
@@ -83,7 +83,7 @@ namespace Miritix.Backup.App
 		/// Sets boxes only, never clears them, so any bit that is 0 leaves its box as the designer
 		/// created it (unchecked). Bits 8, 16 and 32 have no box and are ignored.
 		/// </summary>
-		private void LoadAttributs(int attributeBits)
+		private void LoadAttributes(int attributeBits)
 		{
 			if((attributeBits & 1) == 1) {
 				checkBoxFilterByAttributeFile.Checked = true;
@@ -98,7 +98,7 @@ namespace Miritix.Backup.App
 				checkBoxFilterByAttributeSymbolicLink.Checked = true;
 			}
 			if((attributeBits & 128) == 128) {
-				checkBoxFitlerByAttributeHidden.Checked = true;
+				checkBoxFilterByAttributeHidden.Checked = true;
 			}
 
 		}
@@ -165,7 +165,7 @@ namespace Miritix.Backup.App
 		private void LoadMatchAlgorithm(FilterStringMatchAlgorithm method)
 		{
 			if(method == FilterStringMatchAlgorithm.Wildcards) {
-				radioButtonWillcards.Checked = true;
+				radioButtonWildcards.Checked = true;
 			}
 			else if(method == FilterStringMatchAlgorithm.RegularExpression) {
 				radioBtnRegEx.Checked = true;
@@ -178,7 +178,7 @@ namespace Miritix.Backup.App
 		private FilterStringMatchAlgorithm SaveMatchAlgorithm()
 		{
 			FilterStringMatchAlgorithm method;
-			if(radioButtonWillcards.Checked) {
+			if(radioButtonWildcards.Checked) {
 				method = FilterStringMatchAlgorithm.Wildcards;
 			}
 			else if(radioBtnRegEx.Checked) {
@@ -221,7 +221,7 @@ namespace Miritix.Backup.App
 		private void LoadDateCompareMethod(FilterCompareMethod method)
 		{
 			if(method == FilterCompareMethod.LessThan) {
-				radioButtonFitlerByDateBefore.Checked = true;
+				radioButtonFilterByDateBefore.Checked = true;
 			}
 			else if(method == FilterCompareMethod.GreatEqualThan) {
 				radioButtonFilterByAfter.Checked = true;
@@ -238,7 +238,7 @@ namespace Miritix.Backup.App
 		private FilterCompareMethod SaveDateCompareMethod()
 		{
 			FilterCompareMethod method;
-			if(radioButtonFitlerByDateBefore.Checked) {
+			if(radioButtonFilterByDateBefore.Checked) {
 				method = FilterCompareMethod.LessThan;
 			}
 			else if(radioButtonFilterByAfter.Checked) {
@@ -367,7 +367,7 @@ namespace Miritix.Backup.App
 			}
 		}
 
-		private void radioButtonFitlerByDateBefore_CheckedChanged(object sender, EventArgs e)
+		private void radioButtonFilterByDateBefore_CheckedChanged(object sender, EventArgs e)
 		{
 			FileFilter filter = (FileFilter) FilterData;
 			filter.DateCompareMethod = SaveDateCompareMethod();
