@@ -62,19 +62,19 @@ namespace Miritix.Backup.App
 		{
 			int attributeBits = 0;
 			if(checkBoxFilterByAttributeFile.Checked) {
-				attributeBits |= 1;
+				attributeBits |= (int)FilterFileAttributes.File;
 			}
 			if(checkBoxFilterByAttributeFolder.Checked) {
-				attributeBits |= 2;
+				attributeBits |= (int)FilterFileAttributes.Folder;
 			}
 			if(checkBoxFilterByAttributeReadonly.Checked) {
-				attributeBits |= 64;
+				attributeBits |= (int)FilterFileAttributes.Readonly;
 			}
 			if(checkBoxFilterByAttributeSymbolicLink.Checked) {
-				attributeBits |= 4;
+				attributeBits |= (int)FilterFileAttributes.SymbolicLink;
 			}
 			if(checkBoxFilterByAttributeHidden.Checked) {
-				attributeBits |= 128;
+				attributeBits |= (int)FilterFileAttributes.Hidden;
 			}
 			return attributeBits;
 		}
@@ -85,19 +85,19 @@ namespace Miritix.Backup.App
 		/// </summary>
 		private void LoadAttributes(int attributeBits)
 		{
-			if((attributeBits & 1) == 1) {
+			if((attributeBits & (int)FilterFileAttributes.File) == (int)FilterFileAttributes.File) {
 				checkBoxFilterByAttributeFile.Checked = true;
 			}
-			if((attributeBits & 2) == 2) {
+			if((attributeBits & (int)FilterFileAttributes.Folder) == (int)FilterFileAttributes.Folder) {
 				checkBoxFilterByAttributeFolder.Checked = true;
 			}
-			if((attributeBits & 64) == 64) {
+			if((attributeBits & (int)FilterFileAttributes.Readonly) == (int)FilterFileAttributes.Readonly) {
 				checkBoxFilterByAttributeReadonly.Checked = true;
 			}
-			if((attributeBits & 4) == 4) {
+			if((attributeBits & (int)FilterFileAttributes.SymbolicLink) == (int)FilterFileAttributes.SymbolicLink) {
 				checkBoxFilterByAttributeSymbolicLink.Checked = true;
 			}
-			if((attributeBits & 128) == 128) {
+			if((attributeBits & (int)FilterFileAttributes.Hidden) == (int)FilterFileAttributes.Hidden) {
 				checkBoxFilterByAttributeHidden.Checked = true;
 			}
 
