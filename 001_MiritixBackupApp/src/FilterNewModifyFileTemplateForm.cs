@@ -128,7 +128,7 @@ namespace Miritix.Backup.App
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(Miritix.Backup.App.FilterNewModifyFileTemplateForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Miritix.Backup.App.FilterNewModifyFileTemplateForm));
 			this.groupBox8 = new System.Windows.Forms.GroupBox();
 			this.labelGroup = new System.Windows.Forms.Label();
 			this.labelOwner = new System.Windows.Forms.Label();
@@ -524,7 +524,7 @@ namespace Miritix.Backup.App
 			this.labelDescription.Name = "labelDescription";
 			this.labelDescription.Size = new System.Drawing.Size(390, 36);
 			this.labelDescription.TabIndex = 0;
-			this.labelDescription.Text = componentResourceManager.GetString("labelDescription.Text");
+			this.labelDescription.Text = resources.GetString("labelDescription.Text");
 			this.labelFilterName.AutoSize = true;
 			this.labelFilterName.Location = new System.Drawing.Point(12, 442);
 			this.labelFilterName.Name = "labelFilterName";
