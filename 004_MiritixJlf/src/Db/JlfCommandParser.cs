@@ -50,17 +50,17 @@ namespace Miritix.Jlf.Db
         public JlfCommandParser()
         {
             dictParseProcs = new Dictionary<ParseCommandProc, JlfCommandType>();
-            dictParseProcs.Add(ParseSelectCommnad, JlfCommandType.Select);
+            dictParseProcs.Add(ParseSelectCommand, JlfCommandType.Select);
             dictParseProcs.Add(ParseShowTablesLikeCommand, JlfCommandType.ShowTablesLike);
             dictParseProcs.Add(ParseShowAllTablesCommand, JlfCommandType.ShowAllTables);
-            dictParseProcs.Add(ParseLoadTableMedata, JlfCommandType.LoadTableMetadata);
+            dictParseProcs.Add(ParseLoadTableMetadata, JlfCommandType.LoadTableMetadata);
             dictParseProcs.Add(ParseCreateTableDdl, JlfCommandType.CreateTable);
         }
         /// <summary>
         /// The patterns are case-sensitive, so keywords must be written in lowercase. They are not
         /// anchored, so the command may sit anywhere in the text.
         /// </summary>
-        Match ParseSelectCommnad(string commandText)
+        Match ParseSelectCommand(string commandText)
         {
             // Only "select * from name" is recognised. The table name is a single \w+ word, and
             // any column list or WHERE clause is ignored.
@@ -81,7 +81,7 @@ namespace Miritix.Jlf.Db
             Regex r = new Regex(regPattern);
             return r.Match(commandText);
         }
-        Match ParseLoadTableMedata(string commandText)
+        Match ParseLoadTableMetadata(string commandText)
         {
             // load * table metadata table_name
             string regPattern =
