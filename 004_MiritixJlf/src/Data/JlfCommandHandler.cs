@@ -31,8 +31,7 @@ namespace Miritix.Jlf.Data
             {
                 throw new Exception(string.Format("table {0} not exists", tableName));
             }
-            JlfDataReader jdr = new JlfDataReader( new StreamReader(jlfDb.ReadTableData(tableName)),false);
-            return jdr;
+            return new JlfDataReader( new StreamReader(jlfDb.ReadTableData(tableName)),false);
         }
 
         public JlfDataReader ExecuteShowAllTablesCommand(CommandBehavior behavior)
@@ -82,13 +81,11 @@ namespace Miritix.Jlf.Data
             // bytes use UTF-8, the encoding StreamReader decodes by default.
             byte[] buffer = System.Text.Encoding.UTF8.GetBytes(sbTableNames.ToString());
             MemoryStream ms = new MemoryStream(buffer);
-            JlfDataReader jdr = new JlfDataReader(new StreamReader(ms),false);
-            return jdr;
+            return new JlfDataReader(new StreamReader(ms),false);
         }
         public string LoadTableMetadata(string tableName)
         {
-            string metadata = jlfDb.ReadTableDef(tableName);
-            return metadata;
+            return jlfDb.ReadTableDef(tableName);
         }
 
         public void CreateTable(string ddl)

@@ -112,7 +112,7 @@ namespace Miritix.Jlf.Data
 
         public override IEnumerator GetEnumerator()
         {
-            return (IEnumerator)csvReader.GetEnumerator();
+            return csvReader.GetEnumerator();
         }
 
         public override Type GetFieldType(int ordinal)
