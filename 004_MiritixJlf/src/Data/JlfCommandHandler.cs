@@ -63,17 +63,17 @@ namespace Miritix.Jlf.Data
             string[] tableNames = jlfDb.ListTables();
             StringBuilder sbTableNames = new StringBuilder(4096);
 
-            foreach (string stableName in tableNames)
+            foreach (string tableName in tableNames)
             {
                 if (r != null)
                 {
-                    Match m = r.Match(stableName);
+                    Match m = r.Match(tableName);
                     if (m.Success)
-                        sbTableNames.AppendLine(stableName);
+                        sbTableNames.AppendLine(tableName);
                 }
                 else
                 {
-                    sbTableNames.AppendLine(stableName);
+                    sbTableNames.AppendLine(tableName);
                 }
             }
 

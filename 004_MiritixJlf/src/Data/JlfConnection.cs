@@ -31,9 +31,9 @@ namespace Miritix.Jlf.Data
         /// </summary>
         void ParseConnectionString(string connStr)
         {
-            ParamValuePairUtil x = new ParamValuePairUtil(connStr, ';', '=');
-            MediaFilename = x["MediaFilename".ToUpper()];
-            MediaType = x["MediaType".ToUpper()].ToUpper();
+            ParamValuePairUtil pairs = new ParamValuePairUtil(connStr, ';', '=');
+            MediaFilename = pairs["MediaFilename".ToUpper()];
+            MediaType = pairs["MediaType".ToUpper()].ToUpper();
         }
         /// <summary>
         /// Returns a JlfTransaction whose members all throw. The isolation level is ignored.
