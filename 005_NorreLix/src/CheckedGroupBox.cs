@@ -75,7 +75,7 @@ namespace NorreLix {
         /// </summary>
         void checkBox_CheckedChanged(object sender, EventArgs e) {
             if (autoChildControlsEnabling) {
-                doAutoChildConrolsEnable();
+                doAutoChildControlsEnable();
             }
             if (CheckedChanged != null) {
                 CheckedChanged(this, e);
@@ -140,11 +140,11 @@ namespace NorreLix {
         /// </summary>
         private void CheckedGroupBox_Layout(object sender, System.Windows.Forms.LayoutEventArgs e) {
             if (autoChildControlsEnabling) {
-                doAutoChildConrolsEnable();
+                doAutoChildControlsEnable();
             }
         }
 
-        private void doAutoChildConrolsEnable() {
+        private void doAutoChildControlsEnable() {
             foreach (Control control in Controls) {
                 // The title checkbox is skipped; disabling it would leave no way to check it
                 // again.

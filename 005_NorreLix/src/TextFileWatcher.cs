@@ -46,9 +46,9 @@ namespace NorreLix
             this.InitializeComponent();
 
             this.OnInitialStarted += 
-                new TextFileWatcherInitializingHanlder(TextFileWatcher_OnInitialStarted);
+                new TextFileWatcherInitializingHandler(TextFileWatcher_OnInitialStarted);
             this.OnInitialFinished +=
-                new TextFileWatcherInitializedHanlder(TextFileWatcher_OnInitialFinished);
+                new TextFileWatcherInitializedHandler(TextFileWatcher_OnInitialFinished);
 
             this.Title1Header = null;
             this.Title2Header = null;
@@ -562,8 +562,8 @@ namespace NorreLix
 
         #region events
 
-        private event TextFileWatcherInitializingHanlder OnInitialStarted = null;
-        private event TextFileWatcherInitializedHanlder OnInitialFinished = null;
+        private event TextFileWatcherInitializingHandler OnInitialStarted = null;
+        private event TextFileWatcherInitializedHandler OnInitialFinished = null;
 
         #endregion
     }

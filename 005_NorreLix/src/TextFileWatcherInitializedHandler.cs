@@ -1,0 +1,4 @@
+namespace NorreLix
+{
+    public delegate void TextFileWatcherInitializedHandler(string[] initLines);
+}

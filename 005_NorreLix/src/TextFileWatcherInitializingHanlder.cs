@@ -1,4 +1,0 @@
-namespace NorreLix
-{
-    public delegate void TextFileWatcherInitializingHanlder();
-}
