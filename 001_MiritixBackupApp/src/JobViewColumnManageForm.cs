@@ -7,7 +7,7 @@ namespace Miritix.Backup.App
 {
     /// <summary>
     /// Chooses the job list's visible columns and their order: ticked entries are shown, in the
-    /// list's order. After OK, VisibleColumChanged tells whether the choice differs from
+    /// list's order. After OK, VisibleColumnChanged tells whether the choice differs from
     /// VisibleColumns.
     /// </summary>
     public class JobViewColumnManageForm : BaseForm
@@ -21,11 +21,11 @@ namespace Miritix.Backup.App
         public JobViewColumnEntry[] AllColumns;
         public JobViewColumnEntry[] DefaultColumns;
 
-        private bool visibleColumChanged;
+        private bool visibleColumnChanged;
         private string[] newVisibleColumnNames;
         private int[] newVisibleColumnWidths;
 
-        public bool VisibleColumChanged { get { return visibleColumChanged; } }
+        public bool VisibleColumnChanged { get { return visibleColumnChanged; } }
         public string[] NewVisibleColumnNames { get { return newVisibleColumnNames; } }
         public int[] NewVisibleColumnWidths { get { return newVisibleColumnWidths; } }
 
@@ -112,10 +112,10 @@ namespace Miritix.Backup.App
             }
             newVisibleColumnNames = names.ToArray();
             newVisibleColumnWidths = widths.ToArray();
-            visibleColumChanged = names.Count != VisibleColumns.Length;
-            for (int i = 0; !visibleColumChanged && i < names.Count; i++)
+            visibleColumnChanged = names.Count != VisibleColumns.Length;
+            for (int i = 0; !visibleColumnChanged && i < names.Count; i++)
             {
-                visibleColumChanged = names[i] != VisibleColumns[i].Name;
+                visibleColumnChanged = names[i] != VisibleColumns[i].Name;
             }
         }
 

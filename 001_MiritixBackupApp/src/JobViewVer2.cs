@@ -41,7 +41,7 @@ namespace Miritix.Backup.App
             this.listData = new System.Collections.ArrayList();
             jobVirtualTree.DataSource = this.listData;
 
-            // These handlers stay attached until SaveRowExandStatus removes them.
+            // These handlers stay attached until SaveRowExpandStatus removes them.
             JobFactory.Added += new JobFactoryHandler(JobFactory_Added);
             JobFactory.Modified += new JobFactoryHandler(JobFactory_Modified);
             JobFactory.Deleted += new JobFactoryHandler(JobFactory_Deleted);
@@ -265,7 +265,7 @@ namespace Miritix.Backup.App
             }
         }
 
-        public void SaveRowExandStatus()
+        public void SaveRowExpandStatus()
         {
             // Handlers are detached before the expand state is written and are not reattached
             // here, so after this call the list stops following job changes. Removing with a new
@@ -298,7 +298,7 @@ namespace Miritix.Backup.App
             int[] visibleColumnWidths = AppOptions.Appearance.JobViewVisibleColumnWidths;
 
             //before apply the visible column settings, we have to make sure the columns are valid.
-            LoadColumnRetriveVisibleColumn(ref visibleColumnNames, ref visibleColumnWidths);
+            LoadColumnRetrieveVisibleColumn(ref visibleColumnNames, ref visibleColumnWidths);
 
             if (visibleColumnWidths == null
                 || visibleColumnNames == null
@@ -308,7 +308,7 @@ namespace Miritix.Backup.App
                 return;
             }
 
-            // LoadColumnRetriveVisibleColumn leaves the arrays untouched when their lengths
+            // LoadColumnRetrieveVisibleColumn leaves the arrays untouched when their lengths
             // differ, so that case is caught here and the designer defaults stay.
             if (visibleColumnNames.Length != visibleColumnWidths.Length)
             {
@@ -360,7 +360,7 @@ namespace Miritix.Backup.App
         //we have to do this to filter invalid columns
         //for example, if the application has version 1.1 installed, the column setup is saved in the database.
         //if later user downgrade the application to 1.0, we need to skip the columns that 1.0 does not have.
-        public void LoadColumnRetriveVisibleColumn(ref string[] visibleColNames, ref int[] visibleColWidths)
+        public void LoadColumnRetrieveVisibleColumn(ref string[] visibleColNames, ref int[] visibleColWidths)
         {
             if (visibleColNames == null || visibleColWidths == null || visibleColNames.Length != visibleColWidths.Length)
             {
@@ -381,11 +381,11 @@ namespace Miritix.Backup.App
             for (int i = 0; i < visibleColNames.Length; i++)
             {
                 string colName = visibleColNames[i];
-                int colWith = visibleColWidths[i];
+                int colWidth = visibleColWidths[i];
                 if (dicNameColumn.ContainsKey(colName))
                 {
                     tempColNames.Add(colName);
-                    tempColWidths.Add(colWith);
+                    tempColWidths.Add(colWidth);
                 }
             }
 
@@ -495,7 +495,7 @@ namespace Miritix.Backup.App
             // changes leaves the columns as they are.
             if (form.ShowDialog(this.ParentForm) == DialogResult.OK)
             {
-                if (form.VisibleColumChanged)
+                if (form.VisibleColumnChanged)
                 {
                     AppOptions.Appearance.JobViewVisibleColumnNames = form.NewVisibleColumnNames;
                     AppOptions.Appearance.JobViewVisibleColumnWidths = form.NewVisibleColumnWidths;
@@ -917,7 +917,7 @@ namespace Miritix.Backup.App
         }
 
         /// <summary>
-        /// Keeps Expanded in step with the tree so SaveRowExandStatus stores what the user left
+        /// Keeps Expanded in step with the tree so SaveRowExpandStatus stores what the user left
         /// open.
         /// </summary>
         private void jobVirtualTree_RowExpand(object sender, Infralution.Controls.VirtualTree.RowEventArgs e)

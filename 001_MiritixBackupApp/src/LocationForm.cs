@@ -238,7 +238,7 @@ namespace Miritix.Backup.App
             // Expand state is saved on close only when the appearance option allows it.
             if (AppOptions.Appearance.AutoSaveAppearance)
             {
-                locationView.SaveRowExandStatus();
+                locationView.SaveRowExpandStatus();
             }
         }
     }

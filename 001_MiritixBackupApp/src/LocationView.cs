@@ -62,7 +62,7 @@ namespace Miritix.Backup.App
         {
             InitializeComponent();
 
-            virtualTree.CellWidgetCreator = new CellWidgetCreator(CreateCellWdiget);
+            virtualTree.CellWidgetCreator = new CellWidgetCreator(CreateCellWidget);
             listLocations = new List<Location>();
             virtualTree.DataSource = listLocations;
         }
@@ -71,7 +71,7 @@ namespace Miritix.Backup.App
         /// Only the column named "columnName" gets the custom name widget. Renaming that column in
         /// the designer drops it.
         /// </summary>
-        CellWidget CreateCellWdiget(RowWidget rowWidget, Column column)
+        CellWidget CreateCellWidget(RowWidget rowWidget, Column column)
         {
             if (column.Name.Equals("columnName"))
             {
@@ -254,16 +254,16 @@ namespace Miritix.Backup.App
             {
                 // SelectedData mirrors the tree selection through SelectionChanged. ModifyProc
                 // returns true only when it changed the location.
-                Location modifedLocation = SelectedData;
-                if (modifedLocation != null)
+                Location modifiedLocation = SelectedData;
+                if (modifiedLocation != null)
                 {
-                    bool bModified = ModifyProc(modifedLocation);
+                    bool bModified = ModifyProc(modifiedLocation);
 
                     if (bModified)
                     {
-                        if (modifedLocation.Parent != null)
+                        if (modifiedLocation.Parent != null)
                         {
-                            modifedLocation.Parent.Sort();
+                            modifiedLocation.Parent.Sort();
                         }
                         else
                         {
@@ -271,7 +271,7 @@ namespace Miritix.Backup.App
                         }
 
                         virtualTree.UpdateRows();
-                        OnModified(modifedLocation);
+                        OnModified(modifiedLocation);
                     }
                 }
             }
@@ -369,9 +369,9 @@ namespace Miritix.Backup.App
             {
                 Location p = ((Location)virtualTree.SelectedItem);
 
-                LocationExplorerForm exploerForm = new LocationExplorerForm();
-                exploerForm.LocationData = p;
-                exploerForm.ShowDialog(this.ParentForm);
+                LocationExplorerForm explorerForm = new LocationExplorerForm();
+                explorerForm.LocationData = p;
+                explorerForm.ShowDialog(this.ParentForm);
             }
         }
 
@@ -473,7 +473,7 @@ namespace Miritix.Backup.App
 
         /// <summary>
         /// Expanded tracks the live tree state. ExpandedStatus is written from it only by
-        /// SaveRowExandStatus.
+        /// SaveRowExpandStatus.
         /// </summary>
         private void virtualTree_RowCollapse(object sender, RowEventArgs e)
         {
@@ -773,7 +773,7 @@ namespace Miritix.Backup.App
         /// <summary>
         /// Only folders whose state changed since load are written to the store.
         /// </summary>
-        public void SaveRowExandStatus()
+        public void SaveRowExpandStatus()
         {
             Location loc;
 

@@ -23,7 +23,7 @@ namespace Miritix.Backup.App
     {
         Dictionary<string, TextFileWatcher> dictJobTabPages = new Dictionary<string, TextFileWatcher>();
 
-        private delegate void EnableNewVersionButtionHanlder();
+        private delegate void EnableNewVersionButtonHandler();
 
         /// <summary>
         /// Job buttons and menus start disabled because no job is selected until the job view is
@@ -392,7 +392,7 @@ namespace Miritix.Backup.App
         /// <summary>
         /// Builds a watcher bound to the job's newest log file.
         /// </summary>
-        TextFileWatcher CreateLogFileWacher(string jobId)
+        TextFileWatcher CreateLogFileWatcher(string jobId)
         {
             Job job = JobFactory.LoadJob(jobId);
 
@@ -546,7 +546,7 @@ namespace Miritix.Backup.App
             {
                 Log.Normal("Saving appearance setting...");
                 jobView.SaveColumnSetting();
-                jobView.SaveRowExandStatus();
+                jobView.SaveRowExpandStatus();
                 Log.Normal("Appearance setting saved.");
             }
 
@@ -1175,7 +1175,7 @@ namespace Miritix.Backup.App
         /// </summary>
         private void checkForNewVersionWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            EnableNewVersionButtionHanlder delegateHandler = delegate {
+            EnableNewVersionButtonHandler delegateHandler = delegate {
                 Log.Normal("New version available!");
                 this.toolStripStatusLabelNewVersionAvailable.Visible = true;
             };
@@ -1240,7 +1240,7 @@ namespace Miritix.Backup.App
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OptionForm optionForm = new OptionForm();
-            optionForm.CanProceedStartupOtpionsChangesProc = new OptionFormCanProceedApplyOptionChangesProc(canProceedStartupOptionsChanges);
+            optionForm.CanProceedStartupOptionsChangesProc = new OptionFormCanProceedApplyOptionChangesProc(canProceedStartupOptionsChanges);
             optionForm.BeforeApplyStartupOptionsChangesProc = new OptionFormApplyOptionChangesProc(beforeApplyStartupOptionsChanges);
             optionForm.AfterApplyStartupOptionsChangesProc = new OptionFormApplyOptionChangesProc(afterApplyStartupOptionsChanges);
             

@@ -7,7 +7,7 @@ namespace Miritix.Backup.App
 {
     /// <summary>
     /// Options dialog: general, start-up, appearance and culture options, saved on OK. Changed
-    /// start-up options are applied only when CanProceedStartupOtpionsChangesProc agrees, between
+    /// start-up options are applied only when CanProceedStartupOptionsChangesProc agrees, between
     /// BeforeApplyStartupOptionsChangesProc and AfterApplyStartupOptionsChangesProc (which stop
     /// and restart the server).
     /// </summary>
@@ -16,7 +16,7 @@ namespace Miritix.Backup.App
         private static readonly FbServerStartupMethod[] ServerMethods = { FbServerStartupMethod.Thread, FbServerStartupMethod.Process };
         private static readonly FbJobStartupMethod[] JobMethods = { FbJobStartupMethod.Thread, FbJobStartupMethod.Process };
 
-        public OptionFormCanProceedApplyOptionChangesProc CanProceedStartupOtpionsChangesProc;
+        public OptionFormCanProceedApplyOptionChangesProc CanProceedStartupOptionsChangesProc;
         public OptionFormApplyOptionChangesProc BeforeApplyStartupOptionsChangesProc;
         public OptionFormApplyOptionChangesProc AfterApplyStartupOptionsChangesProc;
 
@@ -96,8 +96,8 @@ namespace Miritix.Backup.App
                 || newStartup.ShowIconInSystray != oldStartup.ShowIconInSystray
                 || newStartup.StartServerWithConsoleWindow != oldStartup.StartServerWithConsoleWindow
                 || newStartup.StartJobWithConsoleWindow != oldStartup.StartJobWithConsoleWindow;
-            if (startupChanged && CanProceedStartupOtpionsChangesProc != null
-                && !CanProceedStartupOtpionsChangesProc(oldStartup, newStartup))
+            if (startupChanged && CanProceedStartupOptionsChangesProc != null
+                && !CanProceedStartupOptionsChangesProc(oldStartup, newStartup))
             {
                 e.Cancel = true;
                 return;

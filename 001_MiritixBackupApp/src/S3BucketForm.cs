@@ -26,7 +26,7 @@ namespace Miritix.Backup.App
         private ToolStripButton toolStripButtonNew;
         private VirtualTree virtualTree;
         private Column columnBucketName;
-        private Column columnCreatationDate;
+        private Column columnCreationDate;
         private ObjectRowBinding objectRowBinding1;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripButton toolStripButtonBrowse;
@@ -49,7 +49,7 @@ namespace Miritix.Backup.App
             Infralution.Controls.VirtualTree.ObjectCellBinding objectCellBinding1 = new Infralution.Controls.VirtualTree.ObjectCellBinding();
             Infralution.Controls.VirtualTree.ObjectCellBinding objectCellBinding2 = new Infralution.Controls.VirtualTree.ObjectCellBinding();
             this.columnBucketName = new Infralution.Controls.VirtualTree.Column();
-            this.columnCreatationDate = new Infralution.Controls.VirtualTree.Column();
+            this.columnCreationDate = new Infralution.Controls.VirtualTree.Column();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
             this.toolStripButtonDelete = new System.Windows.Forms.ToolStripButton();
@@ -76,11 +76,11 @@ namespace Miritix.Backup.App
             this.columnBucketName.Name = "columnBucketName";
             this.columnBucketName.Width = 300;
             // 
-            // columnCreatationDate
+            // columnCreationDate
             // 
-            this.columnCreatationDate.Caption = "Creation Date";
-            this.columnCreatationDate.Name = "columnCreatationDate";
-            this.columnCreatationDate.Width = 150;
+            this.columnCreationDate.Caption = "Creation Date";
+            this.columnCreationDate.Name = "columnCreationDate";
+            this.columnCreationDate.Width = 150;
             // 
             // toolStrip1
             // 
@@ -165,7 +165,7 @@ namespace Miritix.Backup.App
             this.virtualTree.AllowDrop = true;
             this.virtualTree.Columns.AddRange(new Infralution.Controls.VirtualTree.Column[] {
             this.columnBucketName,
-            this.columnCreatationDate});
+            this.columnCreationDate});
             this.virtualTree.Dock = System.Windows.Forms.DockStyle.Fill;
             this.virtualTree.IndentWidth = 0;
             this.virtualTree.Location = new System.Drawing.Point(8, 25);
@@ -182,7 +182,7 @@ namespace Miritix.Backup.App
             // 
             objectCellBinding1.Column = this.columnBucketName;
             objectCellBinding1.Field = "BucketName";
-            objectCellBinding2.Column = this.columnCreatationDate;
+            objectCellBinding2.Column = this.columnCreationDate;
             objectCellBinding2.Field = "CreationDateString";
             this.objectRowBinding1.CellBindings.AddRange(new Infralution.Controls.VirtualTree.CellBinding[] {
             objectCellBinding1,
