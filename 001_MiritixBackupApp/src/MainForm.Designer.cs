@@ -41,9 +41,9 @@ namespace Miritix.Backup.App
             this.toolStripMenuItemView = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemDisplayColumns = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripMenuItemToogleToolBar = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItemToogleStatusBar = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItemToogleLogWindow = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemToggleToolBar = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemToggleStatusBar = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemToggleLogWindow = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemTools = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemMessages = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemFields = new System.Windows.Forms.ToolStripMenuItem();
@@ -74,7 +74,7 @@ namespace Miritix.Backup.App
             this.toolStripStatusLabelNewVersionAvailable = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabelHelpUsMakeMiritixBackupBetter = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabelEnableAutoCheckForNewVersion = new System.Windows.Forms.ToolStripStatusLabel();
-            this.toolStripStatusLabelNotificaton = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelNotification = new System.Windows.Forms.ToolStripStatusLabel();
             this.contextMenuStripMain = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItemNewJobC = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemNewFolderC = new System.Windows.Forms.ToolStripMenuItem();
@@ -247,9 +247,9 @@ namespace Miritix.Backup.App
             this.toolStripMenuItemView.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItemDisplayColumns,
             this.toolStripMenuItem8,
-            this.toolStripMenuItemToogleToolBar,
-            this.toolStripMenuItemToogleStatusBar,
-            this.toolStripMenuItemToogleLogWindow});
+            this.toolStripMenuItemToggleToolBar,
+            this.toolStripMenuItemToggleStatusBar,
+            this.toolStripMenuItemToggleLogWindow});
             this.toolStripMenuItemView.Name = "toolStripMenuItemView";
             this.toolStripMenuItemView.Size = new System.Drawing.Size(44, 20);
             this.toolStripMenuItemView.Text = "&View";
@@ -268,26 +268,26 @@ namespace Miritix.Backup.App
             this.toolStripMenuItem8.Name = "toolStripMenuItem8";
             this.toolStripMenuItem8.Size = new System.Drawing.Size(178, 6);
             // 
-            // toolStripMenuItemToogleToolBar
+            // toolStripMenuItemToggleToolBar
             // 
-            this.toolStripMenuItemToogleToolBar.Name = "toolStripMenuItemToogleToolBar";
-            this.toolStripMenuItemToogleToolBar.Size = new System.Drawing.Size(181, 22);
-            this.toolStripMenuItemToogleToolBar.Text = "Toogle &Toolbar";
-            this.toolStripMenuItemToogleToolBar.Click += new System.EventHandler(this.toolbarToolStripMenuItem_Click);
+            this.toolStripMenuItemToggleToolBar.Name = "toolStripMenuItemToggleToolBar";
+            this.toolStripMenuItemToggleToolBar.Size = new System.Drawing.Size(181, 22);
+            this.toolStripMenuItemToggleToolBar.Text = "Toogle &Toolbar";
+            this.toolStripMenuItemToggleToolBar.Click += new System.EventHandler(this.toolbarToolStripMenuItem_Click);
             // 
-            // toolStripMenuItemToogleStatusBar
+            // toolStripMenuItemToggleStatusBar
             // 
-            this.toolStripMenuItemToogleStatusBar.Name = "toolStripMenuItemToogleStatusBar";
-            this.toolStripMenuItemToogleStatusBar.Size = new System.Drawing.Size(181, 22);
-            this.toolStripMenuItemToogleStatusBar.Text = "Toogle &Status bar";
-            this.toolStripMenuItemToogleStatusBar.Click += new System.EventHandler(this.statusBarToolStripMenuItem_Click);
+            this.toolStripMenuItemToggleStatusBar.Name = "toolStripMenuItemToggleStatusBar";
+            this.toolStripMenuItemToggleStatusBar.Size = new System.Drawing.Size(181, 22);
+            this.toolStripMenuItemToggleStatusBar.Text = "Toogle &Status bar";
+            this.toolStripMenuItemToggleStatusBar.Click += new System.EventHandler(this.statusBarToolStripMenuItem_Click);
             // 
-            // toolStripMenuItemToogleLogWindow
+            // toolStripMenuItemToggleLogWindow
             // 
-            this.toolStripMenuItemToogleLogWindow.Name = "toolStripMenuItemToogleLogWindow";
-            this.toolStripMenuItemToogleLogWindow.Size = new System.Drawing.Size(181, 22);
-            this.toolStripMenuItemToogleLogWindow.Text = "Toggle &Log Window";
-            this.toolStripMenuItemToogleLogWindow.Click += new System.EventHandler(this.logWindowToolStripMenuItem_Click);
+            this.toolStripMenuItemToggleLogWindow.Name = "toolStripMenuItemToggleLogWindow";
+            this.toolStripMenuItemToggleLogWindow.Size = new System.Drawing.Size(181, 22);
+            this.toolStripMenuItemToggleLogWindow.Text = "Toggle &Log Window";
+            this.toolStripMenuItemToggleLogWindow.Click += new System.EventHandler(this.logWindowToolStripMenuItem_Click);
             // 
             // toolStripMenuItemTools
             // 
@@ -556,7 +556,7 @@ namespace Miritix.Backup.App
             this.toolStripStatusLabelNewVersionAvailable,
             this.toolStripStatusLabelHelpUsMakeMiritixBackupBetter,
             this.toolStripStatusLabelEnableAutoCheckForNewVersion,
-            this.toolStripStatusLabelNotificaton});
+            this.toolStripStatusLabelNotification});
             this.statusStripMain.Location = new System.Drawing.Point(0, 429);
             this.statusStripMain.Name = "statusStripMain";
             this.statusStripMain.Size = new System.Drawing.Size(833, 22);
@@ -602,18 +602,18 @@ namespace Miritix.Backup.App
             this.toolStripStatusLabelEnableAutoCheckForNewVersion.MouseLeave += new System.EventHandler(this.ChangeCursorMouseLeave);
             this.toolStripStatusLabelEnableAutoCheckForNewVersion.Click += new System.EventHandler(this.toolStripStatusLabelEnableAutoCheckForNewVersion_Click);
             // 
-            // toolStripStatusLabelNotificaton
+            // toolStripStatusLabelNotification
             // 
-            this.toolStripStatusLabelNotificaton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripStatusLabelNotificaton.DoubleClickEnabled = true;
-            this.toolStripStatusLabelNotificaton.Image = global::Miritix.Backup.App.Properties.Resources.email_error;
-            this.toolStripStatusLabelNotificaton.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.toolStripStatusLabelNotificaton.Name = "toolStripStatusLabelNotificaton";
-            this.toolStripStatusLabelNotificaton.Size = new System.Drawing.Size(328, 17);
-            this.toolStripStatusLabelNotificaton.Spring = true;
-            this.toolStripStatusLabelNotificaton.ToolTipText = "Error";
-            this.toolStripStatusLabelNotificaton.Visible = false;
-            this.toolStripStatusLabelNotificaton.DoubleClick += new System.EventHandler(this.toolStripStatusLabelNotificaton_DoubleClick);
+            this.toolStripStatusLabelNotification.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripStatusLabelNotification.DoubleClickEnabled = true;
+            this.toolStripStatusLabelNotification.Image = global::Miritix.Backup.App.Properties.Resources.email_error;
+            this.toolStripStatusLabelNotification.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.toolStripStatusLabelNotification.Name = "toolStripStatusLabelNotification";
+            this.toolStripStatusLabelNotification.Size = new System.Drawing.Size(328, 17);
+            this.toolStripStatusLabelNotification.Spring = true;
+            this.toolStripStatusLabelNotification.ToolTipText = "Error";
+            this.toolStripStatusLabelNotification.Visible = false;
+            this.toolStripStatusLabelNotification.DoubleClick += new System.EventHandler(this.toolStripStatusLabelNotification_DoubleClick);
             // 
             // contextMenuStripMain
             // 
@@ -794,8 +794,8 @@ namespace Miritix.Backup.App
         private System.Windows.Forms.ToolStripButton toolStripButtonStopJob;
         private System.Windows.Forms.ToolStripButton toolStripButtonLocation;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemView;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemToogleToolBar;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemToogleStatusBar;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemToggleToolBar;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemToggleStatusBar;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemDisplayColumns;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemNewJob;
         private System.Windows.Forms.ToolStripButton toolStripButtonNewJob;
@@ -809,13 +809,13 @@ namespace Miritix.Backup.App
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
         private System.Windows.Forms.ToolStripMenuItem viewAppLogToolStripMenuItem;
         private System.Windows.Forms.ImageList imageList16x16;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelNotificaton;
+        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelNotification;
         private System.Windows.Forms.Timer timerMain;
         private System.Windows.Forms.ToolStripMenuItem viewJobRunnerLogsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewServerLogsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemMessages;
         private System.Windows.Forms.SplitContainer splitContainer1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemToogleLogWindow;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemToggleLogWindow;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemLocations;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExit;

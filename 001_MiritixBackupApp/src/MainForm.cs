@@ -854,7 +854,7 @@ namespace Miritix.Backup.App
 
 
 
-        FbNotifier Notifer;
+        FbNotifier fbNotifier;
         
         /// <summary>
         /// Creates the notifier once but adds handlers on every call. Job events update the tree
@@ -862,14 +862,14 @@ namespace Miritix.Backup.App
         /// </summary>
         void EnableNotifyIcon()
         {
-            if (Notifer == null)
+            if (fbNotifier == null)
             {
-                Notifer = new FbNotifier(this);
+                fbNotifier = new FbNotifier(this);
             }
             
-            Notifer.OnErrorMessage += new FbNotifierMessageHandler(Notifer_OnErrorMessage);
+            fbNotifier.OnErrorMessage += new FbNotifierMessageHandler(fbNotifier_OnErrorMessage);
 
-            Notifer.OnJobStarted += new FbNotifierJobHandler(
+            fbNotifier.OnJobStarted += new FbNotifierJobHandler(
                 delegate(string jobId)
                 {
                     jobView.SetJobStatus(jobId, JobExecutionStatus.Running);
@@ -894,7 +894,7 @@ namespace Miritix.Backup.App
                 }
             );
 
-            Notifer.OnJobStopped += new FbNotifierJobHandler(
+            fbNotifier.OnJobStopped += new FbNotifierJobHandler(
                 delegate(string jobId)
                 {
                     jobView.SetJobStatus(jobId, JobExecutionStatus.Finished);
@@ -916,7 +916,7 @@ namespace Miritix.Backup.App
                 }
             );
             
-            Notifer.Start();
+            fbNotifier.Start();
         }
 
         /// <summary>
@@ -1015,15 +1015,15 @@ namespace Miritix.Backup.App
         /// Only reveals the error icon; the messages are read from the notifier when the icon is
         /// double-clicked.
         /// </summary>
-        private void Notifer_OnErrorMessage(string messageType, string message)
+        private void fbNotifier_OnErrorMessage(string messageType, string message)
         {
-            this.toolStripStatusLabelNotificaton.Visible = true;
+            this.toolStripStatusLabelNotification.Visible = true;
         }
         
         
         void DisableNotifyIcon()
         {
-            Notifer.Stop();            
+            fbNotifier.Stop();            
         }
 
         private void timerMain_Tick(object sender, EventArgs e)
@@ -1034,15 +1034,15 @@ namespace Miritix.Backup.App
         private void messagesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             MessageForm messageForm = new MessageForm();
-            messageForm.Messages = Notifer.Messages;
+            messageForm.Messages = fbNotifier.Messages;
             messageForm.ShowDialog(this);
         }
 
-        private void toolStripStatusLabelNotificaton_DoubleClick(object sender, EventArgs e)
+        private void toolStripStatusLabelNotification_DoubleClick(object sender, EventArgs e)
         {
-            this.toolStripStatusLabelNotificaton.Visible = false;
+            this.toolStripStatusLabelNotification.Visible = false;
             MessageForm messageForm = new MessageForm();
-            messageForm.Messages = Notifer.Messages;
+            messageForm.Messages = fbNotifier.Messages;
             // The double-click view shows only messages of the "NOTIFY_ERROR" type, while the
             // Tools menu view shows all of them.
             messageForm.MessageFilter = "NOTIFY_ERROR";
@@ -1099,7 +1099,7 @@ namespace Miritix.Backup.App
                 AppOptions.Appearance.ShowToolbarOnStart = this.toolStripMain.Visible;
                 OptionFactory.UpdateOption(AppOptions.Appearance);
             }
-            toolStripMenuItemToogleToolBar.Checked = AppOptions.Appearance.ShowToolbarOnStart;
+            toolStripMenuItemToggleToolBar.Checked = AppOptions.Appearance.ShowToolbarOnStart;
         }
 
         /// <summary>
@@ -1141,7 +1141,7 @@ namespace Miritix.Backup.App
                 AppOptions.Appearance.ShowLogWindowOnStart = !this.splitContainer1.Panel2Collapsed;
                 OptionFactory.UpdateOption(AppOptions.Appearance);
             }
-            toolStripMenuItemToogleLogWindow.Checked = AppOptions.Appearance.ShowLogWindowOnStart;
+            toolStripMenuItemToggleLogWindow.Checked = AppOptions.Appearance.ShowLogWindowOnStart;
         }
 
         private void statusBarToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1152,15 +1152,15 @@ namespace Miritix.Backup.App
                 AppOptions.Appearance.ShowStatusBarOnStart = this.statusStripMain.Visible;
                 OptionFactory.UpdateOption(AppOptions.Appearance);
             }
-            toolStripMenuItemToogleStatusBar.Checked = AppOptions.Appearance.ShowStatusBarOnStart;
+            toolStripMenuItemToggleStatusBar.Checked = AppOptions.Appearance.ShowStatusBarOnStart;
         }
 
 
         private void viewToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-           toolStripMenuItemToogleStatusBar.Checked = AppOptions.Appearance.ShowStatusBarOnStart;
-            toolStripMenuItemToogleToolBar.Checked = AppOptions.Appearance.ShowToolbarOnStart;
-            toolStripMenuItemToogleLogWindow.Checked = AppOptions.Appearance.ShowLogWindowOnStart;
+           toolStripMenuItemToggleStatusBar.Checked = AppOptions.Appearance.ShowStatusBarOnStart;
+            toolStripMenuItemToggleToolBar.Checked = AppOptions.Appearance.ShowToolbarOnStart;
+            toolStripMenuItemToggleLogWindow.Checked = AppOptions.Appearance.ShowLogWindowOnStart;
         
         }
 

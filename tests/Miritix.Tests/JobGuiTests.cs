@@ -334,15 +334,15 @@ namespace Miritix.Tests
                 }));
                 Assert.Equal(new[] { "columnName", "columnExecutionStatus" }, AppOptions.Appearance.JobViewVisibleColumnNames);
 
-                ToolStripItem statusBar = (ToolStripItem)Get(form, "toolStripMenuItemToogleStatusBar");
+                ToolStripItem statusBar = (ToolStripItem)Get(form, "toolStripMenuItemToggleStatusBar");
                 statusBar.PerformClick();
                 Assert.Contains("|False|", string.Join("|", Db.SlowSelectOne("select * from FB_OPTION_T where OPTION_ID = @p0", OptionFactory.APPEARANCE_OPTIONS).ItemArray));
                 statusBar.PerformClick();
 
-                ToolStripItem icon = (ToolStripItem)Get(form, "toolStripStatusLabelNotificaton");
+                ToolStripItem icon = (ToolStripItem)Get(form, "toolStripStatusLabelNotification");
                 Assert.True(CommandFactory.SendNotifyErrorRequest("job process failed"));
                 for (int i = 0; i < 400 && !icon.Available; i++, System.Threading.Thread.Sleep(25)) Application.DoEvents();
-                Answer(() => Do("toolStripStatusLabelNotificaton_DoubleClick", null, icon), On<MessageForm>(f =>
+                Answer(() => Do("toolStripStatusLabelNotification_DoubleClick", null, icon), On<MessageForm>(f =>
                 {
                     texts.AddRange(Find<ListView>(f).Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
                     Click(f, "Close");
