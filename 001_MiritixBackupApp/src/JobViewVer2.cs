@@ -147,13 +147,13 @@ namespace Miritix.Backup.App
                 }
                 else
                 {
-                    Job temp = FindJobById(job.ParentJobId);
-                    if (temp == null)
+                    Job parent = FindJobById(job.ParentJobId);
+                    if (parent == null)
                     {
                         throw new Exception("Internal error: unable to find parent. parent JobId=" + job.ParentJobId);
                     }
-                    temp.Add(job);
-                    temp.Sort();
+                    parent.Add(job);
+                    parent.Sort();
                 }
             }
             jobVirtualTree.UpdateRows();
@@ -715,48 +715,48 @@ namespace Miritix.Backup.App
                 Infralution.Controls.VirtualTree.Row row = rows[0];
                 if (row.Item is Job && e.Row.Item is Job)
                 {
-                    Job o = (Job)e.Row.Item;
-                    Job d = (Job)row.Item;
-                    if (o is JobGroup)
+                    Job dropJob = (Job)e.Row.Item;
+                    Job draggingJob = (Job)row.Item;
+                    if (dropJob is JobGroup)
                     {
                         if (e.DropLocation == Infralution.Controls.VirtualTree.RowDropLocation.OnRow)
                         {
                             // A root item is held in listData, so it is removed there; the new
                             // parent is set through Parent and ParentJobId, and UpdateJob stores
                             // the move.
-                            if (d.Parent == null)
+                            if (draggingJob.Parent == null)
                             {
-                                listData.Remove(d);
+                                listData.Remove(draggingJob);
                             }
 
-                            d.Parent = o;
-                            d.ParentJobId = (o).JobId;
-                            JobFactory.UpdateJob(d);
+                            draggingJob.Parent = dropJob;
+                            draggingJob.ParentJobId = dropJob.JobId;
+                            JobFactory.UpdateJob(draggingJob);
                         }
                         else if (e.DropLocation == Infralution.Controls.VirtualTree.RowDropLocation.AboveRow
                             || e.DropLocation == Infralution.Controls.VirtualTree.RowDropLocation.BelowRow)
                         {
-                            if (d.Parent == null)
+                            if (draggingJob.Parent == null)
                             {
-                                listData.Remove(d);
+                                listData.Remove(draggingJob);
                             }
 
-                            d.Parent = o.Parent;
-                            if (o.Parent != null)
+                            draggingJob.Parent = dropJob.Parent;
+                            if (dropJob.Parent != null)
                             {
-                                d.ParentJobId = (o.Parent).JobId;
-                                d.Parent = o.Parent;
+                                draggingJob.ParentJobId = dropJob.Parent.JobId;
+                                draggingJob.Parent = dropJob.Parent;
                             }
                             else //we are going to insert it between root jobs
                             {
                                 // The item is appended to the end of listData, whatever root row
                                 // it was dropped next to.
-                                d.ParentJobId = null;
-                                d.Parent = null;
-                                listData.Add(d);
+                                draggingJob.ParentJobId = null;
+                                draggingJob.Parent = null;
+                                listData.Add(draggingJob);
                             }
 
-                            JobFactory.UpdateJob(d);
+                            JobFactory.UpdateJob(draggingJob);
                         }
                         else
                         {
@@ -772,23 +772,23 @@ namespace Miritix.Backup.App
                         else if (e.DropLocation == Infralution.Controls.VirtualTree.RowDropLocation.AboveRow
                             || e.DropLocation == Infralution.Controls.VirtualTree.RowDropLocation.BelowRow)
                         {
-                            if (d.Parent == null)
+                            if (draggingJob.Parent == null)
                             {
-                                listData.Remove(d);
+                                listData.Remove(draggingJob);
                             }
 
-                            d.Parent = o.Parent;
-                            if (o.Parent != null)
+                            draggingJob.Parent = dropJob.Parent;
+                            if (dropJob.Parent != null)
                             {
-                                d.ParentJobId = (o.Parent).JobId;
+                                draggingJob.ParentJobId = dropJob.Parent.JobId;
                             }
                             else
                             {
-                                listData.Add(d);
-                                d.ParentJobId = null;
+                                listData.Add(draggingJob);
+                                draggingJob.ParentJobId = null;
                             }
 
-                            JobFactory.UpdateJob(d);
+                            JobFactory.UpdateJob(draggingJob);
                         }
                         else
                         {
@@ -807,18 +807,18 @@ namespace Miritix.Backup.App
                 Infralution.Controls.VirtualTree.Row row = rows[0];
                 if (row.Item is Job && e.Row.Item is Job)
                 {
-                    Job o = (Job)e.Row.Item;
-                    Job d = (Job)row.Item;
+                    Job dropJob = (Job)e.Row.Item;
+                    Job draggingJob = (Job)row.Item;
 
                     // A row cannot be dropped onto itself or onto anything inside it. Folders accept
                     // drops on the row or above it, plain jobs only above, so the OnRow throw in
                     // RowDrop is not reached for plain jobs.
-                    Job ancestor = o.Parent;
-                    while (ancestor != null && !Object.ReferenceEquals(d, ancestor))
+                    Job ancestor = dropJob.Parent;
+                    while (ancestor != null && !Object.ReferenceEquals(draggingJob, ancestor))
                     {
                         ancestor = ancestor.Parent;
                     }
-                    if (Object.ReferenceEquals(d, o))
+                    if (Object.ReferenceEquals(draggingJob, dropJob))
                     {
                         e.AllowedDropLocations = 0;
                     }
@@ -826,7 +826,7 @@ namespace Miritix.Backup.App
                     {
                         e.AllowedDropLocations = 0;
                     }
-                    else if (o.IsJobGroup)
+                    else if (dropJob.IsJobGroup)
                     {
                         e.AllowedDropLocations = Infralution.Controls.VirtualTree.RowDropLocation.OnRow | Infralution.Controls.VirtualTree.RowDropLocation.AboveRow;
                     }

@@ -162,11 +162,11 @@ namespace Miritix.Backup.App {
 
         private void locationExplorerView_SelectedItemChanged(object sender, EventArgs e) {
             Item item = this.locationExplorerView.SelectedItem;
-            bool test = (item != null);
+            bool hasItem = (item != null);
             // The button is only written when its state actually changes, avoiding a repaint on
             // every selection event.
-            if (toolStripButtonDelete.Enabled != test)
-                toolStripButtonDelete.Enabled = test;
+            if (toolStripButtonDelete.Enabled != hasItem)
+                toolStripButtonDelete.Enabled = hasItem;
         }
 
         private void btnOk_Click(object sender, EventArgs e) {

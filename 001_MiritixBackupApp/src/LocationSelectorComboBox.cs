@@ -220,11 +220,11 @@ namespace Miritix.Backup.App
             }
             else
             {
-                Location fi = (Location)item;
+                Location location = (Location)item;
 
                 Rectangle rect = e.Bounds;
 
-                Image img = fi.LocationImage;
+                Image img = location.LocationImage;
                 bool hasImg = img != null;
                 Rectangle imgrect = e.Bounds;
                 if (hasImg)
@@ -237,7 +237,7 @@ namespace Miritix.Backup.App
                     g.DrawImageUnscaled(img, imgrect);
                 }
 
-                SizeF captionsize = g.MeasureString(fi.Name, this.comboBox.Font);
+                SizeF captionsize = g.MeasureString(location.Name, this.comboBox.Font);
                 Rectangle captionrect = rect;
                 // Without an image the caption keeps the row's top-left corner. With one, it is
                 // centred vertically and starts 2 pixels right of the image.
@@ -264,13 +264,13 @@ namespace Miritix.Backup.App
 
                 using (SolidBrush brush = new SolidBrush(captionColor))
                 {
-                    g.DrawString(fi.Name, this.comboBox.Font, brush,
+                    g.DrawString(location.Name, this.comboBox.Font, brush,
                         captionrect, StringFormat.GenericTypographic);
                 }
 
                 // The location type is shown in brackets and right-aligned: it starts at the row's
                 // right edge minus its measured width.
-                string caption2 = string.Format("({0})", EnumerationUtil.EnumToDisplayText(typeof(LocationType), fi.LocationType));
+                string caption2 = string.Format("({0})", EnumerationUtil.EnumToDisplayText(typeof(LocationType), location.LocationType));
                 Rectangle r2 = e.Bounds; r2.Width = r2.Width - (int)captionsize.Width - 1;
                 SizeF size2 = g.MeasureString(caption2, this.comboBox.Font, r2.Width, StringFormat.GenericDefault);
                 

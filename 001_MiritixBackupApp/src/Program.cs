@@ -21,13 +21,13 @@ namespace Miritix.Backup.App
             //Use named Mutex to as guard to determine the number of instances of the application
             //-------------------------------------------------------
             Mutex applicationMutex;
-            bool initiallyOwned = false;
+            bool createdNew = false;
             // The mutex name is shared by every process in the session. Only the process that
             // creates the mutex owns it; any later start finds it already held.
-            applicationMutex = new Mutex(true, "Miritix Backup Mutex", out initiallyOwned);
+            applicationMutex = new Mutex(true, "Miritix Backup Mutex", out createdNew);
             // Returns before the try block, so a second instance never releases a mutex it does
             // not own.
-            if (!initiallyOwned)
+            if (!createdNew)
             {
                 string alert = "Another instance of Miritix Backup is still running.";
                 MessageBox.Show(alert, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
