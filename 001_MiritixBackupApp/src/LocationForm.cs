@@ -114,9 +114,8 @@ namespace Miritix.Backup.App
         /// Static so other forms can open the editor for a location. The page and titles are chosen
         /// by LocationType; any other type throws before a dialog opens or a transaction begins.
         /// </summary>
-        static public bool ModifyProc(Form parent, Location o)
+        static public bool ModifyProc(Form parent, Location data)
         {
-            Location data = (Location)o;
             BaseLocationPage locationPage = null;
             string stepDescription = "";
             string stepTitle = "";
