@@ -820,11 +820,11 @@ namespace Miritix.Backup.App
                     }
                     if (Object.ReferenceEquals(draggingJob, dropJob))
                     {
-                        e.AllowedDropLocations = 0;
+                        e.AllowedDropLocations = Infralution.Controls.VirtualTree.RowDropLocation.None;
                     }
                     else if (ancestor != null)
                     {
-                        e.AllowedDropLocations = 0;
+                        e.AllowedDropLocations = Infralution.Controls.VirtualTree.RowDropLocation.None;
                     }
                     else if (dropJob.IsJobGroup)
                     {
@@ -837,12 +837,12 @@ namespace Miritix.Backup.App
                 }
                 else
                 {
-                    e.AllowedDropLocations = 0;
+                    e.AllowedDropLocations = Infralution.Controls.VirtualTree.RowDropLocation.None;
                 }
             }
             else
             {
-                e.AllowedDropLocations = 0;
+                e.AllowedDropLocations = Infralution.Controls.VirtualTree.RowDropLocation.None;
             }
         }
 
