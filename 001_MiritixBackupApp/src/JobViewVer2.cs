@@ -623,18 +623,18 @@ namespace Miritix.Backup.App
             {
                 if (temp is Job && !(temp is JobGroup))
                 {
-                    Job d = (Job)temp;
-                    if (d.JobId.Equals(jobId))
+                    Job job = (Job)temp;
+                    if (job.JobId.Equals(jobId))
                     {
-                        return d;
+                        return job;
                     }
                 }
                 else if (temp is JobGroup)
                 {
-                    Job d = FindJob((JobGroup)temp, jobId);
-                    if (d != null)
+                    Job job = FindJob((JobGroup)temp, jobId);
+                    if (job != null)
                     {
-                        return d;
+                        return job;
                     }
                 }
             }
@@ -661,10 +661,10 @@ namespace Miritix.Backup.App
             {
                 foreach (Job child in start.Childs)
                 {
-                    Job d = FindJob(child, jobId);
-                    if (d != null)
+                    Job job = FindJob(child, jobId);
+                    if (job != null)
                     {
-                        return d;
+                        return job;
                     }
                 }
             }

@@ -176,8 +176,8 @@ namespace Miritix.Backup.App
         {
             using (NewLocationWizard wizard = new NewLocationWizard())
             {
-                SelectLocationTypePage page1 = new SelectLocationTypePage();
-                wizard.AddStep(Locations.SELECT_LOCATION_TYPE_PAGE, page1);
+                SelectLocationTypePage selectLocationTypePage = new SelectLocationTypePage();
+                wizard.AddStep(Locations.SELECT_LOCATION_TYPE_PAGE, selectLocationTypePage);
 
                 if (wizard.ShowDialog(this.ParentForm) == DialogResult.OK)
                 {
@@ -270,30 +270,30 @@ namespace Miritix.Backup.App
 
                 // The location type is shown in brackets and right-aligned: it starts at the row's
                 // right edge minus its measured width.
-                string caption2 = string.Format("({0})", EnumerationUtil.EnumToDisplayText(typeof(LocationType), location.LocationType));
-                Rectangle r2 = e.Bounds; r2.Width = r2.Width - (int)captionsize.Width - 1;
-                SizeF size2 = g.MeasureString(caption2, this.comboBox.Font, r2.Width, StringFormat.GenericDefault);
+                string typeCaption = string.Format("({0})", EnumerationUtil.EnumToDisplayText(typeof(LocationType), location.LocationType));
+                Rectangle typeRect = e.Bounds; typeRect.Width = typeRect.Width - (int)captionsize.Width - 1;
+                SizeF typeCaptionSize = g.MeasureString(typeCaption, this.comboBox.Font, typeRect.Width, StringFormat.GenericDefault);
                 
-                Color captionColor2;
+                Color typeCaptionColor;
                 if ((e.State & DrawItemState.Disabled) == DrawItemState.Disabled)
                 {
-                    captionColor2 = Color.DarkGray;
+                    typeCaptionColor = Color.DarkGray;
                 }
                 else if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
-                    captionColor2 = Color.White;
+                    typeCaptionColor = Color.White;
                 }
                 else
                 {
-                    captionColor2 = Color.DarkGray;
+                    typeCaptionColor = Color.DarkGray;
                 }
 
                 PointF pt = new PointF();
-                pt.X = e.Bounds.Right - size2.Width;
+                pt.X = e.Bounds.Right - typeCaptionSize.Width;
                 pt.Y = captionrect.Y;
-                using (SolidBrush brush = new SolidBrush(captionColor2))
+                using (SolidBrush brush = new SolidBrush(typeCaptionColor))
                 {
-                    g.DrawString(caption2, this.comboBox.Font, brush, pt, StringFormat.GenericDefault);
+                    g.DrawString(typeCaption, this.comboBox.Font, brush, pt, StringFormat.GenericDefault);
                 }
             }
 

@@ -294,27 +294,27 @@ namespace Miritix.Backup.App
         /// </summary>
         private void toolStripButtonNew_Click(object sender, EventArgs e)
         {
-            RenameForm RenameForm = new RenameForm();
-            RenameForm.TextTitle = "New Bucket name";
-            RenameForm.Text = "Add a new bucket";
-            RenameForm.Width = 400;
-            RenameForm.Height = 160;
-            RenameForm.CheckBoxVisible = true;
-            RenameForm.CheckBoxTitle = "Don't Prefix Bucket Name";
-            RenameForm.CheckBoxVisible = true;
+            RenameForm renameForm = new RenameForm();
+            renameForm.TextTitle = "New Bucket name";
+            renameForm.Text = "Add a new bucket";
+            renameForm.Width = 400;
+            renameForm.Height = 160;
+            renameForm.CheckBoxVisible = true;
+            renameForm.CheckBoxTitle = "Don't Prefix Bucket Name";
+            renameForm.CheckBoxVisible = true;
 
-            if (RenameForm.ShowDialog(this) == DialogResult.OK)
+            if (renameForm.ShowDialog(this) == DialogResult.OK)
             {
                 String bucketName = "";
-                if (RenameForm.CheckBoxChecked == true)
+                if (renameForm.CheckBoxChecked == true)
                 {
-                    bucketName = RenameForm.TextValue;
+                    bucketName = renameForm.TextValue;
                 }
                 else
                 {
                     // Unless the box is checked, the name is prefixed with the access key and a
                     // hyphen, e.g. key "ABC" and name "photos" give bucket "ABC-photos".
-                    bucketName = AccessKeyID + "-" + RenameForm.TextValue;
+                    bucketName = AccessKeyID + "-" + renameForm.TextValue;
                 }
 
                 // Add the bucket over on S3.
