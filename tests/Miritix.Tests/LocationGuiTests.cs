@@ -198,6 +198,7 @@ namespace Miritix.Tests
             for (int i = 0; i < folders.Length; i++)
             {
                 folders[i] = LocationFactory.CreateNewLocation(LocationType.LocationGroup);
+                folders[i].CustomizedName = "Nested " + i;
                 folders[i].ParentLocationId = i == 0 ? null : folders[i - 1].LocationId;
                 LocationFactory.AddLocation(folders[i]);
             }
