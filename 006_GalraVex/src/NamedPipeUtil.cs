@@ -40,7 +40,7 @@ namespace GalraVex
         /// </summary>
         public NamedPipeUtilRequestHandler HandleRequestProc = null;
 
-        public event NamedPipeUtilAfterRequestHandledHandler AfterRequestHanlded;
+        public event NamedPipeUtilAfterRequestHandledHandler AfterRequestHandled;
 
         //
         //  Default request handler
@@ -371,13 +371,13 @@ namespace GalraVex
 
             // Raised on this worker thread after the handle is closed, only for requests that
             // reached HandleRequestProc.
-            if ( bRequestHandled && (AfterRequestHanlded != null) )
+            if ( bRequestHandled && (AfterRequestHandled != null) )
             {
                 /*
                  * this event handler is to allow GUI to refresh, to make unit-test of NamedPipe possible
                  */
 
-                AfterRequestHanlded(rawRequest);
+                AfterRequestHandled(rawRequest);
             }
         }
 

@@ -51,7 +51,7 @@ namespace Miritix.Backup.Core.Servers
             //start serverpipe server
             ServerPipeUtil = new NamedPipeUtil("FbServerPipe", NamedPipeUtilRole.Server);
             ServerPipeUtil.HandleRequestProc = HandleRequest;
-            ServerPipeUtil.AfterRequestHanlded += new NamedPipeUtilAfterRequestHandledHandler(ServerPipeUtil_AfterRequestHandled);
+            ServerPipeUtil.AfterRequestHandled += new NamedPipeUtilAfterRequestHandledHandler(ServerPipeUtil_AfterRequestHandled);
             ServerPipeUtil.Start();
 
             //start scheduler
