@@ -28,11 +28,11 @@ namespace GalraVex
 
         }
 
-        public BaseFolderMessageQueueUtil(string folderPathaname, Control eventReceiverControl)
+        public BaseFolderMessageQueueUtil(string folderPathname, Control eventReceiverControl)
         {
             EventReceiverControl = eventReceiverControl;
 
-            FolderPathname = folderPathaname;
+            FolderPathname = folderPathname;
 
             if (Directory.Exists(FolderPathname) == false)
             {
@@ -40,7 +40,7 @@ namespace GalraVex
             }
 
             Watcher = new FileSystemWatcher();
-            Watcher.Path = folderPathaname;
+            Watcher.Path = folderPathname;
             // With only FileName watched, files appearing, disappearing or being renamed are
             // reported, but content writes to an existing file are not.
             Watcher.NotifyFilter = NotifyFilters.FileName;

@@ -20,8 +20,8 @@ namespace GalraVex
 
         }
 
-        public FolderLockUtil(string folderPathaname, Control eventReceiverControl) :
-            base(folderPathaname, eventReceiverControl)
+        public FolderLockUtil(string folderPathname, Control eventReceiverControl) :
+            base(folderPathname, eventReceiverControl)
         {
             // Lock events are relayed from the base message events.
             OnMessageArrived += new FolderQueueMessageHandler(FolderLockUtil_OnMessageArrived);

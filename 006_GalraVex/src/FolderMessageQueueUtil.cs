@@ -14,8 +14,8 @@ namespace GalraVex
         {
         }
 
-        public FolderMessageQueueUtil(string folderPathaname, Control eventReceiverControl)
-            : base(folderPathaname, eventReceiverControl)
+        public FolderMessageQueueUtil(string folderPathname, Control eventReceiverControl)
+            : base(folderPathname, eventReceiverControl)
         {
         }
 

@@ -249,14 +249,14 @@ namespace GalraVex
                             // handle closed and a new instance created.
                             if (lastError == NamedPipeNative.ERROR_PIPE_CONNECTED)
                             {
-                                NamedPipeUtilClienttHandler handlerRunSerever 
-                                    = new NamedPipeUtilClienttHandler( () => { ServClientInstance(handleServerPipe); } );
+                                NamedPipeUtilClientHandler handlerServeClient 
+                                    = new NamedPipeUtilClientHandler( () => { ServeClientInstance(handleServerPipe); } );
 
                                 bListening = false;
 
                                 // Each connection is served on its own thread, so the listener can
                                 // create the next instance straight away.
-                                Thread client = new Thread(handlerRunSerever.Invoke);
+                                Thread client = new Thread(handlerServeClient.Invoke);
                                 client.Start();
 
                                 break;
@@ -293,7 +293,7 @@ namespace GalraVex
         /// Serves exactly one request per connection: read, reply, then flush, disconnect and close
         /// the handle.
         /// </summary>
-        void ServClientInstance(System.IntPtr handle)
+        void ServeClientInstance(System.IntPtr handle)
         {
             byte[] iBuffer = new byte[DEFAULT_BUFFER_SIZE];
             uint iLength;

@@ -3,7 +3,7 @@ using System.Security.Principal;
 
 namespace GalraVex
 {
-	internal delegate void NamedPipeUtilClienttHandler();
+	internal delegate void NamedPipeUtilClientHandler();
 	public delegate string NamedPipeUtilRequestHandler(string rawRequest);
 	public delegate void NamedPipeUtilAfterRequestHandledHandler(string rawRequest);
 	/// <summary>
