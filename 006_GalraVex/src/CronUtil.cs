@@ -183,24 +183,24 @@ namespace GalraVex
 			}
 			else {
 				string[] ss = partsString.Split(new char[]{','}, StringSplitOptions.RemoveEmptyEntries);
-				foreach(string s1 in ss) {
-					if(!s1.Contains("-")) {
-						int s11 = Convert.ToInt32(s1);
-						if(s11 < validMin || s11 > validMax) throw new Exception(string.Format("Invalidate Format: {0} in {1}", s1, partsString));
+				foreach(string item in ss) {
+					if(!item.Contains("-")) {
+						int value = Convert.ToInt32(item);
+						if(value < validMin || value > validMax) throw new Exception(string.Format("Invalidate Format: {0} in {1}", item, partsString));
 						// A single value must lie in validMin..validMax, so the index always fits
 						// the array.
-						vv[s11] = true;
+						vv[value] = true;
 					}
 					else {
-						string[] s12 = s1.Split(new char[]{'-'}, StringSplitOptions.RemoveEmptyEntries);
-						if(s12.Length != 2) throw new Exception(string.Format("Invalidate Format: {0} in {1}", s1, partsString));
-						int i1 = Convert.ToInt32(s12[0]);
-						int i2 = Convert.ToInt32(s12[1]);
-						if(i1 < validMin || i1 > validMax) throw new Exception(string.Format("Invalidate Format: {0} in {1}", s1, partsString));
-						if(i2 < validMin || i2 > validMax) throw new Exception(string.Format("Invalidate Format: {0} in {1}", s1, partsString));
+						string[] range = item.Split(new char[]{'-'}, StringSplitOptions.RemoveEmptyEntries);
+						if(range.Length != 2) throw new Exception(string.Format("Invalidate Format: {0} in {1}", item, partsString));
+						int first = Convert.ToInt32(range[0]);
+						int last = Convert.ToInt32(range[1]);
+						if(first < validMin || first > validMax) throw new Exception(string.Format("Invalidate Format: {0} in {1}", item, partsString));
+						if(last < validMin || last > validMax) throw new Exception(string.Format("Invalidate Format: {0} in {1}", item, partsString));
 						// A range must rise strictly, so "5-5" is rejected and "22-2" cannot wrap.
-						if(i2 <= i1) throw new Exception(string.Format("Invalidate Format: {0} in {1}", s1, partsString));
-						for(int i=i1;i<=i2;i++) {
+						if(last <= first) throw new Exception(string.Format("Invalidate Format: {0} in {1}", item, partsString));
+						for(int i=first;i<=last;i++) {
 							vv[i] = true;
 						}
 					}
@@ -259,15 +259,15 @@ namespace GalraVex
 			//Sort all schedules
 			vc.Sort();
 			//Get only the desired number of schedules
-			List<DateTime> ss1 = new List<DateTime>();
+			List<DateTime> result = new List<DateTime>();
 			int j = 0;
 			foreach(DateTime t in vc) {
 				if(j >= schedulesToGet) break;
-				ss1.Add(t);
+				result.Add(t);
 				j++;
 			}
 			//Return
-			return ss1.ToArray();
+			return result.ToArray();
 		}
 		/// <summary>
 		/// Tries windows of growing length and reports the first one that contains any run. Each
