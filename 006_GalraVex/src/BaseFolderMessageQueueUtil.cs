@@ -76,9 +76,8 @@ namespace GalraVex
                 }
                 catch (WaitHandleCannotBeOpenedException)
                 {
-                    string msg = "Mutex not created yet, waiting 100ms...";
                     Thread.Sleep(100);
-                    Log.Warning(msg);
+                    Log.Warning("Mutex not created yet, waiting 100ms...");
                 }
             }
 
@@ -88,9 +87,7 @@ namespace GalraVex
                 // is skipped.
                 if (File.Exists(args.FullPath) == true)
                 {
-                    String msg = "FolderMessageQueueUtil: Received Watcher Deleted Event, but file still exists. Command Aborted. Filename: " + args.FullPath;
-
-                    Log.Error(msg);
+                    Log.Error("FolderMessageQueueUtil: Received Watcher Deleted Event, but file still exists. Command Aborted. Filename: " + args.FullPath);
 
                     return;
                 }
@@ -117,8 +114,7 @@ namespace GalraVex
 
             if (!b)
             {
-                string msg = "waiting mutex in Watcher_Created";
-                Log.Debug(msg);
+                Log.Debug("waiting mutex in Watcher_Created");
 
                 mutex.WaitOne();
             }
@@ -129,9 +125,7 @@ namespace GalraVex
                 // OnMessageArrived is not raised.
                 if ( File.Exists(args.FullPath) == false )
                 {
-                    String msg = "FolderMessageQueueUtil: Received Watcher Created Event, but file not exists. Filename: " + args.FullPath;
-
-                    Log.Error(msg);
+                    Log.Error("FolderMessageQueueUtil: Received Watcher Created Event, but file not exists. Filename: " + args.FullPath);
 
                     return;
                 }
@@ -155,8 +149,7 @@ namespace GalraVex
 
             if (!b)
             {
-                string msg = "waiting mutex in Watcher_Changed";
-                Log.Debug(msg);
+                Log.Debug("waiting mutex in Watcher_Changed");
 
                 mutex.WaitOne();
             }
@@ -165,9 +158,7 @@ namespace GalraVex
             {
                 if (File.Exists(args.FullPath) == false)
                 {
-                    String msg = "FolderMessageQueueUtil: Received Watcher Changed Event, but file not exists. Filename: " + args.FullPath;
-
-                    Log.Error(msg);
+                    Log.Error("FolderMessageQueueUtil: Received Watcher Changed Event, but file not exists. Filename: " + args.FullPath);
 
                     return;
                 }
@@ -195,8 +186,7 @@ namespace GalraVex
 
         protected void DeleteMessageFile(String name)
         {
-            string fullFilename = makeFilename(name);
-            File.Delete(fullFilename);
+            File.Delete(makeFilename(name));
         }
 
         /// <summary>

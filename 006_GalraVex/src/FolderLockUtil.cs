@@ -78,9 +78,7 @@ namespace GalraVex
         /// </summary>
         public bool IsLocked(String name )
         {
-            String filename = makeFilename(name);
-
-            return File.Exists(filename);
+            return File.Exists(makeFilename(name));
         }
     }
 }

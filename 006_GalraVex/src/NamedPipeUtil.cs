@@ -263,9 +263,7 @@ namespace GalraVex
                             }
                             else if ( lastError != NamedPipeNative.ERROR_PIPE_LISTENING )
                             {
-                                string s = "[NamedPipeUtil][RunServer] " + LastErrorMessage(lastError);
-
-                                Log.Error(s);
+                                Log.Error("[NamedPipeUtil][RunServer] " + LastErrorMessage(lastError));
 
                                 NamedPipeNative.CloseHandle(handleServerPipe);
                                 bListening = false;
@@ -352,9 +350,7 @@ namespace GalraVex
                 }
                 else
                 {
-                    string s = "[NamedPipeUtil] ReadFile success but bytesRead = 0. [STUDY]";
-
-                    Log.Error(s);
+                    Log.Error("[NamedPipeUtil] ReadFile success but bytesRead = 0. [STUDY]");
                 }
             }
             else

@@ -63,9 +63,7 @@ namespace GalraVex
             }
 
 
-            string s = $"Unable to genrate CallStack for depth={depth}. Total Frames={ar_sf.Length}.";
-
-            return s;
+            return $"Unable to genrate CallStack for depth={depth}. Total Frames={ar_sf.Length}.";
         }
 
     }

@@ -80,9 +80,7 @@ namespace GalraVex
             TransactionableData cloned = (TransactionableData)ci.Invoke(null);
 
 
-            DataRowUtil rowUtil = Util.Copy();
-
-            cloned.ReplaceDataWith(rowUtil);
+            cloned.ReplaceDataWith(Util.Copy());
 
             return cloned;
         }

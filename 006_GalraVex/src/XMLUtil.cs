@@ -21,9 +21,7 @@ namespace GalraVex
 
             if (nodeList != null && nodeList.Count > 0)
             {
-                XmlNode node = nodeList.Item(0);
-
-                return node.InnerText;
+                return nodeList.Item(0).InnerText;
             }
 
             return null;
