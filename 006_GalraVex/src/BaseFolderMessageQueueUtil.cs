@@ -59,20 +59,20 @@ namespace GalraVex
         private void Watcher_Deleted(object sender, FileSystemEventArgs args)
         {
             Mutex mutex = null;
-            bool b = false;
+            bool acquired = false;
             int tries = 0;
 
             //
             //  in case FolderLock is used, and Lock() is called just 1ms before Unlock(),
             //  wait for the name to exist until timeout
-            while (!b)
+            while (!acquired)
             {
                 try
                 {
                     mutex = (++tries <= 10) ? Mutex.OpenExisting(args.Name) : new Mutex(false, args.Name);
                     mutex.WaitOne();
 
-                    b = true;
+                    acquired = true;
                 }
                 catch (WaitHandleCannotBeOpenedException)
                 {
@@ -103,16 +103,16 @@ namespace GalraVex
         }
 
         /// <summary>
-        /// Mutex(true, ...) gives ownership only when this call created the name. When b is false,
+        /// Mutex(true, ...) gives ownership only when this call created the name. When createdNew is false,
         /// WaitOne blocks until the current holder releases it. Release happens in finally so a
         /// throw cannot leave other handlers for the name waiting.
         /// </summary>
         private void Watcher_Created(object sender, FileSystemEventArgs args)
         {
-            bool b = false;
-            Mutex mutex = new Mutex(true, args.Name, out b);
+            bool createdNew = false;
+            Mutex mutex = new Mutex(true, args.Name, out createdNew);
 
-            if (!b)
+            if (!createdNew)
             {
                 Log.Debug("waiting mutex in Watcher_Created");
 
@@ -144,10 +144,10 @@ namespace GalraVex
         /// </summary>
         private void Watcher_Changed(object sender, FileSystemEventArgs args)
         {
-            bool b = false;
-            Mutex mutex = new Mutex(true, args.Name, out b);
+            bool createdNew = false;
+            Mutex mutex = new Mutex(true, args.Name, out createdNew);
 
-            if (!b)
+            if (!createdNew)
             {
                 Log.Debug("waiting mutex in Watcher_Changed");
 
