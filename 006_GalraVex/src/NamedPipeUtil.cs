@@ -326,9 +326,9 @@ namespace GalraVex
                         bStopFlag = true;
 
                         byte[] oBuffer = Encoding.UTF8.GetBytes(COMMAND_SUCCESS);
-                        uint oBufferRead;
+                        uint oBufferWritten;
 
-                        if (NamedPipeNative.WriteFile(handle, oBuffer, (uint)oBuffer.Length, out oBufferRead, 0) == false)
+                        if (NamedPipeNative.WriteFile(handle, oBuffer, (uint)oBuffer.Length, out oBufferWritten, 0) == false)
                         {
                             Log.Error(LastErrorMessage(NamedPipeNative.GetLastError()));
                         }
@@ -340,9 +340,9 @@ namespace GalraVex
                         bRequestHandled = true;
 
                         byte[] oBuffer = Encoding.UTF8.GetBytes(sResp);
-                        uint oBufferRead;
+                        uint oBufferWritten;
 
-                        if (NamedPipeNative.WriteFile(handle, oBuffer, (uint)oBuffer.Length, out oBufferRead, 0) == false)
+                        if (NamedPipeNative.WriteFile(handle, oBuffer, (uint)oBuffer.Length, out oBufferWritten, 0) == false)
                         {
                             Log.Error(LastErrorMessage(NamedPipeNative.GetLastError()));
                         }
