@@ -83,8 +83,8 @@ namespace GalraVex
 				// just past the minute boundary. At 10:15:20.300 this gives (60-20-1)*1000+300 =
 				// 39300 ms, then 40300 ms with the extra second. Adding the milliseconds rather
 				// than subtracting them overshoots by up to two seconds.
-				int iSeconds = (60 - dtNow.Second - 1) * 1000 + dtNow.Millisecond;
-				Thread.Sleep(iSeconds + 1000);
+				int iMilliseconds = (60 - dtNow.Second - 1) * 1000 + dtNow.Millisecond;
+				Thread.Sleep(iMilliseconds + 1000);
 				Log.Debug("Sheduler is checking scheduls...");
 				DoCheckSchedules(DateTime.Now);
 				Log.Debug("Schedules checked..");
