@@ -44,7 +44,7 @@ namespace Miritix.Backup.App
 
 		private Panel panelFilterByDate;
 
-		private RadioButton radioButtonFitlerByDateBefore;
+		private RadioButton radioButtonFilterByDateBefore;
 
 		private RadioButton radioButtonFilterByAfter;
 
@@ -60,15 +60,15 @@ namespace Miritix.Backup.App
 
 		private CheckBox checkBoxFilterByAttributeArchived;
 
-		private CheckBox checkBoxFitlerByAttributeHidden;
+		private CheckBox checkBoxFilterByAttributeHidden;
 
 		private GroupBox groupBoxFilterByName;
 
 		private CheckBox checkBoxFilterByName;
 
-		private GroupBox groupBoxAlgogrium;
+		private GroupBox groupBoxAlgorithm;
 
-		private RadioButton radioBtnWillcards;
+		private RadioButton radioBtnWildcards;
 
 		private RadioButton radioBtnRegExp;
 
@@ -80,7 +80,7 @@ namespace Miritix.Backup.App
 
 		private RadioButton radioBtnExcludeFilter;
 
-		private RadioButton radioBtnIncludeFitler;
+		private RadioButton radioBtnIncludeFilter;
 
 		private GroupBox groupBoxDescription;
 
@@ -98,11 +98,11 @@ namespace Miritix.Backup.App
 
 		private Label labelFilterName;
 
-		private CheckBox checkBoxCustomizedFiterName;
+		private CheckBox checkBoxCustomizedFilterName;
 
 		private CheckBox checkBoxFilterByAttributeSparseFile;
 
-		private CheckBox checkBoxFilterByAttributeEncrpted;
+		private CheckBox checkBoxFilterByAttributeEncrypted;
 
 		private CheckBox checkBoxFilterByAttributeReparse;
 
@@ -146,14 +146,14 @@ namespace Miritix.Backup.App
 			this.groupBoxFilterByDate = new System.Windows.Forms.GroupBox();
 			this.dateTimePickerFilterByDateAfter = new System.Windows.Forms.DateTimePicker();
 			this.panelFilterByDate = new System.Windows.Forms.Panel();
-			this.radioButtonFitlerByDateBefore = new System.Windows.Forms.RadioButton();
+			this.radioButtonFilterByDateBefore = new System.Windows.Forms.RadioButton();
 			this.radioButtonFilterByAfter = new System.Windows.Forms.RadioButton();
 			this.dateTimePickerFilterByDateBefore = new System.Windows.Forms.DateTimePicker();
 			this.checkBoxFilterByDate = new System.Windows.Forms.CheckBox();
 			this.groupBoxFilterByAttribute = new System.Windows.Forms.GroupBox();
 			this.checkBoxFilterByAttributeReparse = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeSparseFile = new System.Windows.Forms.CheckBox();
-			this.checkBoxFilterByAttributeEncrpted = new System.Windows.Forms.CheckBox();
+			this.checkBoxFilterByAttributeEncrypted = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeReadOnly = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeNotIndexed = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeOffline = new System.Windows.Forms.CheckBox();
@@ -162,21 +162,21 @@ namespace Miritix.Backup.App
 			this.checkBoxFilterAttribute = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeSystem = new System.Windows.Forms.CheckBox();
 			this.checkBoxFilterByAttributeArchived = new System.Windows.Forms.CheckBox();
-			this.checkBoxFitlerByAttributeHidden = new System.Windows.Forms.CheckBox();
+			this.checkBoxFilterByAttributeHidden = new System.Windows.Forms.CheckBox();
 			this.groupBoxFilterByName = new System.Windows.Forms.GroupBox();
 			this.checkBoxFilterByName = new System.Windows.Forms.CheckBox();
-			this.groupBoxAlgogrium = new System.Windows.Forms.GroupBox();
-			this.radioBtnWillcards = new System.Windows.Forms.RadioButton();
+			this.groupBoxAlgorithm = new System.Windows.Forms.GroupBox();
+			this.radioBtnWildcards = new System.Windows.Forms.RadioButton();
 			this.radioBtnRegExp = new System.Windows.Forms.RadioButton();
 			this.checkBoxFilterByNameCase = new System.Windows.Forms.CheckBox();
 			this.textBoxFilterByName = new System.Windows.Forms.TextBox();
 			this.groupBoxFilterType = new System.Windows.Forms.GroupBox();
 			this.radioBtnExcludeFilter = new System.Windows.Forms.RadioButton();
-			this.radioBtnIncludeFitler = new System.Windows.Forms.RadioButton();
+			this.radioBtnIncludeFilter = new System.Windows.Forms.RadioButton();
 			this.groupBoxDescription = new System.Windows.Forms.GroupBox();
 			this.labelDescription = new System.Windows.Forms.Label();
 			this.labelFilterName = new System.Windows.Forms.Label();
-			this.checkBoxCustomizedFiterName = new System.Windows.Forms.CheckBox();
+			this.checkBoxCustomizedFilterName = new System.Windows.Forms.CheckBox();
 			this.textBoxFilterName = new System.Windows.Forms.TextBox();
 			this.groupBox8.SuspendLayout();
 			this.groupBox7.SuspendLayout();
@@ -187,7 +187,7 @@ namespace Miritix.Backup.App
 			this.panelFilterByDate.SuspendLayout();
 			this.groupBoxFilterByAttribute.SuspendLayout();
 			this.groupBoxFilterByName.SuspendLayout();
-			this.groupBoxAlgogrium.SuspendLayout();
+			this.groupBoxAlgorithm.SuspendLayout();
 			this.groupBoxFilterType.SuspendLayout();
 			this.groupBoxDescription.SuspendLayout();
 			base.SuspendLayout();
@@ -299,21 +299,21 @@ namespace Miritix.Backup.App
 			this.dateTimePickerFilterByDateAfter.Name = "dateTimePickerFilterByDateAfter";
 			this.dateTimePickerFilterByDateAfter.Size = new System.Drawing.Size(135, 22);
 			this.dateTimePickerFilterByDateAfter.TabIndex = 321;
-			this.panelFilterByDate.Controls.Add(this.radioButtonFitlerByDateBefore);
+			this.panelFilterByDate.Controls.Add(this.radioButtonFilterByDateBefore);
 			this.panelFilterByDate.Controls.Add(this.radioButtonFilterByAfter);
 			this.panelFilterByDate.Location = new System.Drawing.Point(15, 22);
 			this.panelFilterByDate.Name = "panelFilterByDate";
 			this.panelFilterByDate.Size = new System.Drawing.Size(66, 46);
 			this.panelFilterByDate.TabIndex = 320;
-			this.radioButtonFitlerByDateBefore.AutoSize = true;
-			this.radioButtonFitlerByDateBefore.Checked = true;
-			this.radioButtonFitlerByDateBefore.Location = new System.Drawing.Point(9, 3);
-			this.radioButtonFitlerByDateBefore.Name = "radioButtonFitlerByDateBefore";
-			this.radioButtonFitlerByDateBefore.Size = new System.Drawing.Size(55, 16);
-			this.radioButtonFitlerByDateBefore.TabIndex = 287;
-			this.radioButtonFitlerByDateBefore.TabStop = true;
-			this.radioButtonFitlerByDateBefore.Text = "Before";
-			this.radioButtonFitlerByDateBefore.UseVisualStyleBackColor = true;
+			this.radioButtonFilterByDateBefore.AutoSize = true;
+			this.radioButtonFilterByDateBefore.Checked = true;
+			this.radioButtonFilterByDateBefore.Location = new System.Drawing.Point(9, 3);
+			this.radioButtonFilterByDateBefore.Name = "radioButtonFilterByDateBefore";
+			this.radioButtonFilterByDateBefore.Size = new System.Drawing.Size(55, 16);
+			this.radioButtonFilterByDateBefore.TabIndex = 287;
+			this.radioButtonFilterByDateBefore.TabStop = true;
+			this.radioButtonFilterByDateBefore.Text = "Before";
+			this.radioButtonFilterByDateBefore.UseVisualStyleBackColor = true;
 			this.radioButtonFilterByAfter.AutoSize = true;
 			this.radioButtonFilterByAfter.Location = new System.Drawing.Point(10, 25);
 			this.radioButtonFilterByAfter.Name = "radioButtonFilterByAfter";
@@ -335,7 +335,7 @@ namespace Miritix.Backup.App
 			this.checkBoxFilterByDate.UseVisualStyleBackColor = true;
 			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeReparse);
 			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeSparseFile);
-			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeEncrpted);
+			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeEncrypted);
 			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeReadOnly);
 			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeNotIndexed);
 			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeOffline);
@@ -344,7 +344,7 @@ namespace Miritix.Backup.App
 			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterAttribute);
 			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeSystem);
 			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeArchived);
-			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFitlerByAttributeHidden);
+			this.groupBoxFilterByAttribute.Controls.Add(this.checkBoxFilterByAttributeHidden);
 			this.groupBoxFilterByAttribute.Location = new System.Drawing.Point(8, 347);
 			this.groupBoxFilterByAttribute.Name = "groupBoxFilterByAttribute";
 			this.groupBoxFilterByAttribute.Size = new System.Drawing.Size(531, 88);
@@ -365,13 +365,13 @@ namespace Miritix.Backup.App
 			this.checkBoxFilterByAttributeSparseFile.TabIndex = 314;
 			this.checkBoxFilterByAttributeSparseFile.Text = "Sparse File (NTFS)";
 			this.checkBoxFilterByAttributeSparseFile.UseVisualStyleBackColor = true;
-			this.checkBoxFilterByAttributeEncrpted.AutoSize = true;
-			this.checkBoxFilterByAttributeEncrpted.Location = new System.Drawing.Point(24, 57);
-			this.checkBoxFilterByAttributeEncrpted.Name = "checkBoxFilterByAttributeEncrpted";
-			this.checkBoxFilterByAttributeEncrpted.Size = new System.Drawing.Size(104, 16);
-			this.checkBoxFilterByAttributeEncrpted.TabIndex = 313;
-			this.checkBoxFilterByAttributeEncrpted.Text = "Encrpted (NTFS)";
-			this.checkBoxFilterByAttributeEncrpted.UseVisualStyleBackColor = true;
+			this.checkBoxFilterByAttributeEncrypted.AutoSize = true;
+			this.checkBoxFilterByAttributeEncrypted.Location = new System.Drawing.Point(24, 57);
+			this.checkBoxFilterByAttributeEncrypted.Name = "checkBoxFilterByAttributeEncrypted";
+			this.checkBoxFilterByAttributeEncrypted.Size = new System.Drawing.Size(104, 16);
+			this.checkBoxFilterByAttributeEncrypted.TabIndex = 313;
+			this.checkBoxFilterByAttributeEncrypted.Text = "Encrpted (NTFS)";
+			this.checkBoxFilterByAttributeEncrypted.UseVisualStyleBackColor = true;
 			this.checkBoxFilterByAttributeReadOnly.AutoSize = true;
 			this.checkBoxFilterByAttributeReadOnly.Location = new System.Drawing.Point(390, 21);
 			this.checkBoxFilterByAttributeReadOnly.Name = "checkBoxFilterByAttributeReadOnly";
@@ -429,15 +429,15 @@ namespace Miritix.Backup.App
 			this.checkBoxFilterByAttributeArchived.TabIndex = 280;
 			this.checkBoxFilterByAttributeArchived.Text = "Archived (FAT/NTFS)";
 			this.checkBoxFilterByAttributeArchived.UseVisualStyleBackColor = true;
-			this.checkBoxFitlerByAttributeHidden.AutoSize = true;
-			this.checkBoxFitlerByAttributeHidden.Location = new System.Drawing.Point(144, 21);
-			this.checkBoxFitlerByAttributeHidden.Name = "checkBoxFitlerByAttributeHidden";
-			this.checkBoxFitlerByAttributeHidden.Size = new System.Drawing.Size(120, 16);
-			this.checkBoxFitlerByAttributeHidden.TabIndex = 281;
-			this.checkBoxFitlerByAttributeHidden.Text = "Hidden (FAT/NTFS)";
-			this.checkBoxFitlerByAttributeHidden.UseVisualStyleBackColor = true;
+			this.checkBoxFilterByAttributeHidden.AutoSize = true;
+			this.checkBoxFilterByAttributeHidden.Location = new System.Drawing.Point(144, 21);
+			this.checkBoxFilterByAttributeHidden.Name = "checkBoxFilterByAttributeHidden";
+			this.checkBoxFilterByAttributeHidden.Size = new System.Drawing.Size(120, 16);
+			this.checkBoxFilterByAttributeHidden.TabIndex = 281;
+			this.checkBoxFilterByAttributeHidden.Text = "Hidden (FAT/NTFS)";
+			this.checkBoxFilterByAttributeHidden.UseVisualStyleBackColor = true;
 			this.groupBoxFilterByName.Controls.Add(this.checkBoxFilterByName);
-			this.groupBoxFilterByName.Controls.Add(this.groupBoxAlgogrium);
+			this.groupBoxFilterByName.Controls.Add(this.groupBoxAlgorithm);
 			this.groupBoxFilterByName.Controls.Add(this.checkBoxFilterByNameCase);
 			this.groupBoxFilterByName.Controls.Add(this.textBoxFilterByName);
 			this.groupBoxFilterByName.Location = new System.Drawing.Point(11, 121);
@@ -453,23 +453,23 @@ namespace Miritix.Backup.App
 			this.checkBoxFilterByName.TabIndex = 306;
 			this.checkBoxFilterByName.Text = "Filter by name";
 			this.checkBoxFilterByName.UseVisualStyleBackColor = true;
-			this.groupBoxAlgogrium.Controls.Add(this.radioBtnWillcards);
-			this.groupBoxAlgogrium.Controls.Add(this.radioBtnRegExp);
-			this.groupBoxAlgogrium.Location = new System.Drawing.Point(21, 65);
-			this.groupBoxAlgogrium.Name = "groupBoxAlgogrium";
-			this.groupBoxAlgogrium.Size = new System.Drawing.Size(210, 42);
-			this.groupBoxAlgogrium.TabIndex = 296;
-			this.groupBoxAlgogrium.TabStop = false;
-			this.groupBoxAlgogrium.Text = "Algogrium";
-			this.radioBtnWillcards.AutoSize = true;
-			this.radioBtnWillcards.Checked = true;
-			this.radioBtnWillcards.Location = new System.Drawing.Point(6, 20);
-			this.radioBtnWillcards.Name = "radioBtnWillcards";
-			this.radioBtnWillcards.Size = new System.Drawing.Size(70, 16);
-			this.radioBtnWillcards.TabIndex = 4;
-			this.radioBtnWillcards.TabStop = true;
-			this.radioBtnWillcards.Text = "Wildcards";
-			this.radioBtnWillcards.UseVisualStyleBackColor = true;
+			this.groupBoxAlgorithm.Controls.Add(this.radioBtnWildcards);
+			this.groupBoxAlgorithm.Controls.Add(this.radioBtnRegExp);
+			this.groupBoxAlgorithm.Location = new System.Drawing.Point(21, 65);
+			this.groupBoxAlgorithm.Name = "groupBoxAlgorithm";
+			this.groupBoxAlgorithm.Size = new System.Drawing.Size(210, 42);
+			this.groupBoxAlgorithm.TabIndex = 296;
+			this.groupBoxAlgorithm.TabStop = false;
+			this.groupBoxAlgorithm.Text = "Algogrium";
+			this.radioBtnWildcards.AutoSize = true;
+			this.radioBtnWildcards.Checked = true;
+			this.radioBtnWildcards.Location = new System.Drawing.Point(6, 20);
+			this.radioBtnWildcards.Name = "radioBtnWildcards";
+			this.radioBtnWildcards.Size = new System.Drawing.Size(70, 16);
+			this.radioBtnWildcards.TabIndex = 4;
+			this.radioBtnWildcards.TabStop = true;
+			this.radioBtnWildcards.Text = "Wildcards";
+			this.radioBtnWildcards.UseVisualStyleBackColor = true;
 			this.radioBtnRegExp.AutoSize = true;
 			this.radioBtnRegExp.Location = new System.Drawing.Point(82, 20);
 			this.radioBtnRegExp.Name = "radioBtnRegExp";
@@ -489,7 +489,7 @@ namespace Miritix.Backup.App
 			this.textBoxFilterByName.Size = new System.Drawing.Size(210, 22);
 			this.textBoxFilterByName.TabIndex = 10;
 			this.groupBoxFilterType.Controls.Add(this.radioBtnExcludeFilter);
-			this.groupBoxFilterType.Controls.Add(this.radioBtnIncludeFitler);
+			this.groupBoxFilterType.Controls.Add(this.radioBtnIncludeFilter);
 			this.groupBoxFilterType.Location = new System.Drawing.Point(11, 77);
 			this.groupBoxFilterType.Name = "groupBoxFilterType";
 			this.groupBoxFilterType.Size = new System.Drawing.Size(531, 37);
@@ -503,15 +503,15 @@ namespace Miritix.Backup.App
 			this.radioBtnExcludeFilter.TabIndex = 5;
 			this.radioBtnExcludeFilter.Text = "Exclude Filter";
 			this.radioBtnExcludeFilter.UseVisualStyleBackColor = true;
-			this.radioBtnIncludeFitler.AutoSize = true;
-			this.radioBtnIncludeFitler.Checked = true;
-			this.radioBtnIncludeFitler.Location = new System.Drawing.Point(14, 15);
-			this.radioBtnIncludeFitler.Name = "radioBtnIncludeFitler";
-			this.radioBtnIncludeFitler.Size = new System.Drawing.Size(85, 16);
-			this.radioBtnIncludeFitler.TabIndex = 4;
-			this.radioBtnIncludeFitler.TabStop = true;
-			this.radioBtnIncludeFitler.Text = "Include Filter";
-			this.radioBtnIncludeFitler.UseVisualStyleBackColor = true;
+			this.radioBtnIncludeFilter.AutoSize = true;
+			this.radioBtnIncludeFilter.Checked = true;
+			this.radioBtnIncludeFilter.Location = new System.Drawing.Point(14, 15);
+			this.radioBtnIncludeFilter.Name = "radioBtnIncludeFilter";
+			this.radioBtnIncludeFilter.Size = new System.Drawing.Size(85, 16);
+			this.radioBtnIncludeFilter.TabIndex = 4;
+			this.radioBtnIncludeFilter.TabStop = true;
+			this.radioBtnIncludeFilter.Text = "Include Filter";
+			this.radioBtnIncludeFilter.UseVisualStyleBackColor = true;
 			this.groupBoxDescription.Controls.Add(this.labelDescription);
 			this.groupBoxDescription.Location = new System.Drawing.Point(11, 14);
 			this.groupBoxDescription.Name = "groupBoxDescription";
@@ -531,13 +531,13 @@ namespace Miritix.Backup.App
 			this.labelFilterName.Size = new System.Drawing.Size(57, 12);
 			this.labelFilterName.TabIndex = 328;
 			this.labelFilterName.Text = "Filter name";
-			this.checkBoxCustomizedFiterName.AutoSize = true;
-			this.checkBoxCustomizedFiterName.Location = new System.Drawing.Point(406, 441);
-			this.checkBoxCustomizedFiterName.Name = "checkBoxCustomizedFiterName";
-			this.checkBoxCustomizedFiterName.Size = new System.Drawing.Size(132, 16);
-			this.checkBoxCustomizedFiterName.TabIndex = 330;
-			this.checkBoxCustomizedFiterName.Text = "Customized filter name";
-			this.checkBoxCustomizedFiterName.UseVisualStyleBackColor = true;
+			this.checkBoxCustomizedFilterName.AutoSize = true;
+			this.checkBoxCustomizedFilterName.Location = new System.Drawing.Point(406, 441);
+			this.checkBoxCustomizedFilterName.Name = "checkBoxCustomizedFilterName";
+			this.checkBoxCustomizedFilterName.Size = new System.Drawing.Size(132, 16);
+			this.checkBoxCustomizedFilterName.TabIndex = 330;
+			this.checkBoxCustomizedFilterName.Text = "Customized filter name";
+			this.checkBoxCustomizedFilterName.UseVisualStyleBackColor = true;
 			this.textBoxFilterName.Location = new System.Drawing.Point(13, 457);
 			this.textBoxFilterName.Name = "textBoxFilterName";
 			this.textBoxFilterName.ReadOnly = true;
@@ -548,7 +548,7 @@ namespace Miritix.Backup.App
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.ClientSize = new System.Drawing.Size(553, 533);
 			base.Controls.Add(this.textBoxFilterName);
-			base.Controls.Add(this.checkBoxCustomizedFiterName);
+			base.Controls.Add(this.checkBoxCustomizedFilterName);
 			base.Controls.Add(this.labelFilterName);
 			base.Controls.Add(this.groupBox8);
 			base.Controls.Add(this.groupBox7);
@@ -569,7 +569,7 @@ namespace Miritix.Backup.App
 			base.Controls.SetChildIndex(this.groupBox7, 0);
 			base.Controls.SetChildIndex(this.groupBox8, 0);
 			base.Controls.SetChildIndex(this.labelFilterName, 0);
-			base.Controls.SetChildIndex(this.checkBoxCustomizedFiterName, 0);
+			base.Controls.SetChildIndex(this.checkBoxCustomizedFilterName, 0);
 			base.Controls.SetChildIndex(this.textBoxFilterName, 0);
 			this.groupBox8.ResumeLayout(false);
 			this.groupBox8.PerformLayout();
@@ -587,8 +587,8 @@ namespace Miritix.Backup.App
 			this.groupBoxFilterByAttribute.PerformLayout();
 			this.groupBoxFilterByName.ResumeLayout(false);
 			this.groupBoxFilterByName.PerformLayout();
-			this.groupBoxAlgogrium.ResumeLayout(false);
-			this.groupBoxAlgogrium.PerformLayout();
+			this.groupBoxAlgorithm.ResumeLayout(false);
+			this.groupBoxAlgorithm.PerformLayout();
 			this.groupBoxFilterType.ResumeLayout(false);
 			this.groupBoxFilterType.PerformLayout();
 			this.groupBoxDescription.ResumeLayout(false);
