@@ -216,7 +216,7 @@ namespace Miritix.Backup.App
         {
             get
             {
-                if ((this.Serializer == null))
+                if (this.Serializer == null)
                 {
                     return false;
                 }
@@ -272,7 +272,7 @@ namespace Miritix.Backup.App
             try
             {
                 this.Serializer.Crawl(RootItem, false);
-                if ((this.EnableFilter == true))
+                if (this.EnableFilter == true)
                 {
                     RootItem.DoTagFilterRecursively(this.Filters);
                 }
@@ -291,7 +291,7 @@ namespace Miritix.Backup.App
             // fire; disconnecting when not connected does nothing.
             if (this.Connected)
             {
-                if ((this.Serializer == null))
+                if (this.Serializer == null)
                 {
                     throw new Exception("Not connected");
                 }
@@ -317,16 +317,16 @@ namespace Miritix.Backup.App
         {
             // Deletion is offered only for FTP locations; every other location type shows a
             // warning and returns.
-            if ((this.locationData.LocationType != LocationType.FTPLocation))
+            if (this.locationData.LocationType != LocationType.FTPLocation)
             {
                 MessageBox.Show("Not supported yet", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             Item item = ((Item)(this.SelectedItem));
-            if ((item != null))
+            if (item != null)
             {
                 string ConfirmationText = "";
-                if ((item.IsFolderItem == true))
+                if (item.IsFolderItem == true)
                 {
                     ConfirmationText = String.Format("Do you want to delete {0} and all of its children?", item.Fullname);
                 }
@@ -357,7 +357,7 @@ namespace Miritix.Backup.App
                 return;
             }
             Item parent = item.ParentItem;
-            if ((parent != null))
+            if (parent != null)
             {
                 // ChildItems is an array, so the child is removed by rebuilding it through a list
                 // and assigning it back.
@@ -387,7 +387,7 @@ namespace Miritix.Backup.App
                 FolderItem folderItem = ((FolderItem)(row.Item));
                 rowData.ExpandedIcon = folderItem.ItemIconFolderOpen;
             }
-            if ((item.TagFilterResult == FilterResult.Include))
+            if (item.TagFilterResult == FilterResult.Include)
             {
                 // Even and odd rows share one style derived from the even style, so filtered rows
                 // lose alternate row shading.
@@ -395,7 +395,7 @@ namespace Miritix.Backup.App
                 rowData.EvenStyle = NewStyle;
                 rowData.OddStyle = NewStyle;
             }
-            else if ((item.TagFilterResult == FilterResult.Exclude))
+            else if (item.TagFilterResult == FilterResult.Exclude)
             {
                 Infralution.Controls.Style NewStyle = this.CreateExcludeStyle(rowData.EvenStyle);
                 rowData.EvenStyle = NewStyle;
@@ -447,7 +447,7 @@ namespace Miritix.Backup.App
                         {
                             this.AddAllChildItemsToUncheckedList(item);
                         }
-                        if ((this.EnableFilter == true))
+                        if (this.EnableFilter == true)
                         {
                             item.DoTagFilterRecursively(this.Filters);
                         }
@@ -509,7 +509,7 @@ namespace Miritix.Backup.App
         private void CheckParentItems(Item item)
         {
             Item p = item.ParentItem;
-            while ((p != null))
+            while (p != null)
             {    
                 if ((this.dictChecked.ContainsKey(p.Fullname) == false))
                 {
@@ -530,7 +530,7 @@ namespace Miritix.Backup.App
         /// </summary>
         private void CheckUncheckItemAndChildItems(Item item, bool bCheck)
         {
-            if ((bCheck == true))
+            if (bCheck == true)
             {
                 if ((this.dictChecked.ContainsKey(item.Fullname) == false))
                 {
@@ -559,7 +559,7 @@ namespace Miritix.Backup.App
                 Item[] SubItems = item.ChildItems;
                 foreach (Item subItem in SubItems)
                 {
-                    if ((bCheck == true))
+                    if (bCheck == true)
                     {
                         if ((this.dictChecked.ContainsKey(subItem.Fullname) == false))
                         {
@@ -636,14 +636,14 @@ namespace Miritix.Backup.App
         protected override void OnGetCellData(Infralution.Controls.VirtualTree.Row row, Infralution.Controls.VirtualTree.Column column, Infralution.Controls.VirtualTree.CellData cellData)
         {
             Item item = ((Item)(row.Item));
-            if ((item == null))
+            if (item == null)
             {
                 return;
             }
             if (column.Name.Equals("columnChecked"))
             {
 				Log.Enter();
-                if ((this.EnableCheckSelection == true))
+                if (this.EnableCheckSelection == true)
                 {
                     // Filter-tagged items get no checkbox editor and no value, so they cannot be
                     // toggled here; SetValueForCell refuses them as well.
@@ -709,12 +709,12 @@ namespace Miritix.Backup.App
             if (column.Name.Equals("columnChecked"))
             {
                 Item item = ((Item)(row.Item));
-                if ((item.TagFilterResult == FilterResult.None))
+                if (item.TagFilterResult == FilterResult.None)
                 {
                     // Assumes the checkbox editor supplies a bool; any other type makes this cast
                     // throw.
                     bool check = ((bool)(newValue));
-                    if ((check == true))
+                    if (check == true)
                     {
                         this.CheckParentItems(item);
                     }
@@ -785,12 +785,12 @@ namespace Miritix.Backup.App
         /// </summary>
         public static void DoSimulation(Form parentForm, FileBackupJob JobData)
         {
-            if ((JobData.SourceLocationId == null))
+            if (JobData.SourceLocationId == null)
             {
                 MessageBox.Show("Source location not selected yet", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if ((JobData.TargetLocationId == null))
+            if (JobData.TargetLocationId == null)
             {
                 MessageBox.Show("Target location not selected yet", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -819,11 +819,11 @@ namespace Miritix.Backup.App
                 }
                 else
                 {
-                    if ((LongProcessDialog.Result == LongProcessDialogResult.Exception))
+                    if (LongProcessDialog.Result == LongProcessDialogResult.Exception)
                     {
                         MessageBox.Show(LongProcessDialog.ErrorMessage, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    else if ((LongProcessDialog.Result == LongProcessDialogResult.Aborted))
+                    else if (LongProcessDialog.Result == LongProcessDialogResult.Aborted)
                     {
                         Log.Normal("Aborted File Backup Job Simulation.");
                     }
