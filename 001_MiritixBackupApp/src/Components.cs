@@ -107,8 +107,8 @@ namespace Miritix.Backup.App
                 {
                     // DoTagFilterRecursively walks only the children already crawled, so folders
                     // not yet expanded are tagged when GetChildrenForRow crawls them.
-                    Item RootItem = ((Item)(this.DataSource));
-                    RootItem.DoTagFilterRecursively(this.filters);
+                    Item rootItem = (Item)this.DataSource;
+                    rootItem.DoTagFilterRecursively(this.filters);
                     this.UpdateRows();
                 }
             }
@@ -265,16 +265,16 @@ namespace Miritix.Backup.App
             // done before filtering and check seeding, which both work only on loaded children.
             this.Serializer = this.locationData.CreateSerializer(LocationSerializerAccessRole.All);
             this.Serializer.Connect();
-            Item RootItem = this.locationData.CreateRootItem();
+            Item rootItem = this.locationData.CreateRootItem();
             // Connect(rootItem) below needs no serializer argument because the field is already
             // set; calling it directly skips the "Still connected" guard. A failed crawl or
             // filtering disconnects again, so a later Connect can retry.
             try
             {
-                this.Serializer.Crawl(RootItem, false);
+                this.Serializer.Crawl(rootItem, false);
                 if (this.EnableFilter == true)
                 {
-                    RootItem.DoTagFilterRecursively(this.Filters);
+                    rootItem.DoTagFilterRecursively(this.Filters);
                 }
             }
             catch
@@ -282,7 +282,7 @@ namespace Miritix.Backup.App
                 this.Disconnect();
                 throw;
             }
-            this.Connect(RootItem);
+            this.Connect(rootItem);
         }
 
         public void Disconnect()
@@ -322,7 +322,7 @@ namespace Miritix.Backup.App
                 MessageBox.Show("Not supported yet", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            Item item = ((Item)(this.SelectedItem));
+            Item item = (Item)this.SelectedItem;
             if (item != null)
             {
                 string ConfirmationText = "";
@@ -380,11 +380,11 @@ namespace Miritix.Backup.App
         /// </summary>
         protected override void OnGetRowData(Infralution.Controls.VirtualTree.Row row, Infralution.Controls.VirtualTree.RowData rowData)
         {
-            Item item = ((Item)(row.Item));
+            Item item = (Item)row.Item;
             rowData.Icon = item.ItemIcon;
             if ((row.Item is FolderItem))
             {
-                FolderItem folderItem = ((FolderItem)(row.Item));
+                FolderItem folderItem = (FolderItem)row.Item;
                 rowData.ExpandedIcon = folderItem.ItemIconFolderOpen;
             }
             if (item.TagFilterResult == FilterResult.Include)
@@ -419,7 +419,7 @@ namespace Miritix.Backup.App
         {
             if ((row.Item is Item))
             {
-                Item item = ((Item)(row.Item));
+                Item item = (Item)row.Item;
                 if (((item.IsFolderItem == true) 
                             && (item.ChildItems == null)))
                 {
@@ -470,7 +470,7 @@ namespace Miritix.Backup.App
         {
             if ((o is Item))
             {
-                Item item = ((Item)(o));
+                Item item = (Item)o;
                 return item.ParentItem;
             }
             return null;
@@ -635,7 +635,7 @@ namespace Miritix.Backup.App
         
         protected override void OnGetCellData(Infralution.Controls.VirtualTree.Row row, Infralution.Controls.VirtualTree.Column column, Infralution.Controls.VirtualTree.CellData cellData)
         {
-            Item item = ((Item)(row.Item));
+            Item item = (Item)row.Item;
             if (item == null)
             {
                 return;
@@ -708,12 +708,12 @@ namespace Miritix.Backup.App
         {
             if (column.Name.Equals("columnChecked"))
             {
-                Item item = ((Item)(row.Item));
+                Item item = (Item)row.Item;
                 if (item.TagFilterResult == FilterResult.None)
                 {
                     // Assumes the checkbox editor supplies a bool; any other type makes this cast
                     // throw.
-                    bool check = ((bool)(newValue));
+                    bool check = (bool)newValue;
                     if (check == true)
                     {
                         this.CheckParentItems(item);
@@ -754,13 +754,13 @@ namespace Miritix.Backup.App
         /// </summary>
         protected override System.Drawing.Image GetImage()
         {
-            Job jobData = ((Job)(this.Row.Item));
+            Job jobData = (Job)this.Row.Item;
             return jobData.SourceLocationImage;
         }
             
         protected override string GetText()
         {
-            Job jobData = ((Job)(this.Row.Item));
+            Job jobData = (Job)this.Row.Item;
             return jobData.SourceLocationName;
         }
 
@@ -811,11 +811,11 @@ namespace Miritix.Backup.App
                 // Simulation returned null.
                 if ((LongProcessDialog.ShowDialog(parentForm) != DialogResult.Cancel))
                 {
-                    FileBackupJobSimulationForm SimulationForm = new FileBackupJobSimulationForm();
-                    SimulationForm.JobData = JobData;
-                    SimulationForm.RootItem = rootItem;
-                    SimulationForm.ShowDialog(parentForm);
-                    SimulationForm.Dispose();
+                    FileBackupJobSimulationForm simulationForm = new FileBackupJobSimulationForm();
+                    simulationForm.JobData = JobData;
+                    simulationForm.RootItem = rootItem;
+                    simulationForm.ShowDialog(parentForm);
+                    simulationForm.Dispose();
                 }
                 else
                 {
