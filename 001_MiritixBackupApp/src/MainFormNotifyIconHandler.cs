@@ -66,7 +66,8 @@ namespace Miritix.Backup.App
             // every second.
             timer.Enabled = false;
             form = new NotifyInfoForm();
-            form.Location = Cursor.Position;
+            // Above and left of the pointer, so that a click on the tray icon still reaches the icon.
+            form.Location = Cursor.Position - form.Size;
             form.Show();
         }
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace Miritix.Backup.App
 {
     /// <summary>
-    /// Small pop-up beside the tray icon.
+    /// Small pop-up beside the tray icon. It closes itself a few seconds after it opens.
     /// </summary>
     public class NotifyInfoForm : Form
     {
@@ -20,6 +20,11 @@ namespace Miritix.Backup.App
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.Manual;
             this.TopMost = true;
+            Timer closeTimer = new Timer();
+            closeTimer.Interval = 3000;
+            closeTimer.Tick += delegate { Close(); };
+            this.Shown += delegate { closeTimer.Start(); };
+            this.FormClosed += delegate { closeTimer.Dispose(); };
         }
     }
 }

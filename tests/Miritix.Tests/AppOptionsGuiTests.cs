@@ -275,7 +275,7 @@ namespace Miritix.Tests
             CoreStore.Start();
             JobGroup group = (JobGroup)JobFactory.CreateNewJob(JobType.Group);
             JobFactory.AddJob(group);
-            bool hiddenByClose = false, restored = false;
+            bool hiddenByClose = false, restored = false, infoUnderPointer = true;
             List<string> notices = null;
             RunMainForm(form =>
             {
@@ -292,6 +292,11 @@ namespace Miritix.Tests
 
                 object handler = typeof(MainForm).GetField("notifyIconHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 NotifyIcon icon = (NotifyIcon)handler.GetType().GetField("notifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(handler);
+                // A hover opens the info pop-up beside the pointer, where a click on the icon still lands, and it goes away again.
+                typeof(NotifyIcon).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(icon, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0) });
+                WaitFor(() => Application.OpenForms.OfType<NotifyInfoForm>().Any());
+                infoUnderPointer = Application.OpenForms.OfType<NotifyInfoForm>().Single().Bounds.Contains(Cursor.Position);
+                WaitFor(() => !Application.OpenForms.OfType<NotifyInfoForm>().Any());
                 icon.ContextMenuStrip.Items[0].PerformClick();
                 restored = form.Visible;
                 Application.Exit();
@@ -299,6 +304,7 @@ namespace Miritix.Tests
             Assert.True(hiddenByClose);
             Assert.Equal(new[] { "Job Started - " + group.JobId }, notices);
             Assert.True(restored);
+            Assert.False(infoUnderPointer);
             JobFactory.DeleteJob(group.JobId);
         }
 
